@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Data;
 using Microsoft.DirectX;
 using Microsoft.DirectX.Direct3D;
-using Microsoft.DirectX.DirectSound;
 using Microsoft.Win32;
 using Microsoft.Samples.DirectX.UtilityToolkit;
 using NativeMethods = Microsoft.Samples.DirectX.UtilityToolkit.NativeMethods;

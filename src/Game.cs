@@ -15,9 +15,6 @@ using System.Collections;
 
 
 using Microsoft.DirectX.Direct3D;
-using __Names;
-using com.sun.j2me;
-using boxie;
 
 /// <summary>
 /// Every member used elsewhere is static. Constructing a Game only records the parent in p, so all

@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using Python;
-using BlitzToCH;
 using Microsoft.DirectX;
 using Microsoft.DirectX.DirectSound;
 using Microsoft.DirectX.Direct3D;

@@ -830,7 +830,7 @@ public partial class GamePlay
 		{
 			// A loop is started at most once. The flag keeps its intent across a pause, so
 			// RestartAllLoopFX resumes only the loops that were playing.
-			BoxALApplication.playSound(loopFX[id], -1, local: false);
+			BoxALApplication.playSound(loopFX[id], -1, isTune: false);
 			BoxALApplication.setVolume(loopFX[id], GoGoRescue.volSound);
 			bLoopPlaying[id] = true;
 		}
@@ -870,7 +870,7 @@ public partial class GamePlay
 		{
 			if (bLoopPlaying[i])
 			{
-				BoxALApplication.playSound(loopFX[i], -1, local: false);
+				BoxALApplication.playSound(loopFX[i], -1, isTune: false);
 				BoxALApplication.setVolume(loopFX[i], GoGoRescue.volSound);
 			}
 		}

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 
-using BoxALI.Graphics;
-using BoxALI.Awt;
 
 public partial class GamePlay
 {
@@ -389,7 +387,7 @@ public partial class GamePlay
 		// Must follow tileprops, since groups are found from those flags.
 		CreatePlatformGroups();
 
-		WelnoNexApplication.DebugOut(0, "ReadMapArray 7");
+		BoxALApplication.DebugOut(0, "ReadMapArray 7");
 
 		if (thedistrict != -1)
 		{
@@ -1014,7 +1012,7 @@ public partial class GamePlay
 
 			}
 		} catch (Exception e) {
-			WelnoNexApplication.DebugOut(0, "Anim_Draw: " + e);
+			BoxALApplication.DebugOut(0, "Anim_Draw: " + e);
 		}
 	}
 
@@ -1100,7 +1098,7 @@ public partial class GamePlay
 
 		try
 		{
-			RLEis = WelnoNexApplication.getResourceAsStream(fname);
+			RLEis = BoxALApplication.getResourceAsStream(fname);
 			RLEdis = new DataInputStream(RLEis);
 
 			// The file begins with a table of 4-byte little-endian offsets. After reading entry
@@ -1116,7 +1114,7 @@ public partial class GamePlay
 		}
 		catch (Exception e)
 		{
-			WelnoNexApplication.DebugOut(0, "OpenRLEInputStream(" + fname + "," + index + "): " + e);
+			BoxALApplication.DebugOut(0, "OpenRLEInputStream(" + fname + "," + index + "): " + e);
 		}
 	}
 

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using GoGoRescueSquad_CSHARP;
 
 //
 

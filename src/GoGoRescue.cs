@@ -318,6 +318,27 @@ public class GoGoRescue : BoxALApplication {
 	internal const int SFX_SCREEB_THROWN_1 = 101;
 	internal const int SFX_SCREEB_THROWN_2 = 102;
 
+	/// <summary>
+	/// Names used by the ported object updates, each mapped onto the sound id that plays for the
+	/// same event elsewhere.
+	/// </summary>
+	internal enum SFX
+	{
+		SFX_TELEPORT = SFX_FMAN_WAKEUP,
+		SFX_DARWIN_CHARGE = SFX_ROBOT_ALERT,
+		SFX_TRANSPORTER = SFX_TELEPORTER,
+		SFX_UNLOCKDOOR = SFX_SHUTTER_OPEN,
+		SFX_LOCKDOOR = SFX_SHUTTER_CLOSE,
+		SFX_DARWIN_NOGOODBYE = SFX_WATER_SPLASH,
+		SFX_GHOST_DEATH = SFX_DROWN,
+		SFX_STEALTH_DEATH = SFX_FIRE_OUT,
+		SFX_EXPLODE = SFX_EXPLODE_1,
+		SFX_DOG_SPORE = SFX_CHEMICAL_EXPLODE,
+		SFX_HISSBIG = SFX_APPEAR,
+		SFX_BOMBDELAY3 = SFX_BOMBBEEP_1,
+		SFX_BOMBDELAY2 = SFX_BOMBBEEP_23
+	}
+
 	internal const int TOUCH_CENTRE_REGION = 50;
 
 	
@@ -2390,7 +2411,7 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 
 	
 	
-	public virtual void screenReset ()
+	protected internal override void screenReset ()
 	{
 		BoxALApplication.DebugOut( 0, "screenReset()" );
 		

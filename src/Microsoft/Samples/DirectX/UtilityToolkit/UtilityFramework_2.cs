@@ -8,7 +8,6 @@ namespace Microsoft.Samples.DirectX.UtilityToolkit
 
   using Microsoft.DirectX;
   using Microsoft.DirectX.Direct3D;
-  using Microsoft.DirectX.Direct3DX;
 
 
 

@@ -1,0 +1,12 @@
+/// <summary>
+/// Holds the GDI+ surface of the Graphics it was made from; null for the screen Graphics.
+/// </summary>
+public class DirectGraphics
+{
+	internal System.Drawing.Graphics jsharpgraphics;
+
+	public DirectGraphics(System.Drawing.Graphics g)
+	{
+		jsharpgraphics = g;
+	}
+}

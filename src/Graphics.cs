@@ -1,0 +1,191 @@
+using Texture = Microsoft.DirectX.Direct3D.Texture;
+using Vector3 = Microsoft.DirectX.Vector3;
+using Rectangle = System.Drawing.Rectangle;
+
+/// <summary>
+/// MIDP-style drawing. The screen Graphics (jsharpgraphics null) draws with the sprite and device
+/// in BoxALApplication as they are at each call, so it must be used between Sprite.Begin and End,
+/// as in Canvas.repaint. A Graphics from Image.getGraphics draws into that image with GDI+.
+/// </summary>
+public class Graphics
+{
+	public System.Drawing.Graphics jsharpgraphics;
+
+	/// <summary>
+	/// The clip in screen coordinates; every screen draw is cut to it and to the screen.
+	/// </summary>
+	internal Rectangle clip;
+
+	private int argb = unchecked((int)0xFF000000);
+	private Image target;
+
+	/// <summary>
+	/// The clip starts as the whole screen.
+	/// </summary>
+	public Graphics(Microsoft.DirectX.Direct3D.Device device)
+	{
+		clip = new Rectangle(0, 0, BoxALProgram.SCREENWIDTH, BoxALProgram.SCREENHEIGHT);
+	}
+
+	/// <summary>
+	/// The clip starts as the whole image.
+	/// </summary>
+	internal Graphics(Image img)
+	{
+		target = img;
+		jsharpgraphics = System.Drawing.Graphics.FromImage(img.bitmap);
+		clip = new Rectangle(0, 0, img.getWidth(), img.getHeight());
+	}
+
+	/// <summary>
+	/// True for an image Graphics, whose image then needs a new texture.
+	/// </summary>
+	private bool gdi()
+	{
+		if (target != null)
+		{
+			target.dirty = true;
+		}
+		return jsharpgraphics != null;
+	}
+
+	/// <summary>
+	/// The part of the rectangle inside the clip and the screen; empty when w or h is not above 0.
+	/// </summary>
+	private Rectangle clipped(int x, int y, int w, int h)
+	{
+		Rectangle r = Rectangle.Intersect(clip, new Rectangle(x, y, w, h));
+		return Rectangle.Intersect(r, new Rectangle(0, 0, BoxALProgram.SCREENWIDTH, BoxALProgram.SCREENHEIGHT));
+	}
+
+	/// <summary>
+	/// The top byte is ignored: 0x00ffffff is opaque white.
+	/// </summary>
+	public void setColor(int rgb)
+	{
+		argb = unchecked((int)0xFF000000) | (rgb & 0xFFFFFF);
+	}
+
+	public void setColor(int r, int g, int b)
+	{
+		setColor((r << 16) | (g << 8) | b);
+	}
+
+	/// <summary>
+	/// Replaces the clip; it is not intersected with the old one.
+	/// </summary>
+	public void setClip(int x, int y, int w, int h)
+	{
+		clip = new Rectangle(x, y, w, h);
+		if (jsharpgraphics != null)
+		{
+			jsharpgraphics.SetClip(clip);
+		}
+	}
+
+	public void fillRect(int x, int y, int w, int h)
+	{
+		if (gdi())
+		{
+			using (System.Drawing.SolidBrush b = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(argb)))
+			{
+				jsharpgraphics.FillRectangle(b, x, y, w, h);
+			}
+			return;
+		}
+		Rectangle r = clipped(x, y, w, h);
+		if (r.Width > 0 && r.Height > 0)
+		{
+			Canvas.DXFillRectOnScreen(r.X, r.Y, r.Width, r.Height, System.Drawing.Color.FromArgb(argb));
+		}
+	}
+
+	/// <summary>
+	/// Draws the w by h area at (sx, sy) of tex with its top left at (x, y), tinted by the ARGB
+	/// colour (-1 draws it as is). Only the part inside the clip and the screen is drawn; the
+	/// source area moves with the cut.
+	/// </summary>
+	internal void drawTexture(Texture tex, int sx, int sy, int w, int h, int x, int y, int colour)
+	{
+		Rectangle r = clipped(x, y, w, h);
+		if (r.Width > 0 && r.Height > 0)
+		{
+			BoxALApplication.target_D3D_iSprite.Draw(tex, new Rectangle(sx + r.X - x, sy + r.Y - y, r.Width, r.Height), BoxALApplication.iVector3D_0_0_0, new Vector3(r.X, r.Y, 0), colour);
+		}
+	}
+
+	/// <summary>
+	/// MIDP anchors: HCENTER 1, VCENTER 2, LEFT 4, RIGHT 8, TOP 16, BOTTOM 32; 20 is top left.
+	/// </summary>
+	public void drawImage(Image img, int x, int y, int anchor)
+	{
+		int w = img.getWidth();
+		int h = img.getHeight();
+		if ((anchor & 1) != 0)
+		{
+			x -= w / 2;
+		}
+		else if ((anchor & 8) != 0)
+		{
+			x -= w;
+		}
+		if ((anchor & 2) != 0)
+		{
+			y -= h / 2;
+		}
+		else if ((anchor & 32) != 0)
+		{
+			y -= h;
+		}
+		if (gdi())
+		{
+			jsharpgraphics.DrawImage(img.bitmap, new Rectangle(x, y, w, h));
+			return;
+		}
+		drawTexture(img.getTexture(), 0, 0, w, h, x, y, -1);
+	}
+
+	/// <summary>
+	/// Fills the pie of the ellipse in the box from startAngle through arcAngle degrees; 0 is at 3
+	/// o'clock, positive angles turn anticlockwise and a negative arcAngle turns clockwise. As in MIDP,
+	/// 45 degrees points at the box's top right corner. On the screen each row is filled as runs of
+	/// pixels whose centres are inside.
+	/// </summary>
+	public void fillArc(int x, int y, int w, int h, int startAngle, int arcAngle)
+	{
+		if (gdi())
+		{
+			using (System.Drawing.SolidBrush b = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(argb)))
+			{
+				jsharpgraphics.FillPie(b, x, y, w, h, -startAngle, -arcAngle);
+			}
+			return;
+		}
+		if (arcAngle < 0)
+		{
+			startAngle += arcAngle;
+			arcAngle = -arcAngle;
+		}
+		startAngle = (startAngle % 360 + 360) % 360;
+		double rx = w / 2.0, ry = h / 2.0;
+		for (int j = 0; j < h; j++)
+		{
+			int run = -1;
+			for (int i = 0; i <= w; i++)
+			{
+				double dx = (i + 0.5 - rx) / rx, dy = (j + 0.5 - ry) / ry;
+				double ang = System.Math.Atan2(-dy, dx) * 180 / System.Math.PI;
+				bool inside = i < w && dx * dx + dy * dy <= 1 && (arcAngle >= 360 || (ang - startAngle + 720) % 360 < arcAngle);
+				if (inside && run < 0)
+				{
+					run = i;
+				}
+				else if (!inside && run >= 0)
+				{
+					fillRect(x + run, y + j, i - run, 1);
+					run = -1;
+				}
+			}
+		}
+	}
+}
