@@ -4,15 +4,15 @@
 // stream as GamePlay.ReadRLEVal reads it: a byte c < 0x80 is followed by c + 1 literal bytes, a
 // byte c >= 0x80 by one byte repeated c - 0x80 + 3 times. 16-bit values are little-endian in it.
 // Every level has one layout: a ledge with a ladder down to a floor cut by a gap to the bottom, the
-// fireman on the ledge, a victim (a twonk) walking below, the exit beyond the gap. Throwing the
-// victim over the gap ends the level by the game's own rule (the last victim through the exit);
+// fireman on the ledge, a victim (a twonk) walking below, the exit beyond the gap, which is too
+// wide to run or fall across (and the ledge's end drops into it). Throwing the victim over the gap ends the level by the game's own rule (the last victim through the exit);
 // the script fails it when the fireman or the victim dies, and scores the rescue. The district
 // intros (95..99) end by themselves after ten seconds.
 // Run from the repo root: dotnet run tools/make_levels.cs -- data
 
 // Tiles, with their tiledata properties: SOLID 1 | FLOOR 8 for blocks and floors, CLIMBABLE 0x10 for
 // the ladder, whose top is also walked on.
-const int W = 25, H = 19, Ledge = 12, LedgeEnd = 7, LadderX = 4, GapX = 11, GapEnd = 13;
+const int W = 25, H = 19, Ledge = 12, LedgeEnd = 5, LadderX = 3, GapX = 10, GapEnd = 14;
 const byte Block = 1, Floor = 22, Ladder = 26, LadderTop = 27;
 var tiledata = new short[208];
 for (int t = 1; t <= 25; t++) tiledata[t] = 9;
@@ -37,8 +37,8 @@ short[] Script(bool intro)
 	int[] wait = intro ? [106, 200, 136] : [100];    // PAUSE 10 s, MISSION_COMPLETE; or END
 	int saved = 36 + wait.Length, fail = saved + 3;
 	int[] s = [
-		10, X(2), Feet(Ledge), 1,         // fireman, group 1
-		11, X(8), Feet(H - 1), 2,         // victim, group 2
+		10, X(1), Feet(Ledge), 1,         // fireman, group 1
+		11, X(7), Feet(H - 1), 2,         // victim, group 2
 		28, X(20), Feet(H - 1), 0,        // exit
 		110, 0, 0, fail, 112, 1, 1, 0,    // task: a fireman removed (dead) -> fail
 		110, 1, 0, fail, 112, 2, 0x2000, 0,   // task: a victim fell dead off the screen -> fail

@@ -94,7 +94,7 @@ void Leads(int[] bases, params int[] pairs)
 }
 Leads([1], 4, 0, 6, 0, 7, 8, 10, 21, 13, 12, 14, 0, 20, 21, 23, 0);   // wake, throw, aim, carry, turn, pick up, drop
 Leads([25, 44, 64], 3, 4, 7, 8, 10, 4, 13, 12, 14, 12);              // picked up, aimed, turn -> walk
-Leads([64], 20, 21, 23, 12);
+Leads([64], 20, 21, 23, 12);                                         // funzee: pick up, drop
 Leads([92, 117, 129, 142, 155, 167], 3, 4, 7, 8, 10, 4);
 Leads([108], 5, 3);
 Leads([181, 183], 1, 0);
