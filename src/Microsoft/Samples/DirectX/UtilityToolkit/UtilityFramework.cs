@@ -115,6 +115,24 @@ namespace Microsoft.Samples.DirectX.UtilityToolkit
         }
         base.WndProc(ref m);
       }
+
+      /// <summary>
+      /// Mono puts the modifier bits into KeyValue (Alt comes as 262162, not 18); the game's key
+      /// handlers read KeyValue as Windows gives it, so they get the key code alone.
+      /// </summary>
+      protected override void OnKeyDown(KeyEventArgs e)
+      {
+        KeyEventArgs key = new KeyEventArgs(e.KeyCode);
+        base.OnKeyDown(key);
+        e.Handled = key.Handled;
+      }
+
+      protected override void OnKeyUp(KeyEventArgs e)
+      {
+        KeyEventArgs key = new KeyEventArgs(e.KeyCode);
+        base.OnKeyUp(key);
+        e.Handled = key.Handled;
+      }
     }
 
     public Form Window
