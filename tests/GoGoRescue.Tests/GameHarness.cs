@@ -17,16 +17,56 @@ internal static class GameHarness
 
 	internal static GoGoRescue Game { get { return (GoGoRescue)BoxALApplication.made_BoxALApplication; } }
 
+	/// <summary>The menu page the game showed first, on a first boot with no save file.</summary>
+	internal static int FirstPage = -1;
+
+	internal static string SaveFile { get { return BoxALApplication.getSavePath() + "/GoGoSave_0.sd"; } }
+
+	/// <summary>
+	/// Boots the game once, from no save file, and waits until its first menu page is up.
+	/// </summary>
 	internal static void Start()
 	{
-		if (ui == null)
+		if (ui != null)
+			return;
+		System.IO.File.Delete(SaveFile);
+		ui = new Thread(() => typeof(BoxALProgram).Assembly.EntryPoint.Invoke(null, null));
+		ui.IsBackground = true;
+		ui.SetApartmentState(ApartmentState.STA);
+		ui.Start();
+		WaitFor(() => GoGoRescue.game_state == GoGoRescue.GAMESTATE_MENUS, 60000);
+		FirstPage = global::Game.menu_page;
+	}
+
+	/// <summary>
+	/// Arranges a test: back on the main menu from wherever the last test left the game.
+	/// </summary>
+	internal static void ToMainMenu()
+	{
+		Start();
+		On(() =>
 		{
-			ui = new Thread(() => typeof(BoxALProgram).Assembly.EntryPoint.Invoke(null, null));
-			ui.IsBackground = true;
-			ui.SetApartmentState(ApartmentState.STA);
-			ui.Start();
-		}
-		WaitFor(() => Framework.renderWindow != null && BoxALProgram.repaint_co > 0, 20000);
+			if (GoGoRescue.game_state == GoGoRescue.GAMESTATE_GAME || GoGoRescue.game_state == GoGoRescue.GAMESTATE_GAMEPAUSED)
+				GamePlay.release();
+			global::Game.menu_page = GoGoRescue.MENU_MAIN;
+			Game.setGameState(GoGoRescue.GAMESTATE_MENUS);
+		});
+		Frames(2);
+	}
+
+	/// <summary>
+	/// Arranges a test: the given level loaded and running, as the island starts it.
+	/// </summary>
+	internal static void PlayLevel(int level)
+	{
+		ToMainMenu();
+		On(() =>
+		{
+			GamePlay.setLevel(level);
+			Game.setGameState(GoGoRescue.GAMESTATE_LOADGAME);
+		});
+		WaitFor(() => GoGoRescue.game_state == GoGoRescue.GAMESTATE_GAME, 60000);
+		Frames(2);
 	}
 
 	/// <summary>Runs a on the game's UI thread, between two frames.</summary>
