@@ -29,7 +29,11 @@ internal static class GameHarness
 	{
 		if (ui != null)
 			return;
-		System.IO.File.Delete(SaveFile);
+		// Each test run saves into a folder of its own, which starts empty.
+		string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "gogosave-" + System.Diagnostics.Process.GetCurrentProcess().Id);
+		System.IO.Directory.CreateDirectory(dir);
+		System.IO.File.Delete(dir + "/GoGoSave_0.sd");
+		typeof(BoxALApplication).GetField("gotSavePath", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, dir);
 		ui = new Thread(() => typeof(BoxALProgram).Assembly.EntryPoint.Invoke(null, null));
 		ui.IsBackground = true;
 		ui.SetApartmentState(ApartmentState.STA);
