@@ -896,7 +896,8 @@ public partial class GamePlay
 			{
 				cancel = true;
 			}
-			if (GoGoRescue.buttonClicked(0))
+			// Select or Space act as the tick, so the view can be left from the keyboard too.
+			if (GoGoRescue.buttonClicked(0) || (GoGoRescue.dbkeys & (GKEY_SELECT | 0x20000000)) != 0)
 			{
 				if (mini_tutor > 0)
 				{

@@ -143,7 +143,7 @@ public class Island
 
 		int keys = GoGoRescue.dbkeys;
 		bool sel = (keys & (GoGoRescue.GKEY_SELECT | GoGoRescue.GKEY_DO_ACTION)) != 0;
-		bool back = (keys & (GoGoRescue.GKEY_BACK | GoGoRescue.GKEY_ESCAPE)) != 0;
+		bool back = (keys & (GoGoRescue.GKEY_BACK | GoGoRescue.GKEY_ESCAPE | GoGoRescue.GKEY_CLEAR | GoGoRescue.GKEY_CANCEL_ACTION)) != 0;
 		bool moved = BoxALApplication.pointerX != lastPX || BoxALApplication.pointerY != lastPY;
 		lastPX = BoxALApplication.pointerX;
 		lastPY = BoxALApplication.pointerY;

@@ -193,6 +193,8 @@ public class Menus
 		lastY = BoxALApplication.pointerY;
 		if (bPause)
 		{
+			// The pause page may still be the page on show, so its row is set here from remember.
+			cursor = remember[1];
 			setPage(MENU_PAUSE);
 			return;
 		}

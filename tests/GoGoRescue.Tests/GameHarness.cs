@@ -52,7 +52,8 @@ internal static class GameHarness
 		{
 			if (GoGoRescue.game_state == GoGoRescue.GAMESTATE_GAME || GoGoRescue.game_state == GoGoRescue.GAMESTATE_GAMEPAUSED)
 				GamePlay.release();
-			global::Game.menu_page = GoGoRescue.MENU_MAIN;
+			// Another page than the main one, so the main menu opens on its own remembered row.
+			global::Game.menu_page = GoGoRescue.MENU_CON_EXIT;
 			Game.setGameState(GoGoRescue.GAMESTATE_MENUS);
 		});
 		Frames(2);
