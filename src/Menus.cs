@@ -422,6 +422,8 @@ public class Menus
 			case MENU_QA_LEVEL:
 				Island.district = (id >> 8) + 1;
 				GamePlay.setLevel(Game.districts[id >> 8][(id & 255) * 2 + 1]);
+				// No level name on this loading screen, rather than the last one the island set.
+				Game.SetLoadInfo(0, 0);
 				leave(GAMESTATE_LOADGAME);
 				return;
 		}
