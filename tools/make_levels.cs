@@ -12,7 +12,7 @@
 
 // Tiles, with their tiledata properties: SOLID 1 | FLOOR 8 for blocks and floors, CLIMBABLE 0x10 for
 // the ladder, whose top is also walked on.
-const int W = 25, H = 19, Ledge = 12, LedgeEnd = 5, LadderX = 3, GapX = 10, GapEnd = 14;
+const int W = 30, H = 19, Ledge = 12, LedgeEnd = 5, LadderX = 3, GapX = 10, GapEnd = 14;
 const byte Block = 1, Floor = 22, Ladder = 26, LadderTop = 27;
 var tiledata = new short[208];
 for (int t = 1; t <= 25; t++) tiledata[t] = 9;
