@@ -7,7 +7,8 @@
 // fireman on the ledge, a victim (a twonk) walking below, the exit beyond the gap, which is too
 // wide to run or fall across (and the ledge's end drops into it). Throwing the victim over the gap ends the level by the game's own rule (the last victim through the exit);
 // the script fails it when the fireman or the victim dies, and scores the rescue. The district
-// intros (95..99) end by themselves after ten seconds.
+// intros (95..99) end by themselves after ten seconds. The levels Game.districts flags
+// LEVEL_TUTORIAL (1 << 16) open with a tutorial tip (TXT_TUTOR_CONTROLS_00) for the player to dismiss.
 // Run from the repo root: dotnet run tools/make_levels.cs -- data
 
 // Tiles, with their tiledata properties: SOLID 1 | FLOOR 8 for blocks and floors, CLIMBABLE 0x10 for
@@ -32,9 +33,9 @@ byte[] map = [0, 0, 0, 0, W, H, .. Enumerable.Range(0, W * H).Select(i => Tile(i
 // Script units are 16 a tile; y is the feet, just above the floor row.
 int X(int col) => col * 16 + 8;
 int Feet(int row) => row * 16 - 1;
-short[] Script(bool intro)
+short[] Script(bool intro, bool tutorial)
 {
-	int[] wait = intro ? [106, 200, 136] : [100];    // PAUSE 10 s, MISSION_COMPLETE; or END
+	int[] wait = intro ? [106, 200, 136] : tutorial ? [106, 1, 144, 282, 100] : [100];    // PAUSE 10 s, MISSION_COMPLETE; or PAUSE a tick, a tip, END; or END
 	int saved = 36 + wait.Length, fail = saved + 3;
 	int[] s = [
 		10, X(1), Feet(Ledge), 1,         // fireman, group 1
@@ -85,11 +86,15 @@ void Write(string name, params byte[][] entries)
 	File.WriteAllBytes(Path.Combine(args[0], name), [.. entries.SelectMany(e => BitConverter.GetBytes(at[e])), .. data]);
 }
 
-byte[] level = Bytes(Script(false)), intro = Bytes(Script(true)), back = [1, 1, 0];
+string game = File.ReadAllText("src/Game.cs");
+int districts = game.IndexOf("districts = new int[][]");
+var tutorials = System.Text.RegularExpressions.Regex.Matches(game[districts..game.IndexOf(';', districts)], @"\d+")
+	.Select(m => int.Parse(m.Value)).Where(v => (v & 0x10000) != 0).Select(v => v & 0xFFFF).ToHashSet();
+byte[] level = Bytes(Script(false, false)), tutorial = Bytes(Script(false, true)), intro = Bytes(Script(true, false)), back = [1, 1, 0];
 for (int f = 0; f < 10; f++)
 {
 	Write($"maps{f}.dat", [.. Enumerable.Repeat(map, 10)]);
-	Write($"s{f}.dat", [.. Enumerable.Range(f * 10, 10).Select(n => n >= 95 ? intro : level)]);
+	Write($"s{f}.dat", [.. Enumerable.Range(f * 10, 10).Select(n => n >= 95 ? intro : tutorials.Contains(n) ? tutorial : level)]);
 }
 Write("tiledata.dat", Bytes(tiledata));
 Write("backs.dat", [.. Enumerable.Repeat(back, 8)]);

@@ -278,15 +278,7 @@ public class LevelJobsTests
 	{
 		GameHarness.PlayLevel(Game.districts[0][1]);
 		int v = Victim();
-		GameHarness.On(() =>
-		{
-			GamePlay.overlay_text = GoGoRescue.TXT_TUTOR_CONTROLS_00;
-			GamePlay.SetupOverlayText(4);
-			BoxALProgram.keyboardhandler(new KeyEventArgs(Keys.Return), true);
-		});
-		GameHarness.Frames(2);
-		Press(Keys.Return, false);
-		Assert.Equal(2, GamePlay.gamemode);
+		GameHarness.WaitFor(() => GamePlay.gamemode == 2, 10000);
 		Assert.True(Menus.cap_h > 0);
 		Assert.True(Showing(0));
 		int x = O(v)[4];
