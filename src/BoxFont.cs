@@ -101,22 +101,9 @@ public class BoxFont
 		{
 			return;
 		}
-		if ((anchor & 1) != 0)
-		{
-			x -= getWidth(text) / 2;
-		}
-		else if ((anchor & 8) != 0)
-		{
-			x -= getWidth(text);
-		}
-		if ((anchor & 2) != 0)
-		{
-			y -= cellHeight / 2;
-		}
-		else if ((anchor & 32) != 0)
-		{
-			y -= cellHeight;
-		}
+		System.Drawing.Point at = Graphics.topLeft(x, y, getWidth(text), cellHeight, anchor);
+		x = at.X;
+		y = at.Y;
 		for (int i = 0; i < text.Length; i++)
 		{
 			sheet.draw(g, x, y + (yOffsets == null ? 0 : yOffsets[(i + phase) % count]), text[i], 0);
@@ -157,14 +144,7 @@ public class BoxFont
 			line = t;
 		}
 		lines.Add(line);
-		if ((anchor & 2) != 0)
-		{
-			y -= lines.Count * getHeight() / 2;
-		}
-		else if ((anchor & 32) != 0)
-		{
-			y -= lines.Count * getHeight();
-		}
+		y = Graphics.topLeft(x, y, 0, lines.Count * getHeight(), anchor).Y;
 		foreach (string l in lines)
 		{
 			drawTextLine(g, getFromString(l), x, y, anchor & 13, null, 0, 0);

@@ -297,22 +297,9 @@ public class BoxImage
 	/// </summary>
 	private void blit(Graphics g, int sx, int sy, int w, int h, int x, int y, int flags)
 	{
-		if ((flags & 1) != 0)
-		{
-			x -= w / 2;
-		}
-		else if ((flags & 8) != 0)
-		{
-			x -= w;
-		}
-		if ((flags & 2) != 0)
-		{
-			y -= h / 2;
-		}
-		else if ((flags & 32) != 0)
-		{
-			y -= h;
-		}
+		System.Drawing.Point at = Graphics.topLeft(x, y, w, h, flags);
+		x = at.X;
+		y = at.Y;
 		if (!cull.IntersectsWith(new Rectangle(x, y, w, h)))
 		{
 			return;

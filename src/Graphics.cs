@@ -115,12 +115,11 @@ public class Graphics
 	}
 
 	/// <summary>
-	/// MIDP anchors: HCENTER 1, VCENTER 2, LEFT 4, RIGHT 8, TOP 16, BOTTOM 32; 20 is top left.
+	/// The top left corner of a w x h area whose MIDP anchor point is (x, y): HCENTER 1,
+	/// VCENTER 2, RIGHT 8 and BOTTOM 32 move it; LEFT 4 and TOP 16 leave it.
 	/// </summary>
-	public void drawImage(Image img, int x, int y, int anchor)
+	internal static System.Drawing.Point topLeft(int x, int y, int w, int h, int anchor)
 	{
-		int w = img.getWidth();
-		int h = img.getHeight();
 		if ((anchor & 1) != 0)
 		{
 			x -= w / 2;
@@ -137,6 +136,19 @@ public class Graphics
 		{
 			y -= h;
 		}
+		return new System.Drawing.Point(x, y);
+	}
+
+	/// <summary>
+	/// MIDP anchors: HCENTER 1, VCENTER 2, LEFT 4, RIGHT 8, TOP 16, BOTTOM 32; 20 is top left.
+	/// </summary>
+	public void drawImage(Image img, int x, int y, int anchor)
+	{
+		int w = img.getWidth();
+		int h = img.getHeight();
+		System.Drawing.Point at = topLeft(x, y, w, h, anchor);
+		x = at.X;
+		y = at.Y;
 		if (gdi())
 		{
 			jsharpgraphics.DrawImage(img.bitmap, new Rectangle(x, y, w, h));
