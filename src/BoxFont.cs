@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Collections.Generic;
 
 /// <summary>
 /// A bitmap font: glyph i is element i of the sheet image. The header asset (binary, after its
@@ -10,7 +9,7 @@ using System.Collections.Generic;
 public class BoxFont
 {
 	private BoxImage sheet;
-	private Dictionary<char, sbyte> index = new Dictionary<char, sbyte>();
+	private Hashtable index = new Hashtable();
 	private int[] advance;
 	private int cellHeight;
 	private int charSpacing;
@@ -71,8 +70,7 @@ public class BoxFont
 		sbyte[] t = new sbyte[s.Length];
 		for (int i = 0; i < t.Length; i++)
 		{
-			sbyte g;
-			t[i] = index.TryGetValue(s[i], out g) ? g : index[' '];
+			t[i] = (sbyte) (index.ContainsKey(s[i]) ? index[s[i]] : index[' ']);
 		}
 		return t;
 	}

@@ -7,11 +7,10 @@ using System.Drawing.Imaging;
 /// An image from the packed asset file: a sheet cut into elements (frames), each with a hotspot.
 /// BoxALApplication reads the file header and asset table. Every asset then starts with u8 info
 /// and a u24 length of what follows (all little-endian):
-///   image (table byte = palette index; info 0 = boxes, 1 = pixels):
+///   image (table byte = palette index):
 ///     u16 sheet width, u16 sheet height, u16 n (0 = no element table: one whole image)
 ///     n x { u16 x, u16 y, u16 w, u16 h, s16 hotX, s16 hotY }  element rectangle, hotspot offset
-///     info 0: u16 m, m x { u16 x, u16 y, u16 w, u16 h, u8 colour }  boxes painted in order on a
-///             clear sheet; info 1: width * height u8 colours
+///     u16 m, m x { u16 x, u16 y, u16 w, u16 h, u8 colour }  boxes painted in order on a clear sheet
 ///   palette p (binary, the last numberOfPalettes assets): length / 4 x u32 ARGB
 ///   font header (binary): see BoxFont
 /// </summary>
@@ -100,60 +99,38 @@ public class BoxImage
 	}
 
 	/// <summary>
-	/// Reads an image asset. The buffer number has no use here. An asset that cannot be read gives
-	/// a blank 16 x 16 image, so the slot still counts as loaded.
+	/// Reads an image asset. The buffer number has no use here.
 	/// </summary>
 	internal static BoxImage createBoxImage(int asset, int buffer)
 	{
 		BoxImage img = new BoxImage();
-		try
+		img.palette = get_palette(BoxALApplication.paletteOrTypeForThisAsset[asset] & 255, 256, 256, 256, 256, -1, 0);
+		BoxALApplication.disopen(BoxALApplication.pointerToAssetInFile[asset]);
+		BoxALApplication.disskip(4);
+		int w = img.width = BoxALApplication.disread_ushort();
+		img.height = BoxALApplication.disread_ushort();
+		int n = BoxALApplication.disread_ushort();
+		img.whole = n == 0;
+		img.elem = img.whole ? new int[] { 0, 0, w, img.height, 0, 0 } : new int[n * 6];
+		for (int i = 0; i < n * 6; i++)
 		{
-			img.palette = get_palette(BoxALApplication.paletteOrTypeForThisAsset[asset] & 255, 256, 256, 256, 256, -1, 0);
-			BoxALApplication.disopen(BoxALApplication.pointerToAssetInFile[asset]);
-			int format = BoxALApplication.disread() & 255;
-			BoxALApplication.disskip(3);
-			int w = img.width = BoxALApplication.disread_ushort();
-			img.height = BoxALApplication.disread_ushort();
-			int n = BoxALApplication.disread_ushort();
-			img.whole = n == 0;
-			img.elem = img.whole ? new int[] { 0, 0, w, img.height, 0, 0 } : new int[n * 6];
-			for (int i = 0; i < n * 6; i++)
+			img.elem[i] = (short) BoxALApplication.disread_ushort();
+		}
+		img.pix = new sbyte[w * img.height];
+		for (int m = BoxALApplication.disread_ushort(); m > 0; m--)
+		{
+			int x = BoxALApplication.disread_ushort();
+			int y = BoxALApplication.disread_ushort();
+			int bw = BoxALApplication.disread_ushort();
+			int bh = BoxALApplication.disread_ushort();
+			sbyte c = (sbyte) BoxALApplication.disread();
+			for (int j = y; j < y + bh; j++)
 			{
-				img.elem[i] = (short) BoxALApplication.disread_ushort();
-			}
-			img.pix = new sbyte[w * img.height];
-			if (format == 1)
-			{
-				BoxALApplication.disread(img.pix);
-			}
-			else
-			{
-				for (int m = BoxALApplication.disread_ushort(); m > 0; m--)
+				for (int i = x; i < x + bw; i++)
 				{
-					int x = BoxALApplication.disread_ushort();
-					int y = BoxALApplication.disread_ushort();
-					int bw = BoxALApplication.disread_ushort();
-					int bh = BoxALApplication.disread_ushort();
-					sbyte c = (sbyte) BoxALApplication.disread();
-					for (int j = y; j < y + bh; j++)
-					{
-						for (int i = x; i < x + bw; i++)
-						{
-							img.pix[j * w + i] = c;
-						}
-					}
+					img.pix[j * w + i] = c;
 				}
 			}
-		}
-		catch (Exception e)
-		{
-			BoxALApplication.DebugOut(0, "createBoxImage(" + asset + "): " + e);
-			img = new BoxImage();
-			img.width = img.height = 16;
-			img.whole = true;
-			img.elem = new int[] { 0, 0, 16, 16, 0, 0 };
-			img.pix = new sbyte[256];
-			img.palette = new int[256];
 		}
 		return img;
 	}

@@ -5,7 +5,8 @@ using Rectangle = System.Drawing.Rectangle;
 /// <summary>
 /// MIDP-style drawing. The screen Graphics (jsharpgraphics null) draws with the sprite and device
 /// in BoxALApplication as they are at each call, so it must be used between Sprite.Begin and End,
-/// as in Canvas.repaint. A Graphics from Image.getGraphics draws into that image with GDI+.
+/// as in Canvas.repaint. A Graphics from Image.getGraphics only fills rectangles, unclipped, into
+/// that image with GDI+.
 /// </summary>
 public class Graphics
 {
@@ -27,14 +28,10 @@ public class Graphics
 		clip = new Rectangle(0, 0, BoxALProgram.SCREENWIDTH, BoxALProgram.SCREENHEIGHT);
 	}
 
-	/// <summary>
-	/// The clip starts as the whole image.
-	/// </summary>
 	internal Graphics(Image img)
 	{
 		target = img;
 		jsharpgraphics = System.Drawing.Graphics.FromImage(img.bitmap);
-		clip = new Rectangle(0, 0, img.getWidth(), img.getHeight());
 	}
 
 	/// <summary>
@@ -77,10 +74,6 @@ public class Graphics
 	public void setClip(int x, int y, int w, int h)
 	{
 		clip = new Rectangle(x, y, w, h);
-		if (jsharpgraphics != null)
-		{
-			jsharpgraphics.SetClip(clip);
-		}
 	}
 
 	public void fillRect(int x, int y, int w, int h)
@@ -147,37 +140,16 @@ public class Graphics
 		int w = img.getWidth();
 		int h = img.getHeight();
 		System.Drawing.Point at = topLeft(x, y, w, h, anchor);
-		x = at.X;
-		y = at.Y;
-		if (gdi())
-		{
-			jsharpgraphics.DrawImage(img.bitmap, new Rectangle(x, y, w, h));
-			return;
-		}
-		drawTexture(img.getTexture(), 0, 0, w, h, x, y, -1);
+		drawTexture(img.getTexture(), 0, 0, w, h, at.X, at.Y, -1);
 	}
 
 	/// <summary>
-	/// Fills the pie of the ellipse in the box from startAngle through arcAngle degrees; 0 is at 3
-	/// o'clock, positive angles turn anticlockwise and a negative arcAngle turns clockwise. As in MIDP,
-	/// 45 degrees points at the box's top right corner. On the screen each row is filled as runs of
-	/// pixels whose centres are inside.
+	/// Fills the pie of the ellipse in the box from startAngle through arcAngle (0 to 360) degrees;
+	/// 0 is at 3 o'clock and angles turn anticlockwise. As in MIDP, 45 degrees points at the box's
+	/// top right corner. Each row is filled as runs of pixels whose centres are inside.
 	/// </summary>
 	public void fillArc(int x, int y, int w, int h, int startAngle, int arcAngle)
 	{
-		if (gdi())
-		{
-			using (System.Drawing.SolidBrush b = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(argb)))
-			{
-				jsharpgraphics.FillPie(b, x, y, w, h, -startAngle, -arcAngle);
-			}
-			return;
-		}
-		if (arcAngle < 0)
-		{
-			startAngle += arcAngle;
-			arcAngle = -arcAngle;
-		}
 		startAngle = (startAngle % 360 + 360) % 360;
 		double rx = w / 2.0, ry = h / 2.0;
 		for (int j = 0; j < h; j++)
