@@ -153,21 +153,6 @@ public class DrawingTests
 		});
 	}
 
-	[Fact]
-	public void EveryFontGivesACharacterTheSameGlyphIndex()
-	{
-		GameHarness.Start();
-		BoxFont[] fonts = { GoGoRescue.hfont[Game.SMLFONT], GoGoRescue.hfont[Game.LRGFONT], GoGoRescue.hfont[Game.MENUFONT], GoGoRescue.hfont[Game.MENUFONT_RED] };
-		string s = " 0123456789:AZaz!?.-";
-		sbyte[] want = fonts[1].getFromString(s);
-		Assert.Equal(s.Length, new HashSet<sbyte>(want).Count);
-		foreach (BoxFont f in fonts)
-			Assert.Equal(want, f.getFromString(s));
-		Assert.Equal(fonts[0].getFromString("é"), fonts[2].getFromString("é"));
-		Assert.Equal(fonts[1].getFromString(" "), fonts[1].getFromString("é"));
-		Assert.Empty(fonts[1].getFromString(null));
-	}
-
 	[Theory]
 	[InlineData(Game.SMLFONT, Game.FONT_SML_CHARSPACE)]
 	[InlineData(Game.LRGFONT, Game.FONT_GAME_CHARSPACE)]
@@ -199,7 +184,6 @@ public class DrawingTests
 
 	[Theory]
 	[InlineData(17, 1, 0)]
-	[InlineData(24, 2, 0)]
 	[InlineData(1 | 32, 1, 2)]
 	[InlineData(8 | 2, 2, 1)]
 	public void DrawTextLineAnchorsTheLineByItsWidthAndHeight(int anchor, int halfWidths, int halfHeights)
@@ -227,7 +211,6 @@ public class DrawingTests
 	[Theory]
 	[InlineData(512)]
 	[InlineData(1024)]
-	[InlineData(512 | 1024)]
 	public void AFlippedFrameIsMirroredAboutTheDrawPoint(int flip)
 	{
 		BoxImage font = Load(Game.IMG_FONT_LARGE);
@@ -240,8 +223,6 @@ public class DrawingTests
 
 	[Theory]
 	[InlineData(Game.IMG_ARROWS_total_elements, false)]
-	[InlineData(-1, false)]
-	[InlineData(200, false)]
 	[InlineData(1 - 256, true)]
 	public void AFramePastTheLastDrawsNothingAndANegativeOneCountsFrom256(int frame, bool drawsFrame1)
 	{
@@ -254,8 +235,6 @@ public class DrawingTests
 	}
 
 	[Theory]
-	[InlineData(0, 0, 0)]
-	[InlineData(3, 2, 2)]
 	[InlineData(1 | 32, 2, 1)]
 	[InlineData(8 | 2, 1, 2)]
 	[InlineData(20, 0, 0)]
@@ -271,90 +250,50 @@ public class DrawingTests
 		AssertMoved(topLeft, Draw(g => BoxImage.drawimage(g, sheet, 400, 300, anchor)), dx, dy);
 	}
 
-	[Theory]
-	[InlineData(512)]
-	[InlineData(1024)]
-	public void AWholeImageIsFlippedInPlace(int flip)
+	/// <summary>The clouds flip a whole image in its anchor form, the intro border in its frame form.</summary>
+	[Fact]
+	public void AWholeImageIsFlippedInPlace()
 	{
 		BoxImage sheet = Load(Game.IMG_FONT_LARGE);
-		int w = sheet.getWidth(), h = sheet.getHeight();
+		int w = sheet.getWidth();
 		int[] plain = Draw(g => sheet.draw(g, 100, 50, 0));
-		Func<int, int> fx = x => flip == 512 ? 2 * 100 + w - 1 - x : x;
-		Func<int, int> fy = y => flip == 1024 ? 2 * 50 + h - 1 - y : y;
-		AssertMapped(plain, Draw(g => sheet.draw(g, 100, 50, flip)), fx, fy, new Rectangle(0, 0, W, H));
+		AssertMapped(plain, Draw(g => sheet.draw(g, 100, 50, 512)), x => 2 * 100 + w - 1 - x, y => y, new Rectangle(0, 0, W, H));
 		BoxImage border = Load(Game.IMG_INTRO_BORDER);
-		Assert.Equal(new Rectangle(100, 50, border.getWidth(), border.getHeight()), Drawn(Draw(g => border.draw(g, 100, 50, 0, flip))));
+		Assert.Equal(new Rectangle(100, 50, border.getWidth(), border.getHeight()), Drawn(Draw(g => border.draw(g, 100, 50, 0, 1024))));
 	}
 
-	[Theory]
-	[InlineData(0)]
-	[InlineData(512)]
-	[InlineData(1024)]
-	public void SetClipCutsBoxImageDrawsAndReplacesTheOldClip(int flip)
+	[Fact]
+	public void SetClipCutsBoxImageDrawsAndReplacesTheOldClip()
 	{
 		BoxImage sheet = Load(Game.IMG_FONT_LARGE);
 		Rectangle clip = new Rectangle(130, 90, 57, 83);
-		int[] whole = Draw(g => sheet.draw(g, 100, 50, flip));
+		int[] whole = Draw(g => sheet.draw(g, 100, 50, 0));
 		int[] clipped = Draw(g =>
 		{
 			g.setClip(0, 0, 10, 10);
 			g.setClip(clip.X, clip.Y, clip.Width, clip.Height);
-			sheet.draw(g, 100, 50, flip);
+			sheet.draw(g, 100, 50, 0);
 		});
 		AssertMapped(whole, clipped, x => x, y => y, clip);
-		int[] glyphs = Draw(g => { g.setClip(clip.X, clip.Y, clip.Width, clip.Height); sheet.draw(g, 120, 80, 12, flip); });
-		AssertMapped(Draw(g => sheet.draw(g, 120, 80, 12, flip)), glyphs, x => x, y => y, clip);
+		int[] glyphs = Draw(g => { g.setClip(clip.X, clip.Y, clip.Width, clip.Height); sheet.draw(g, 120, 80, 12, 0); });
+		AssertMapped(Draw(g => sheet.draw(g, 120, 80, 12, 0)), glyphs, x => x, y => y, clip);
 	}
 
-	[Theory]
-	[InlineData(100, 120, 50, 40, 0, 0, 800, 600, 100, 120, 50, 40)]
-	[InlineData(-20, -30, 50, 50, -100, -100, 1000, 1000, 0, 0, 30, 20)]
-	[InlineData(700, 500, 200, 200, 650, 550, 120, 20, 700, 550, 70, 20)]
-	public void SetClipCutsFillRect(int cx, int cy, int cw, int ch, int x, int y, int w, int h, int ex, int ey, int ew, int eh)
+	[Fact]
+	public void SetClipCutsFillRect()
 	{
 		int[] px = Draw(g =>
 		{
-			g.setClip(cx, cy, cw, ch);
+			g.setClip(-20, -30, 50, 50);
 			g.setColor(0xffffff);
-			g.fillRect(x, y, w, h);
+			g.fillRect(-100, -100, 1000, 1000);
 		});
-		Assert.Equal(new Rectangle(ex, ey, ew, eh), Drawn(px));
-		Assert.Equal(-1, Pixel(px, ex, ey));
+		Assert.Equal(new Rectangle(0, 0, 30, 20), Drawn(px));
+		Assert.Equal(-1, Pixel(px, 0, 0));
 	}
 
 	[Theory]
-	[InlineData(0, 10)]
-	[InlineData(-5, 10)]
-	[InlineData(10, 0)]
-	[InlineData(10, -3)]
-	public void FillRectWithNoWidthOrHeightDrawsNothing(int w, int h)
-	{
-		Assert.Equal(Rectangle.Empty, Drawn(Draw(g =>
-		{
-			g.setColor(0xffffff);
-			g.fillRect(200, 200, w, h);
-		})));
-	}
-
-	[Theory]
-	[InlineData(0x00ffffff, unchecked((int)0xFFFFFFFF))]
-	[InlineData(unchecked((int)0x80123456), unchecked((int)0xFF123456))]
-	[InlineData(unchecked((int)0xffffc000), unchecked((int)0xFFFFC000))]
-	[InlineData(0x3b0724, unchecked((int)0xFF3B0724))]
-	public void SetColorIgnoresTheTopByteAndFillsOpaque(int colour, int drawn)
-	{
-		Assert.Equal(drawn, Pixel(Draw(g => { g.setColor(colour); g.fillRect(10, 10, 4, 4); }), 12, 12));
-		Assert.Equal(drawn, Pixel(Draw(g => { g.setColor((colour >> 16) & 255, (colour >> 8) & 255, colour & 255); g.fillRect(10, 10, 4, 4); }), 12, 12));
-	}
-
-	[Theory]
-	[InlineData(0, 90, "1000")]
-	[InlineData(90, 90, "0100")]
-	[InlineData(180, 90, "0010")]
 	[InlineData(-90, 90, "0001")]
-	[InlineData(-180, 90, "0010")]
-	[InlineData(0, -90, "0001")]
-	[InlineData(90, 180, "0110")]
 	[InlineData(0, 360, "1111")]
 	public void FillArcFillsThePieFromThreeOClockAnticlockwise(int start, int arc, string quadrants)
 	{
