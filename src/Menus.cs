@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Collections.Generic;
 using static GoGoRescue;
 
 /// <summary>
@@ -260,11 +259,11 @@ public class Menus
 		text = false;
 		string head = null, body = null;
 		int sk1 = TXT_SELECT, sk2 = TXT_BACK, ask = 0;
-		List<int> list = null;
+		ArrayList list = null;
 		switch (page)
 		{
 			case MENU_LANG:
-				list = new List<int>();
+				list = new ArrayList();
 				for (int i = 0; i < BoxALApplication.babble_languages.Length; i++)
 					if (BoxALApplication.langAvailable[i])
 						list.Add(i);
@@ -272,26 +271,26 @@ public class Menus
 					sk2 = NONE;
 				break;
 			case MENU_MAIN:
-				list = new List<int>{TXT_PLAY, TXT_OPTIONS, TXT_HELP, TXT_ABOUT, TXT_CREDITS, demomode ? TXT_BUYGAME : buymore_menu ? TXT_BUYMORE : NONE, qa_enabled ? QA : NONE, TXT_EXIT_GAME};
+				list = new ArrayList(new int[]{TXT_PLAY, TXT_OPTIONS, TXT_HELP, TXT_ABOUT, TXT_CREDITS, demomode ? TXT_BUYGAME : buymore_menu ? TXT_BUYMORE : NONE, qa_enabled ? QA : NONE, TXT_EXIT_GAME});
 				sk2 = TXT_EXIT;
 				break;
 			case MENU_OPTIONS:
-				list = new List<int>{TXT_SOUNDS, TXT_VOLUME_MUSIC, TXT_VOLUME_SOUND, TXT_VIBRATION, langSelect < 0 ? TXT_CHANGE_LANGUAGE : NONE, TXT_FULL_SCREEN, TXT_RESET};
+				list = new ArrayList(new int[]{TXT_SOUNDS, TXT_VOLUME_MUSIC, TXT_VOLUME_SOUND, TXT_VIBRATION, langSelect < 0 ? TXT_CHANGE_LANGUAGE : NONE, TXT_FULL_SCREEN, TXT_RESET});
 				head = txt(TXT_OPTIONS);
 				break;
 			case MENU_HELP:
-				list = new List<int>();
+				list = new ArrayList();
 				for (int k = 0; k < ((demomode || buymore_menu) ? 7 : 6); k++)
-					list.Add(Game.helptitles[k]);
+					list.Add((int) Game.helptitles[k]);
 				head = txt(TXT_HELP);
 				break;
 			case MENU_PAUSE:
-				list = new List<int>{TXT_CONTINUE, TXT_RESTART, TXT_OPTIONS, TXT_HELP, TXT_QUIT_ISLAND, TXT_QUIT_MENU};
+				list = new ArrayList(new int[]{TXT_CONTINUE, TXT_RESTART, TXT_OPTIONS, TXT_HELP, TXT_QUIT_ISLAND, TXT_QUIT_MENU});
 				head = txt(TXT_PAUSE);
 				sk2 = TXT_CONTINUE;
 				break;
 			case MENU_QA_LEVEL:
-				list = new List<int>();
+				list = new ArrayList();
 				for (int d = 0; d < Game.districts.Length; d++)
 					for (int k = 0; k < Game.districts[d].Length / 2; k++)
 						list.Add(d << 8 | k);
@@ -353,8 +352,9 @@ public class Menus
 		lines = null;
 		if (list != null)
 		{
-			list.RemoveAll(id => id == NONE);
-			items = list.ToArray();
+			while (list.Contains(NONE))
+				list.Remove(NONE);
+			items = (int[]) list.ToArray(typeof(int));
 			rows = new sbyte[items.Length][];
 			for (int i = 0; i < items.Length; i++)
 				rows[i] = mf.getFromString(label(items[i]));
@@ -465,10 +465,12 @@ public class Menus
 		switch (page)
 		{
 			case MENU_ENABLE_SOUND:
-				firstRun = false;
-				next = MENU_MAIN;
-				goto case MENU_SOUND;
 			case MENU_SOUND:
+				if (page == MENU_ENABLE_SOUND)
+				{
+					firstRun = false;
+					next = MENU_MAIN;
+				}
 				savedata[SD_SOUND] = yes ? 1 : 0;
 				EnableSound(yes);
 				applyVolumes();

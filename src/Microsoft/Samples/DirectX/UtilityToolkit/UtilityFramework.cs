@@ -83,9 +83,7 @@ namespace Microsoft.Samples.DirectX.UtilityToolkit
     private Device device;
     private IFrameworkCallback callback;
     private WndProcCallback wndProcCallback;
-    private bool showCursorWhenFullScreen;
     private bool clipCursorWhenFullScreen;
-    private bool cursorHidden;
     private bool showMsgBoxOnError;
     private int exitCode;
 
@@ -166,9 +164,11 @@ namespace Microsoft.Samples.DirectX.UtilityToolkit
       this.callback = callback;
     }
 
+    /// <summary>
+    /// The cursor always shows; only the clip is kept.
+    /// </summary>
     public void SetCursorSettings(bool showCursorWhenFullScreen, bool clipCursorWhenFullScreen)
     {
-      this.showCursorWhenFullScreen = showCursorWhenFullScreen;
       this.clipCursorWhenFullScreen = clipCursorWhenFullScreen;
     }
 
@@ -256,8 +256,8 @@ namespace Microsoft.Samples.DirectX.UtilityToolkit
     }
 
     /// <summary>
-    /// Full screen is the window maximized without a frame, with the cursor as SetCursorSettings
-    /// asked; windowed is a framed window whose client area is the back buffer.
+    /// Full screen is the window maximized without a frame, with the cursor clipped as
+    /// SetCursorSettings asked; windowed is a framed window whose client area is the back buffer.
     /// </summary>
     private void ApplyWindowMode()
     {
@@ -269,19 +269,6 @@ namespace Microsoft.Samples.DirectX.UtilityToolkit
         window.ClientSize = device.BackBuffer.Size;
       }
       Cursor.Clip = (!windowed && clipCursorWhenFullScreen) ? Screen.FromControl(window).Bounds : Rectangle.Empty;
-      bool hide = !windowed && !showCursorWhenFullScreen;
-      if (hide != cursorHidden)
-      {
-        if (hide)
-        {
-          Cursor.Hide();
-        }
-        else
-        {
-          Cursor.Show();
-        }
-        cursorHidden = hide;
-      }
     }
 
     private DeviceEventArgs DeviceArgs()
