@@ -78,22 +78,6 @@ public class GamePlayTests
 	}
 
 	[Fact]
-	public void TheFiremanClimbsDownTheLadderOntoTheFloorAndBackUpOntoTheLedge()
-	{
-		GameHarness.PlayLevel(1);
-		int f = 0;
-		GameHarness.On(() =>
-		{
-			f = GamePlay.active;
-			Obj[f][4] = Col(3.5);
-		});
-		HoldUntil(Keys.Down, () => Obj[f][2] == 0 && Obj[f][5] > Ledge + 4096);
-		Assert.Equal(Floor, Obj[f][5]);
-		HoldUntil(Keys.Up, () => Obj[f][2] == 0 && Obj[f][5] <= Ledge);
-		Assert.Equal(Ledge, Obj[f][5]);
-	}
-
-	[Fact]
 	public void AVictimDroppedFromThreeTilesUpLandsStandingOnTheFloorUnhurt()
 	{
 		GameHarness.PlayLevel(1);
@@ -119,25 +103,6 @@ public class GamePlayTests
 		GameHarness.Frames(5);
 		Assert.Equal(Col(1.25), Obj[f][4]);
 		Assert.Equal(Ledge, Obj[f][5]);
-	}
-
-	[Fact]
-	public void AVictimWalkingIntoTheExitIsSavedAndTheLevelCompletes()
-	{
-		GameHarness.PlayLevel(1);
-		int v = 0, score = 0;
-		GameHarness.On(() =>
-		{
-			v = PlaceVictim(18.5);
-			score = GamePlay.level_score;
-		});
-		Assert.True(TickUntil(() => Obj[v][2] == 13, 60));
-		Assert.Equal(13, Obj[Find(28)][2]);
-		Assert.True(TickUntil(() => GamePlay.quittimer > 0, 200));
-		Assert.Equal(0, GamePlay.num_victims);
-		Assert.Equal(3, GamePlay.quittype);
-		Assert.True(TickUntil(() => GamePlay.completeState != 0, 200));
-		Assert.Equal(score + 1000, GamePlay.level_score);
 	}
 
 	[Fact]

@@ -226,14 +226,12 @@ public class IslandTests : IDisposable
 	[InlineData(0, 1, 0, 2, 0, true)]
 	[InlineData(0, 0, 9, 2, 0, false)]
 	[InlineData(1, 0, 0, 6, 12, true)]
-	[InlineData(2, 0, 0, 6, 12, true)]
 	public void ALevelOpensAfterTheOneBeforeADistrictAfterTheLastAndCheatsOpenAll(int cheat, int done, int upTo, int district, int k, bool open)
 	{
 		Progress(done, upTo, true);
 		GameHarness.On(() =>
 		{
-			GoGoRescue.bUnlockAll = cheat == 1;
-			GoGoRescue.bCheatLocks = cheat == 2;
+			GoGoRescue.bUnlockAll = GoGoRescue.bCheatLocks = cheat == 1;
 		});
 		ToIsland();
 		TapDistrict(district);

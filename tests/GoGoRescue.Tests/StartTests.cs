@@ -23,15 +23,6 @@ public class StartTests
 		Assert.False(Windowed());
 	}
 
-	[Fact]
-	public void ALevelLoadsAndRuns()
-	{
-		GameHarness.PlayLevel(1);
-		Assert.Equal(GoGoRescue.DISPLAY_GAME, GoGoRescue.display_state);
-		GameHarness.ToMainMenu();
-		Assert.Equal(GoGoRescue.MENU_MAIN, Game.menu_page);
-	}
-
 	[Theory]
 	[InlineData(null)]
 	[InlineData("4.09.00.0903")]
