@@ -319,8 +319,8 @@ public class GoGoRescue : BoxALApplication {
 	internal const int SFX_SCREEB_THROWN_2 = 102;
 
 	/// <summary>
-	/// Names used by the ported object updates, each mapped onto the sound id that plays for the
-	/// same event elsewhere.
+	/// Names used by the ported object updates, each mapped onto the sound id nearest to it by
+	/// name.
 	/// </summary>
 	internal enum SFX
 	{
@@ -3660,8 +3660,8 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 	
 	internal static bool bPtrTouching = false;
 
-	internal static int tapX;
-	internal static int tapY;
+	internal static int tapX = -1;
+	internal static int tapY = -1;
 	internal static int dragX;
 	internal static int dragY;
 	internal static int movedX;
@@ -3900,6 +3900,18 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 	
 	internal virtual void applicationSuspend()
 	{
+		// Nothing can draw the suspend screen until the first init step is done, and a second
+		// suspend must keep the first one's start time.
+		if (suspended > 0 || game_state == GAMESTATE_INIT) return;
+		
+		// threadFrame restores the soft keys and adds the time since pause_starttime to
+		// pause_time on the tap that resumes.
+		pause_starttime = BoxALApplication.timeInMillis();
+		old_soft1 = soft1;
+		old_soft2 = soft2;
+		SuspendMusic();
+		ResetKeys();
+		suspended = 1;
 	}
 	
 	internal virtual void applicationResume(bool appHadBeenSuspended)

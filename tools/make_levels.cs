@@ -5,8 +5,9 @@
 // byte c >= 0x80 by one byte repeated c - 0x80 + 3 times. 16-bit values are little-endian in it.
 // Every level has one layout: a ledge with a ladder down to a floor cut by a gap to the bottom, the
 // fireman on the ledge, a victim (a twonk) walking below, the exit beyond the gap, which is too
-// wide to run or fall across (and the ledge's end drops into it). Throwing the victim over the gap ends the level by the game's own rule (the last victim through the exit);
-// the script fails it when the fireman or the victim dies, and scores the rescue. The district
+// wide to run or fall across (and the ledge's end drops into it), and a second fireman waiting on
+// the floor past the exit. Throwing the victim over the gap ends the level by the game's own rule (the last victim through the exit);
+// the script fails it when a fireman or the victim dies, and scores the rescue. The district
 // intros (95..99) end by themselves after ten seconds. The levels Game.districts flags
 // LEVEL_TUTORIAL (1 << 16) open with a tutorial tip (TXT_TUTOR_CONTROLS_00) for the player to dismiss.
 // Run from the repo root: dotnet run tools/make_levels.cs -- data
@@ -36,9 +37,10 @@ int Feet(int row) => row * 16 - 1;
 short[] Script(bool intro, bool tutorial)
 {
 	int[] wait = intro ? [106, 200, 136] : tutorial ? [106, 1, 144, 282, 100] : [100];    // PAUSE 10 s, MISSION_COMPLETE; or PAUSE a tick, a tip, END; or END
-	int saved = 36 + wait.Length, fail = saved + 3;
+	int saved = 40 + wait.Length, fail = saved + 3;
 	int[] s = [
 		10, X(1), Feet(Ledge), 1,         // fireman, group 1
+		10, X(23), Feet(H - 1), 1,        // second fireman, group 1
 		11, X(7), Feet(H - 1), 2,         // victim, group 2
 		28, X(20), Feet(H - 1), 0,        // exit
 		110, 0, 0, fail, 112, 1, 1, 0,    // task: a fireman removed (dead) -> fail

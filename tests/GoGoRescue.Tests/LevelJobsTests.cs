@@ -4,7 +4,7 @@ using Xunit;
 
 /// <summary>
 /// The player's jobs inside a level, played on the shipped level (a ledge with a ladder down to a
-/// floor, a gap, a fireman, a victim and an exit) through keys and the pointer.
+/// floor, a gap, two firemen, a victim and an exit) through keys and the pointer.
 /// </summary>
 public class LevelJobsTests
 {
@@ -195,18 +195,14 @@ public class LevelJobsTests
 		WithPointer(() =>
 		{
 			GameHarness.PlayLevel(1);
-			int first = GamePlay.active, second = -1;
-			// Placed as the level script places its fireman (group 1), on the floor at column 8.
-			GameHarness.On(() =>
-			{
-				second = GamePlay.AddObject(10, (8 * 16 + 8) << 8, (18 * 16 - 1) << 8);
-				O(second)[13] = 1;
-			});
+			int first = GamePlay.active, second = GamePlay.actlist;
+			while (O(second)[0] != 10 || second == first)
+				second = O(second)[3];
 			GameHarness.Key(Keys.Tab);
 			Assert.Equal(second, GamePlay.active);
 			Assert.Equal(second, GamePlay.arrow_obj);
 			int x = O(first)[4];
-			HoldUntil(() => O(second)[4] < 7 * Tile, Keys.Left);
+			HoldUntil(() => O(second)[4] < 22 * Tile, Keys.Left);
 			Assert.Equal(x, O(first)[4]);
 			GameHarness.Key(Keys.D0);
 			Assert.Equal(first, GamePlay.active);

@@ -127,17 +127,29 @@ public class StartTests
 	}
 
 	[Fact]
-	public void SwitchingAwayFreezesTheLevelAndComingBackGoesOn()
+	public void SwitchingAwaySuspendsTheLevelWithNoKeyHeldAndAClickGoesOn()
 	{
 		GameHarness.PlayLevel(1);
+		int f = GamePlay.active;
+		// Right is held down here and let go in the other window, where the game never hears it.
+		GameHarness.On(() => BoxALProgram.keyboardhandler(new KeyEventArgs(Keys.Right), true));
 		IntPtr away = Away();
-		int cycle = GamePlay.cycle;
+		int cycle = GamePlay.cycle, time = GamePlay.level_time;
 		GameHarness.Frames(10);
+		Assert.Equal(1, GoGoRescue.suspended);
 		Assert.Equal(cycle, GamePlay.cycle);
-		Assert.Equal(GoGoRescue.GAMESTATE_GAME, GoGoRescue.game_state);
 		Back(away);
 		GameHarness.Frames(5);
+		Assert.Equal(1, GoGoRescue.suspended);
+		Assert.Equal(cycle, GamePlay.cycle);
+		Click();
+		Assert.Equal(0, GoGoRescue.suspended);
+		Assert.InRange(GoGoRescue.time_taken, 0, 1000);
+		Assert.InRange(GamePlay.level_time - time, 0, 1);
+		int x = GamePlay.obj[f][4];
+		GameHarness.Frames(5);
 		Assert.True(GamePlay.cycle > cycle);
+		Assert.Equal(x, GamePlay.obj[f][4]);
 		Mode(false);
 	}
 
@@ -151,6 +163,7 @@ public class StartTests
 		IntPtr away = Away();
 		GameHarness.WaitFor(() => Windowed() && Framework.fullScreenCounter < 1, 10000);
 		Back(away);
+		Click();
 		GameHarness.Frames(12);
 		Assert.True(Windowed());
 		Assert.True(Menus.bWantedMode);
@@ -212,6 +225,15 @@ public class StartTests
 		GameHarness.WaitFor(Focused, 10000);
 		Xdotool("windowfocus " + XDefaultRootWindow(display));
 		XCloseDisplay(display);
+	}
+
+	/// <summary>A click on the window, which resumes the suspended game.</summary>
+	static void Click()
+	{
+		GameHarness.On(() => GameHarness.Game.pointerPressed(0));
+		GameHarness.Frames(2);
+		GameHarness.On(() => GameHarness.Game.pointerReleased(0));
+		GameHarness.Frames(1);
 	}
 
 	/// <summary>Moves up the menu page on show to the row with this id, and selects it.</summary>
