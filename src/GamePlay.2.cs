@@ -897,7 +897,7 @@ public partial class GamePlay
 				cancel = true;
 			}
 			// Select or Space act as the tick, so the view can be left from the keyboard too.
-			if (GoGoRescue.buttonClicked(0) || (GoGoRescue.dbkeys & (GKEY_SELECT | 0x20000000)) != 0)
+			if (GoGoRescue.buttonClicked(0) || (GoGoRescue.dbkeys & (GKEY_SELECT | GKEY_DO_ACTION)) != 0)
 			{
 				if (mini_tutor > 0)
 				{

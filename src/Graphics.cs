@@ -35,18 +35,6 @@ public class Graphics
 	}
 
 	/// <summary>
-	/// True for an image Graphics, whose image then needs a new texture.
-	/// </summary>
-	private bool gdi()
-	{
-		if (target != null)
-		{
-			target.dirty = true;
-		}
-		return jsharpgraphics != null;
-	}
-
-	/// <summary>
 	/// The part of the rectangle inside the clip and the screen; empty when w or h is not above 0.
 	/// </summary>
 	private Rectangle clipped(int x, int y, int w, int h)
@@ -78,8 +66,10 @@ public class Graphics
 
 	public void fillRect(int x, int y, int w, int h)
 	{
-		if (gdi())
+		if (jsharpgraphics != null)
 		{
+			// The image needs a new texture.
+			target.dirty = true;
 			using (System.Drawing.SolidBrush b = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(argb)))
 			{
 				jsharpgraphics.FillRectangle(b, x, y, w, h);

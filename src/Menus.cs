@@ -466,11 +466,8 @@ public class Menus
 		{
 			case MENU_ENABLE_SOUND:
 			case MENU_SOUND:
-				if (page == MENU_ENABLE_SOUND)
-				{
-					firstRun = false;
-					next = MENU_MAIN;
-				}
+				// The sound page is reached only after the first-boot question has been answered.
+				firstRun = false;
 				savedata[SD_SOUND] = yes ? 1 : 0;
 				EnableSound(yes);
 				applyVolumes();

@@ -182,17 +182,15 @@ public class DrawingTests
 		AssertMoved(apart, line, 0, 0);
 	}
 
-	[Theory]
-	[InlineData(17, 1, 0)]
-	[InlineData(1 | 32, 1, 2)]
-	[InlineData(8 | 2, 2, 1)]
-	public void DrawTextLineAnchorsTheLineByItsWidthAndHeight(int anchor, int halfWidths, int halfHeights)
+	/// <summary>The anchor rule itself is the one AWholeImageIsPlacedByItsAnchorInEveryForm checks.</summary>
+	[Fact]
+	public void DrawTextLineAnchorsTheLineByItsWidthAndHeight()
 	{
 		BoxFont f = GoGoRescue.hfont[Game.LRGFONT];
 		sbyte[] t = f.getFromString("Go 12:34");
 		int[] topLeft = Draw(g => f.drawTextLine(g, t, 400, 300, 20, null, 0, 0));
-		int[] anchored = Draw(g => f.drawTextLine(g, t, 400, 300, anchor, null, 0, 0));
-		AssertMoved(topLeft, anchored, -(halfWidths * f.getWidth(t)) / 2, -(halfHeights * f.getHeight()) / 2);
+		int[] anchored = Draw(g => f.drawTextLine(g, t, 400, 300, 1 | 32, null, 0, 0));
+		AssertMoved(topLeft, anchored, -f.getWidth(t) / 2, -f.getHeight());
 	}
 
 	[Fact]
