@@ -490,7 +490,7 @@ public class BoxALApplication:imagelabels
 	                	bmp, 
 						Microsoft.DirectX.Direct3D.Usage.None,
 						Microsoft.DirectX.Direct3D.Pool.Managed);
-				
+				bmp.Dispose();
 			}
 			catch(System.Exception)
 			{
@@ -747,10 +747,7 @@ public class BoxALApplication:imagelabels
 			
 			
 			wlog("last resort, just try to save in program directory");
-			// The empty string makes the slot path start with a separator, for example
-			// "/GoGoSave_0.sd". That is rooted at the current drive, not relative to the program
-			// folder.
-			return ""; // last ditch, just save in program directory
+			return System.Windows.Forms.Application.StartupPath; // last ditch, just save in program directory
 		
 		} // end getsavepath()
 	
@@ -1150,10 +1147,12 @@ public class BoxALApplication:imagelabels
 			babdata = new sbyte[dlen];
 			int pos = 0;
 			// Loops because read may return fewer bytes than asked. A read that returns -1 or 0
-			// before the end is reached never leaves the loop.
+			// before the end is reached ends the file early.
 			do 
 			{
 				int readed = dis.read(babdata, pos, dlen - pos);
+				if (readed < 1)
+					throw new System.IO.EndOfStreamException();
 				pos += readed;
 			}
 			while (pos < dlen);
@@ -1163,8 +1162,9 @@ public class BoxALApplication:imagelabels
 		{
 			DebugOut(1, "ERROR: Couldn't load babble file." + e.ToString());
 		}
-		// If loading failed, babdata keeps its old value, or null on the first call; bab then gets
-		// IOException or fails for ids above 14.
+		// If the file could not be opened, babdata keeps its old value, or null on the first call;
+		// a file that ends early keeps what was read. bab then gets IOException or fails for ids
+		// above 14.
 		babdis = new DataInputStream(new ByteArrayInputStream(babdata));
 		
 		gc();
@@ -1787,7 +1787,7 @@ public class BoxALApplication:imagelabels
     }
 
 	/// <summary>
-	/// Every field adds its own "?name=value" with no encoding, so two fields give "url?a=1?b=2".
+	/// The fields go after "?" as "name=value", joined by "&" with no encoding: "url?a=1&b=2".
 	/// Exactly expectedResponceLength bytes are read; past the end of the stream ReadByte gives -1,
 	/// which is stored as -1. Any error returns null.
 	/// </summary>
@@ -1803,7 +1803,7 @@ public class BoxALApplication:imagelabels
 	            for (int a =0; a<fieldIDs.Length; a++)
 	            {
             		String param = fields[a]; if (param==null) param="";
-			        apijs +=  "?"+fieldIDs[a]+"="+param;	
+			        apijs +=  (a == 0 ? "?" : "&")+fieldIDs[a]+"="+param;	
                 }
             }
             catch (Exception) 

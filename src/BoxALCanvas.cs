@@ -96,7 +96,7 @@ public class BoxALCanvas : Canvas, IThreadRunnable
 			if (!mouseButtonRightLastFrame)
 			{
 				if (iBoxALAppToPaint != null)
-					iBoxALAppToPaint.pointerReleased(1);
+					iBoxALAppToPaint.pointerPressed(1);
 			}
 			mouseButtonRightLastFrame = true;
 		}

@@ -441,7 +441,7 @@ public class BoxALProgram : IFrameworkCallback, IDeviceCreation
                 BoxALProgram.wlog("e.InnerException.Source:" + e.InnerException.Source);
                 BoxALProgram.wlog("e.InnerException.Message:" + e.InnerException.Message);
             }
-            return 0;
+            return 1;
         }
         BoxALProgram.wlog("main3");
         BoxALProgram tempProgram;
@@ -462,7 +462,7 @@ public class BoxALProgram : IFrameworkCallback, IDeviceCreation
                 BoxALProgram.wlog("e.InnerException.Source:" + e.InnerException.Source);
                 BoxALProgram.wlog("e.InnerException.Message:" + e.InnerException.Message);
             }
-            return 0;
+            return 1;
         }
         BoxALProgram.wlog("main4");
         // These handlers are registered before CreateDevice, so DeviceCreated and DeviceReset also

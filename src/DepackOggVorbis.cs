@@ -59,15 +59,14 @@ class DepackOggVorbis {
     // A nonzero init result skips decoding. The output is then only the header and zero padding.
     errorState = initoggunpack(packedSample, packedSample.Length, &vf_file);
 
+    // Reserves the first 44 bytes; they are overwritten at position 0 once the sizes are known.
+    unpackedStream.Write(wavHeader, 0, wavHeader.Length);
+
     if (errorState == 0)
       fixed(Byte* bytPtr = &rawFrame[0])
         fixed(Int32* intHolePtr = &errorCounts[0])
           fixed(Int32* intErrPtr = &errorCounts[1]) 
           {
-            // Reserves the first 44 bytes; they are overwritten at position 0 once the sizes are
-            // known.
-            unpackedStream.Write(wavHeader, 0, wavHeader.Length);
-
             totalUnpackedSize = 0;
             Boolean firstFrame = true;
 
@@ -75,7 +74,7 @@ class DepackOggVorbis {
               Int32 channels = 0;
               Int32 samplerate = 0;
               framelen = frameunpack(vf_file, bytPtr, rawFrame.Length, (Int32)theSampleResolution, &channels, &samplerate, intHolePtr, intErrPtr);
-              totalUnpackedSize += (UInt32)framelen;
+              totalUnpackedSize += (UInt32)Math.Max(framelen, 0);
 
               // A frame length of zero or less ends decoding.
               if (framelen < 1) {
@@ -89,7 +88,7 @@ class DepackOggVorbis {
               if (firstFrame) {
                 firstFrame = false;
                 theChannelsCount = (UInt16)channels;
-                theSamplingRate = (UInt16)samplerate;
+                theSamplingRate = (UInt32)samplerate;
               }
             }
             while(!finishedReading);

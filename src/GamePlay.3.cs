@@ -334,8 +334,8 @@ public partial class GamePlay {
                     int sx = camfocus2_x >> 7;
                     int sy = (camfocus2_y >> 7) - 32;
                     // The gap between the player view and the second focus is clamped to one
-                    // screen in each direction, and the camera aims at the focus plus half that
-                    // gap. For example, if the focus is 1000 pixels to the right on a 320-wide
+                    // screen in each direction, and the camera aims at the player view less half
+                    // that gap. For example, if the focus is 1000 pixels to the right on a 320-wide
                     // canvas, the gap is clamped to -320 and the camera aims 160 pixels to the
                     // right of the player.
                     bx = ax - sx;
@@ -352,8 +352,8 @@ public partial class GamePlay {
                     if (by < -canvas_height) {
                         by = -canvas_height;
                     }
-                    ax = (sx + (bx >> 1));
-                    ay = (sy + (by >> 1));
+                    ax = (ax - (bx >> 1));
+                    ay = (ay - (by >> 1));
                 } else if (aimend_x != -1) {
                     // also scroll towards aiming target
                     cy >>= 1;

@@ -589,9 +589,8 @@ public partial class GamePlay
 									{
 										SetAnimation(i, 2);
 										obj[i][9] &= ~0x20;
-										// Because & binds looser than +, this evaluates as (16 +
-										// rnd) & 31, which is not 16 plus a random 0 to 31.
-										obj[i][10] = 16 + rnd[rndi++&0xFF]&31;
+										// A delay of 16 plus a random 0 to 31.
+										obj[i][10] = 16 + (rnd[rndi++&0xFF]&31);
 									}
 								}
 							}

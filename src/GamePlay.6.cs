@@ -97,7 +97,7 @@ public partial class GamePlay
 
 		case 2: /* Down left */
 			y += 32;
-			x += objDir;
+			x -= objDir;
 			break;
 
 		case 03: /* Up right */

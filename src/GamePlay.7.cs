@@ -890,7 +890,8 @@ internal static int Sin(int angle)
 	}
 internal static int Cos(int angle)
 	{
-		// Adding 192, which is three quarters of a turn, turns the sine lookup into a cosine.
+		// Adding 192, which is three quarters of a turn, gives minus the cosine: the throw takes its
+		// vertical speed from it, upward (negative y) for small angles.
 		return Sin((short) (angle + 192));
 	}
 internal static int GetAngle(int dx, int dy)

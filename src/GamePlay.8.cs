@@ -929,10 +929,10 @@ public partial class GamePlay
 					obj[obj_ind][25]--;
 					break;
 				case -7:								// begin segment of animation
-					// Jumps back by the count that follows plus 2, which takes in the opcode and
-					// its operand. For example, an operand of 6 re-reads the six entries before
-					// the opcode.
-					obj[obj_ind][23] -= (animseq[anim_set][obj[obj_ind][23]] + 2);
+					// Jumps back from the operand by the count it holds plus 1, which takes in the
+					// opcode. For example, an operand of 6 re-reads the six entries before the
+					// opcode.
+					obj[obj_ind][23] -= (animseq[anim_set][obj[obj_ind][23]] + 1);
 					Anim_Update(obj_ind);
 					break;
 				case -9:								// play sound effect (once)

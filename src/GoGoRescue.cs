@@ -2594,7 +2594,8 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 			break;
 			
 			case GAMESTATE_EXIT:
-				exitRequested();
+				if (!demomode && !buymore_exit)
+					exitRequested();
 				
 				// On the exit screen of the demo or the buy-more variant, soft key 1 opens the
 				// purchase URL and then exits.
@@ -2747,7 +2748,7 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 					if(BoxALApplication.timeInMillis()-checkTime<4000)
 					{
 						ClearScr(g,SCROLL_BAR_COL);
-						hfont[getSoftkeyFont()].drawStringWrapped(g,BoxALApplication.dictionary(TXT_DEMO_MESSAGE2),(canvas_midx),(canvas_midx),(canvas_width-10),3);
+						hfont[getSoftkeyFont()].drawStringWrapped(g,BoxALApplication.dictionary(TXT_DEMO_MESSAGE2),(canvas_midx),(canvas_midy),(canvas_width-10),3);
 	
 					}
 						
@@ -3011,8 +3012,8 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 		long currTime = BoxALApplication.timeInMillis();
 		
 		// The first splash loads immediately. Each later one loads once the current one has been
-		// shown longer than SPLASH_TIME.
-		if( (splashNum == 0) || (currTime > splashTime + SPLASH_TIME) )
+		// shown longer than its own time from the config.
+		if( (splashNum == 0) || (currTime > splashTime + splashTimes[splashNum - 1]) )
 		{
 			if(splashNum >= splashTotal)
 			{

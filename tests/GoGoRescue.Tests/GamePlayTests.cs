@@ -202,4 +202,54 @@ public class GamePlayTests
 		Assert.Equal(score + 1000, GamePlay.level_score);
 		Assert.InRange(Obj[v][4], Col(7), Col(9));
 	}
+
+	[Fact]
+	public void ASecondFocusFarOffMovesTheViewHalfAScreenFromThePlayerTowardIt()
+	{
+		GameHarness.PlayLevel(1);
+		int offset = 0;
+		GameHarness.On(() =>
+		{
+			int f = GamePlay.active, min = GamePlay.scroll_minx, max = GamePlay.scroll_maxx;
+			int view = (Obj[f][4] >> 7) + GamePlay.active_dir * (GamePlay.canvas_width >> 3);
+			GamePlay.scroll_minx = -100000;
+			GamePlay.scroll_maxx = 100000;
+			for (int n = 0; n < 200; n++)
+			{
+				GamePlay.camfocus2_x = Obj[f][4] + (3 * GamePlay.canvas_width << 7);
+				GamePlay.camfocus2_y = Obj[f][5];
+				GamePlay.Scroll();
+			}
+			offset = GamePlay.scrollx + GamePlay.canvas_midx - view;
+			GamePlay.scroll_minx = min;
+			GamePlay.scroll_maxx = max;
+		});
+		Assert.InRange(offset, GamePlay.canvas_width / 2 - 2, GamePlay.canvas_width / 2 + 2);
+	}
+
+	/// <summary>A segment loop (-7, n) goes back over the n entries before it, frame by frame.</summary>
+	[Fact]
+	public void AnAnimationSegmentLoopReplaysItsFramesFromTheFirst()
+	{
+		GameHarness.PlayLevel(1);
+		int[] frames = new int[4];
+		GameHarness.On(() =>
+		{
+			int v = Find(11), row = Obj[v][22];
+			short img = (short)Obj[v][24];
+			short[] was = GamePlay.animseq[row];
+			GamePlay.animseq[row] = new short[] { img, 0, 0, 0, 0, img, 1, 0, 0, 0, img, 2, 0, 0, 0, -7, 10 };
+			Obj[v][22] = 0;
+			GamePlay.Anim_Start(v, row);
+			for (int n = 0; n < frames.Length; n++)
+			{
+				GamePlay.Anim_Update(v);
+				frames[n] = Obj[v][25];
+			}
+			GamePlay.animseq[row] = was;
+			Obj[v][22] = 0;
+			GamePlay.Anim_Start(v, row);
+		});
+		Assert.Equal(new[] { 1, 2, 1, 2 }, frames);
+	}
 }

@@ -85,6 +85,19 @@ public class MenusTests
 		System.Diagnostics.Process.Start("xdotool", args).WaitForExit();
 	}
 
+	/// <summary>Clicks a real mouse button, which handleMouse reads, and puts the pointer back.</summary>
+	static void Click(int button, int x, int y)
+	{
+		var home = Control.MousePosition;
+		bool touch = BoxALApplication.bEnableTouch;
+		Xdotool("mousemove " + x + " " + y + " mousedown " + button);
+		GameHarness.Frames(3);
+		Xdotool("mouseup " + button);
+		GameHarness.Frames(3);
+		Xdotool("mousemove " + home.X + " " + home.Y);
+		BoxALApplication.bEnableTouch = touch;
+	}
+
 	/// <summary>An int of the saved file: a savedata slot, or a level's state.</summary>
 	static int Saved(int slot)
 	{
@@ -160,6 +173,8 @@ public class MenusTests
 		Assert.Equal(GoGoRescue.MENU_HELP, Page);
 		GameHarness.Key(Keys.Back);
 		Assert.Equal(GoGoRescue.MENU_MAIN, Page);
+		Click(3, GoGoRescue.canvas_midx, RowY(GoGoRescue.TXT_OPTIONS));
+		Assert.Equal(GoGoRescue.MENU_OPTIONS, Page);
 	}
 
 	[Fact]

@@ -5,7 +5,8 @@ using Xunit;
 
 /// <summary>
 /// The J2ME-style streams under the game, tested through the game's own readers and writers: the
-/// save file, the rewind snapshot, the text tables and the config file.
+/// save file, the rewind snapshot, the text tables, the config file, the sound decoder and the web
+/// request.
 /// </summary>
 public class PlatformTests
 {
@@ -256,5 +257,45 @@ public class PlatformTests
 		Assert.Equal("1", a);
 		Assert.Equal("\u00e9x", b);
 		Assert.Equal("z", l);
+	}
+
+	/// <summary>A sound decodes to a WAV whose header holds the sample's own rate and data size.</summary>
+	[Fact]
+	public void ASoundAbove65535HzDecodesWithItsOwnRate()
+	{
+		DepackOggVorbis ogg = new DepackOggVorbis(File.ReadAllBytes(Beside("silence96k.ogg")), 16);
+		byte[] wav = ogg.unpackedStream.ToArray();
+		Assert.Equal(96000, BitConverter.ToInt32(wav, 24));
+		Assert.Equal(wav.Length - 44, BitConverter.ToInt32(wav, 40));
+	}
+
+	[Fact]
+	public void AWebRequestSendsEachFieldAsItsOwnParameterAndReturnsTheReply()
+	{
+		var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		free.Start();
+		string url = "http://localhost:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port + "/";
+		free.Stop();
+		var listener = new System.Net.HttpListener();
+		listener.Prefixes.Add(url);
+		listener.Start();
+		try
+		{
+			var served = System.Threading.Tasks.Task.Run(() =>
+			{
+				var c = listener.GetContext();
+				string query = c.Request.Url.Query;
+				c.Response.OutputStream.Write(new byte[] { 1, 200 }, 0, 2);
+				c.Response.Close();
+				return query;
+			});
+			sbyte[] got = BoxALApplication.httpConnect(url + "score", new[] { "a", "b" }, new[] { "1", "2" }, 2);
+			Assert.Equal("?a=1&b=2", served.Result);
+			Assert.Equal(new sbyte[] { 1, -56 }, got);
+		}
+		finally
+		{
+			listener.Stop();
+		}
 	}
 }
