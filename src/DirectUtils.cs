@@ -3,25 +3,24 @@ internal class DirectUtils
 
 internal static DirectGraphics getDirectGraphics(Graphics g)
 {
-	System.Drawing.Graphics grf = (System.Drawing.Graphics)(g.jsharpgraphics);
-	return new DirectGraphics(grf);
+	return new DirectGraphics(g.jsharpgraphics);
 }
 
 /// <summary>
-/// When i3 is zero or more, the new image is filled with opaque magenta over its full i1 by i2 area
-/// before it is returned.
+/// When fill is zero or more, the new image is filled with opaque magenta over its full width by
+/// height area before it is returned.
 /// </summary>
-internal static Image createImage(int i1, int i2, int i3)
+internal static Image createImage(int width, int height, int fill)
 {
-	Image iii = Image.createImage(i1, i2);
-	if (i3 >= 0)
+	Image image = Image.createImage(width, height);
+	if (fill >= 0)
 	{
-		Graphics ggg = iii.getGraphics();
-		ggg.setColor(255, 0, 255);
-		ggg.fillRect(0, 0, i1, i2);
-		ggg.jsharpgraphics.Dispose();
+		Graphics g = image.getGraphics();
+		g.setColor(255, 0, 255);
+		g.fillRect(0, 0, width, height);
+		g.jsharpgraphics.Dispose();
 	}
-	return iii;
+	return image;
 }
 
 }
