@@ -130,26 +130,26 @@ public class Canvas
 	{
 		int theKey = 0;
 		// Unknown codes give 0, which is no action. The group headings below are loose, so each
-		// case's own assignment decides: 56 and 77 give DOWN under MIDDLE, 53338 gives UP under
-		// DOWN, and the literal 8 equals FIRE.
+		// case's own assignment decides: KEY_NUM8 and 77 give DOWN under MIDDLE, and KEY_JOY_UP gives
+		// UP under DOWN.
 		switch (keyCode)
 		{
 			
 			//GAME_A
 				
-			case 48: 
+			case KEY_NUM0: 
 				theKey = GAME_A; break;
 				
 			case 114: 
-			case 53439: 
+			case BoxALProgram.KEY_JOY_FIRE_B: 
 				theKey = GAME_A; break;
 			
 			//UP
 			
-			case 50: 
+			case KEY_NUM2: 
 				theKey = UP; break;
 				
-			case 38: theKey = UP; break;
+			case BoxALProgram.KEY_UP: theKey = UP; break;
 			case 75: 
 				theKey = UP; break;
 			case 87: 
@@ -159,77 +159,77 @@ public class Canvas
 			
 			//DOWN
 				
-			case 40: theKey = DOWN; break;
+			case BoxALProgram.KEY_DOWN: theKey = DOWN; break;
 			case 83: 
 				theKey = DOWN; break;
-			case 53338: 
+			case BoxALProgram.KEY_JOY_UP: 
 				theKey = UP; break;
-			case 53339: 
+			case BoxALProgram.KEY_JOY_DOWN: 
 				theKey = DOWN; break;
-			case 53440: 
+			case BoxALProgram.KEY_JOY_FIRE_C: 
 				theKey = GAME_B; break;
 			
 			//LEFT
 				
-			case 52: 
+			case KEY_NUM4: 
 				theKey = LEFT; break;
 				
-			case 37: theKey = LEFT; break;
+			case BoxALProgram.KEY_LEFT: theKey = LEFT; break;
 			case 65: 
 				theKey = LEFT; break;
 			case 90: 
 				theKey = LEFT; break;
-			case 53340: 
+			case BoxALProgram.KEY_JOY_LEFT: 
 				theKey = LEFT; break;
 			
-			case 106: 
+			case KEY_STAR: 
 			case 116: 
-			case 53441: 
+			case BoxALProgram.KEY_JOY_FIRE_D: 
 				theKey = GAME_C; break;
 			
 			//RIGHT
 			
-			case 54: 
+			case KEY_NUM6: 
 				theKey = RIGHT; break;
 				
-			case 39: theKey = RIGHT; break;
+			case BoxALProgram.KEY_RIGHT: theKey = RIGHT; break;
 			case 68: 
 				theKey = RIGHT; break;
 			case 88: 
 				theKey = RIGHT; break;
-			case 53341: 
+			case BoxALProgram.KEY_JOY_RIGHT: 
 				theKey = RIGHT; break;
 			
 			case 117: 
-			case 222: 
-			case 53442: 
+			case KEY_POUND: 
+			case BoxALProgram.KEY_JOY_FIRE_E: 
 				theKey = GAME_D; break;
 			
 			//MIDDLE
 				
-			case 53: 
-				theKey = 8; break;
+			case KEY_NUM5: 
+				theKey = FIRE; break;
 			
-			case 56: 
+			case KEY_NUM8: 
 				theKey = DOWN; break;
 				
 			case 76: 
-				theKey = 8; break;
+				theKey = FIRE; break;
 			case 77: 
 				theKey = DOWN; break;
 				
 			
 			//FIRE
 			
-			case 32: 
-				theKey = 8; break;
+			case BoxALProgram.KEY_FIRE: 
+				theKey = FIRE; break;
 				
-			case 53438: 
-				theKey = 8; break;
+			case BoxALProgram.KEY_JOY_FIRE_A: 
+				theKey = FIRE; break;
 			
-			case 17: theKey = 8; break;
-			case 13:  
-				theKey = 8; break;
+			case KEY_CONTROL: theKey = FIRE; break;
+			case KEY_RETURN:  
+				theKey = FIRE; break;
 			}
 			return theKey;
 		
