@@ -315,10 +315,10 @@ public class BoxALProgram : IFrameworkCallback, IDeviceCreation
         var kv = (int)(evargs.KeyValue);
         // F1 to F12 arrive as 112 to 123 and are shifted into KEY_F1 to KEY_F12. For example F5 is
         // 116, which becomes 116 - 112 + 57361 = 57365.
-        if ((kv >= 112) && (kv <= 123))
+        if ((kv >= KEY_FUNCTIONKEYS_START) && (kv <= 123))
         {
-            kv = kv - 112;
-            kv = kv + 57361;
+            kv = kv - KEY_FUNCTIONKEYS_START;
+            kv = kv + KEY_F1;
         }
         else
         {
@@ -328,16 +328,16 @@ public class BoxALProgram : IFrameworkCallback, IDeviceCreation
             switch (evargs.KeyValue)
             {
                 case 17:
-                    kv = 57359;
+                    kv = KEY_RIGHTALT;
                     break;
                 case 18:
-                    kv = 57349;
+                    kv = KEY_LEFTALT;
                     break;
                 case 8:
-                    kv = 57352;
+                    kv = KEY_BACKSPACE;
                     break;
                 case 27:
-                    kv = 57355;
+                    kv = KEY_ESCAPE;
                     break;
             }
         }
@@ -349,17 +349,17 @@ public class BoxALProgram : IFrameworkCallback, IDeviceCreation
 
     internal static void keyboardhandler(int keyin, Boolean upordown)
     {
-        if (keyin == 57349)
+        if (keyin == KEY_LEFTALT)
         { // leftalt
             leftalt_is_down = upordown;
         }
-        if (keyin == 57359)
+        if (keyin == KEY_RIGHTALT)
         { // rightalt
             rightalt_is_down = upordown;
         }
         // Alt+F4 quits and is not passed to the game, but only if an Alt key event was seen first
         // and set one of the flags above.
-        if (keyin == 57364)
+        if (keyin == KEY_F4)
         {
             if ((rightalt_is_down) || (leftalt_is_down))
             {
