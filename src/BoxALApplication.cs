@@ -136,7 +136,7 @@ public class BoxALApplication:imagelabels
 	
 	internal static BoxFont emulatedCommandBarPreferedFont = null;
 	
-	internal static int emulatedCommandBarHeight = GAME_D;
+	internal static int emulatedCommandBarHeight = 12;
 	
 	// we always set both softkeys, so if there is
 	// none being requested only one needs to be non null
@@ -317,7 +317,7 @@ public class BoxALApplication:imagelabels
 	
 	private void  InitBlock()
 	{
-		BoxALApplication.DebugOut(BoxALApplication.fileReadBlockSize, "BoxALApp.paint()");
+		BoxALApplication.DebugOut(256, "BoxALApp.paint()");
 	}
 	internal static BoxALApplication ApplicationInstance
 	{
@@ -398,7 +398,7 @@ public class BoxALApplication:imagelabels
 		{
 			get
 			{
-				int a = fileReadBlockSize;
+				int a = 256;
 				return a;
 			}
 			
@@ -461,7 +461,7 @@ public class BoxALApplication:imagelabels
 	public virtual void  threadFrame()
 	{
 		// for override
-		BoxALApplication.DebugOut(BoxALApplication.fileReadBlockSize, "BoxALApp.frame()");
+		BoxALApplication.DebugOut(256, "BoxALApp.frame()");
 	}
 
     public virtual void drawMouse(Graphics g)
@@ -531,8 +531,8 @@ public class BoxALApplication:imagelabels
 	
 	internal virtual int initApp()
 	{
-		BoxALApplication.DebugOut(BoxALApplication.fileReadBlockSize, "BoxALApp.initApp()");
-		return BoxALApplication.KEY_NUM2;
+		BoxALApplication.DebugOut(256, "BoxALApp.initApp()");
+		return 50;
 	}
 	
 	
@@ -556,7 +556,7 @@ public class BoxALApplication:imagelabels
 	{
 		if (winstate != getCurrentWindowState())
 		{
-				Microsoft.Samples.DirectX.UtilityToolkit.Framework.fullScreenCounter = BoxALApplication.GAME_B;
+				Microsoft.Samples.DirectX.UtilityToolkit.Framework.fullScreenCounter = 10;
 		}
 	}
 	
@@ -832,7 +832,7 @@ public class BoxALApplication:imagelabels
 		BoxALCanvas wos = BoxALCanvas;
 		if (wos == null)
 		{
-			DebugOut(fileReadBlockSize, "activateCommandBar - (hc==null) ");
+			DebugOut(256, "activateCommandBar - (hc==null) ");
 			return ;
 		}
 		
@@ -913,13 +913,13 @@ public class BoxALApplication:imagelabels
 		
 		if (autoPropKeyCode == null)
 		{
-			DebugOut(fileReadBlockSize, "autoPropKeyCode IS NULL");
+			DebugOut(256, "autoPropKeyCode IS NULL");
 			return in_key;
 		}
-		DebugOut(fileReadBlockSize, "autoPropKeyCode = ");
+		DebugOut(256, "autoPropKeyCode = ");
 		for (int i = 0; i < autoPropKeyCode.Length; i++)
 		{
-			DebugOut(fileReadBlockSize, "[" + i + "]=" + autoPropKeyCode[i]);
+			DebugOut(256, "[" + i + "]=" + autoPropKeyCode[i]);
 		}
 		
 		// autoPropKeyCode must have at least 9 entries; the slots are used as 1 up, 2 left, 3
@@ -1125,7 +1125,7 @@ public class BoxALApplication:imagelabels
 	
 	public static void  bab_init(System.String szBin, System.String szLocale, int idxDialect)
 	{
-		DebugOut(fileReadBlockSize, "bab_init(String szBin, String szLocale, int idxDialect)");
+		DebugOut(256, "bab_init(String szBin, String szLocale, int idxDialect)");
 		BoxALApplication.DisplayMem();
 		try
 		{
@@ -1216,11 +1216,11 @@ public class BoxALApplication:imagelabels
 	}
 	
 	/// <summary>
-	/// Only priorities below 10 are printed; calls passing fileReadBlockSize (256) print nothing.
+	/// Only priorities below 10 are printed; calls passing 256 print nothing.
 	/// </summary>
 	internal static void DebugOut(int priority, string msg)
 	{
-		if (priority < GAME_B)
+		if (priority < 10)
 		{
 			System.Console.WriteLine(msg);
 		}
