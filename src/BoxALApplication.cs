@@ -510,7 +510,7 @@ public class BoxALApplication:imagelabels
 			// The white colour -1 draws the texture untinted, at (x, y) with no rotation centre
 			// offset.
 			target_D3D_iSprite.Draw(DXdrawImageMouse_iTexture, DXdrawImageMouse_iRect, 
-				  iVector3D_0_0_0, DXdrawImageMouse_iVector3D, (int)-1);
+				  iVector3D_0_0_0, DXdrawImageMouse_iVector3D, -1);
 		}
 		catch(System.Exception)
 		{
@@ -651,7 +651,7 @@ public class BoxALApplication:imagelabels
 			
 			// seek a place to save based on OS system variables
 			
-			sbyte[] ba = new sbyte[]{(sbyte) ((char) 'G'), (sbyte) ((char) 'O'), (sbyte) ((char) 'G'), (sbyte) ((char) 'O'), (sbyte) ((char) 'S'), (sbyte) ((char) 'A'), (sbyte) ((char) 'V'), (sbyte) ((char) 'E')};
+			sbyte[] ba = new sbyte[]{(sbyte) 'G', (sbyte) 'O', (sbyte) 'G', (sbyte) 'O', (sbyte) 'S', (sbyte) 'A', (sbyte) 'V', (sbyte) 'E'};
 			// The probe file is written into every folder tried. Keep its name apart from the
 			// "GoGoSave_n.sd" slot names so a probe never overwrites a slot.
 			System.String filename = System.IO.Path.AltDirectorySeparatorChar + "info.gogosave";

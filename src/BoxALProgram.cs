@@ -312,7 +312,7 @@ public class BoxALProgram : IFrameworkCallback, IDeviceCreation
 
     internal static void keyboardhandler(KeyEventArgs evargs, Boolean upordown)
     {
-        var kv = (int)(evargs.KeyValue);
+        var kv = evargs.KeyValue;
         // F1 to F12 arrive as 112 to 123 and are shifted into KEY_F1 to KEY_F12. For example F5 is
         // 116, which becomes 116 - 112 + 57361 = 57365.
         if ((kv >= KEY_FUNCTIONKEYS_START) && (kv <= 123))
@@ -563,7 +563,7 @@ public class BoxALProgram : IFrameworkCallback, IDeviceCreation
                 }
                 else
                 {
-                    int digit = ((int)(ch[count] - '0'));
+                    int digit = ch[count] - '0';
                     digit *= placeValue;
                     versionDigits[digitNumber] += digit;
                     placeValue *= 10;

@@ -51,7 +51,7 @@ class SupportClass
 		int destinationCounter = destinationStart;
 		while (sourceCounter < sourceEnd)
 		{
-			destinationArray[destinationCounter] = (char) sourceString[sourceCounter];
+			destinationArray[destinationCounter] = sourceString[sourceCounter];
 			sourceCounter++;
 			destinationCounter++;
 		}
