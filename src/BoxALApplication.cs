@@ -398,8 +398,7 @@ public class BoxALApplication:imagelabels
 		{
 			get
 			{
-				int a = 256;
-				return a;
+				return 256;
 			}
 			
 		}
@@ -758,8 +757,7 @@ public class BoxALApplication:imagelabels
 	internal static bool saveData(int slotNumber, sbyte[] dataToSave)
 	{
 		
-		sbyte[] ba = dataToSave;
-		return attempSave(ba, getSavePath() + System.IO.Path.AltDirectorySeparatorChar + saveName + "_" + slotNumber + ".sd");
+		return attempSave(dataToSave, getSavePath() + System.IO.Path.AltDirectorySeparatorChar + saveName + "_" + slotNumber + ".sd");
 	}
 	
 	/// <summary>
@@ -829,8 +827,7 @@ public class BoxALApplication:imagelabels
 	
 	internal static void  activateCommandBar(System.String SoftKey1_str, System.String SoftKey2_str)
 	{
-		BoxALCanvas wos = BoxALCanvas;
-		if (wos == null)
+		if (BoxALCanvas == null)
 		{
 			DebugOut(256, "activateCommandBar - (hc==null) ");
 			return ;
@@ -1196,8 +1193,7 @@ public class BoxALApplication:imagelabels
 			// just past this int, not from the start of the data.
 			babdis.skip(babdis.readInt());
 			babdis.skip(2);
-			System.String st = babdis.readUTF();
-			return st;
+			return babdis.readUTF();
 		}
 		catch (System.IO.IOException)
 		{
@@ -1228,11 +1224,7 @@ public class BoxALApplication:imagelabels
 	
 	internal static bool playVideo_check_for_end()
 	{
-		bool check = true;
-
-
-
-		return check;
+		return true;
 	}
 
 	internal static void loadSounds(String[] fnames)

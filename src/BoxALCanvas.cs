@@ -153,9 +153,8 @@ public class BoxALCanvas : Canvas, IThreadRunnable
 		{
 			try
 			{
-				int value= (iForm.Left) 
+				return (iForm.Left) 
 					+ iForm.Margin.Left;
-				return value; 
 			}
 			catch (Exception)
 			{
@@ -179,10 +178,9 @@ public class BoxALCanvas : Canvas, IThreadRunnable
 				// Adds the non-client height (outer height minus client height) to Top, then
 				// subtracts the bottom margin. For example, Top 100, Height 630, ClientSize.Height
 				// 600 and margin 0 give 130.
-				int value = iForm.Top  + iForm.Size.Height - iForm.ClientSize.Height 
+				return iForm.Top  + iForm.Size.Height - iForm.ClientSize.Height 
 					- iForm.Margin.Bottom 
 						;
-				return value;
 			}
 			catch (Exception)
 			{

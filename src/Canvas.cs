@@ -360,9 +360,7 @@ public class Canvas
 					bool dxexception = false;
 					try
 					{
-						Microsoft.DirectX.Direct3D.Device d = BoxALApplication.target_D3D_iDevice;
-						
-						if (d.Disposed)
+						if (BoxALApplication.target_D3D_iDevice.Disposed)
 						{
 							dxexception = true;
 						}
@@ -408,7 +406,6 @@ public class Canvas
 				{
 					try
 					{
-						Microsoft.DirectX.Direct3D.Device device = BoxALApplication.target_D3D_iDevice;
 						BoxALApplication.target_D3D_iSprite.Flush();
 						BoxALApplication.target_D3D_iSprite.End();
 					}
@@ -526,11 +523,7 @@ public class Canvas
 	{
 		// Element count of the returned array, e.g. 8 x 8 gives 64.
 		BoxALApplication.target_D3D_iParams[0] = size.Width * size.Height;
-		ushort[] interfacevector_data;
-		
-		interfacevector_data = (ushort[]) t.LockRectangle(typeof(ushort), 0, size, Microsoft.DirectX.Direct3D.LockFlags.None, BoxALApplication.target_D3D_iParams);
-		
-		return interfacevector_data;
+		return (ushort[]) t.LockRectangle(typeof(ushort), 0, size, Microsoft.DirectX.Direct3D.LockFlags.None, BoxALApplication.target_D3D_iParams);
 	}
 	
 	internal static void clearLock(Microsoft.DirectX.Direct3D.Texture t)
@@ -545,11 +538,7 @@ public class Canvas
 	{
 		BoxALApplication.target_D3D_iParams[0] = size.Width * size.Height;
 		
-		uint[] interfacevector_data;
-			
-		interfacevector_data = (uint[]) t.LockRectangle(typeof(uint), 0, size, Microsoft.DirectX.Direct3D.LockFlags.None, BoxALApplication.target_D3D_iParams);
-		
-		return interfacevector_data;
+		return (uint[]) t.LockRectangle(typeof(uint), 0, size, Microsoft.DirectX.Direct3D.LockFlags.None, BoxALApplication.target_D3D_iParams);
 	}
 
 }
