@@ -1020,11 +1020,11 @@ public class BoxALApplication:imagelabels
 		// all the things we need to do should happen regardless of our current sysloc language setting
 		gc();
 		// make bools for which locale's we have
-		int nodestolookat = babble_languages.Length;
+		int languageCount = babble_languages.Length;
 		
 		gc();
 		
-		langAvailable = new bool[nodestolookat];
+		langAvailable = new bool[languageCount];
 		
 		gc();
 		
@@ -1036,7 +1036,7 @@ public class BoxALApplication:imagelabels
 		System.String avails = GoGoRescue.getAppProperty("ZALDELIX-LangList");
 		if (avails != null)
 		{
-			for (int i = 0; i < nodestolookat; i++)
+			for (int i = 0; i < languageCount; i++)
 			{
 				
 				if (avails.IndexOf(babble_languages[i]) >= 0)
@@ -1063,8 +1063,8 @@ public class BoxALApplication:imagelabels
 		// we have a choice, find out which one is supported
 		if (numLanguagesAvailable == 0)
 		{
-			numLanguagesAvailable = nodestolookat;
-			for (int i = 0; i < nodestolookat; i++)
+			numLanguagesAvailable = languageCount;
+			for (int i = 0; i < languageCount; i++)
 			{
 				
 				langAvailable[i] = true;
@@ -1787,7 +1787,7 @@ public class BoxALApplication:imagelabels
     {
         sbyte[] returnedData = null;
 
-        String apijs = url;
+        String requestUrl = url;
         if (fieldIDs != null && fields != null)
         {
             try
@@ -1795,7 +1795,7 @@ public class BoxALApplication:imagelabels
 	            for (int a =0; a<fieldIDs.Length; a++)
 	            {
             		String param = fields[a]; if (param==null) param="";
-			        apijs +=  (a == 0 ? "?" : "&")+fieldIDs[a]+"="+param;	
+			        requestUrl +=  (a == 0 ? "?" : "&")+fieldIDs[a]+"="+param;	
                 }
             }
             catch (Exception) 
@@ -1807,7 +1807,7 @@ public class BoxALApplication:imagelabels
 
         try
         {
-            System.Net.HttpWebRequest request =  (System.Net.HttpWebRequest)System.Net.HttpWebRequest.Create(apijs);
+            System.Net.HttpWebRequest request =  (System.Net.HttpWebRequest)System.Net.HttpWebRequest.Create(requestUrl);
             resp = (System.Net.HttpWebResponse)request.GetResponse();
             if (resp.StatusCode == System.Net.HttpStatusCode.OK || resp.StatusCode == System.Net.HttpStatusCode.Accepted)
             {

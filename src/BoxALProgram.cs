@@ -310,7 +310,7 @@ public class BoxALProgram : IFrameworkCallback, IDeviceCreation
         evargs.Handled = true;
     }
 
-    internal static void keyboardhandler(KeyEventArgs evargs, Boolean upordown)
+    internal static void keyboardhandler(KeyEventArgs evargs, Boolean isDown)
     {
         var kv = evargs.KeyValue;
         // F1 to F12 arrive as 112 to 123 and are shifted into KEY_F1 to KEY_F12. For example F5 is
@@ -341,21 +341,21 @@ public class BoxALProgram : IFrameworkCallback, IDeviceCreation
                     break;
             }
         }
-        keyboardhandler(kv, upordown);
+        keyboardhandler(kv, isDown);
     }
 
     static private Boolean leftalt_is_down = false;
     static private Boolean rightalt_is_down = false;
 
-    internal static void keyboardhandler(int keyin, Boolean upordown)
+    internal static void keyboardhandler(int keyin, Boolean isDown)
     {
         if (keyin == KEY_LEFTALT)
         { // leftalt
-            leftalt_is_down = upordown;
+            leftalt_is_down = isDown;
         }
         if (keyin == KEY_RIGHTALT)
         { // rightalt
-            rightalt_is_down = upordown;
+            rightalt_is_down = isDown;
         }
         // Alt+F4 quits and is not passed to the game, but only if an Alt key event was seen first
         // and set one of the flags above.
@@ -368,7 +368,7 @@ public class BoxALProgram : IFrameworkCallback, IDeviceCreation
             }
         }
         int press_action = keyin;
-        if (upordown)
+        if (isDown)
         {
             keypress(press_action);
         }

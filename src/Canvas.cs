@@ -439,10 +439,10 @@ public class Canvas
 			{
 				DXFillRectOnScreen_iTexture = null;
 			}
-			ushort[] interfacevector_texture_primary = null;
+			ushort[] texels = null;
 			try
 			{
-				interfacevector_texture_primary = getLock(DXFillRectOnScreen_iTexture, new System.Drawing.Rectangle(0, 0, DXFillRectOnScreen_text_w, DXFillRectOnScreen_text_h));
+				texels = getLock(DXFillRectOnScreen_iTexture, new System.Drawing.Rectangle(0, 0, DXFillRectOnScreen_text_w, DXFillRectOnScreen_text_h));
 			}
 			catch (System.Exception)
 			{
@@ -451,11 +451,11 @@ public class Canvas
 			
 			try
 			{
-                for (int i = 0; i < interfacevector_texture_primary.Length; i++)
+                for (int i = 0; i < texels.Length; i++)
                 {
                     // 0xFFFF puts all four 4-bit A4R4G4B4 channels at 15, opaque white, so the
                     // argb passed to Draw alone sets the fill colour.
-                    interfacevector_texture_primary[i] = 0xFFFF;
+                    texels[i] = 0xFFFF;
                 }
 			}
 			catch (System.Exception)
