@@ -958,11 +958,11 @@ public class BoxALApplication:imagelabels
 	// in F3 native game action for soft1 = 112, soft2 = 113
 	internal static int gameAction(int in_key)
 	{
-		if (in_key == 112)
+		if (in_key == BoxALProgram.KEY_LEFT_SOFT)
 		{
 			return GAME_ACTION_LEFT_SOFTKEY;
 		}
-		if (in_key == 113)
+		if (in_key == BoxALProgram.KEY_RIGHT_SOFT)
 		{
 			return GAME_ACTION_RIGHT_SOFTKEY;
 		}
@@ -1324,7 +1324,7 @@ public class BoxALApplication:imagelabels
 	
 	internal static void  playSound(int soundIndex)
 	{
-		playSound(soundIndex, 1, false); // don't loop by default
+		playSound(soundIndex, SOUND_DO_NOT_LOOP, false); // don't loop by default
 	}
 	/// <summary>
 	/// Only one music track stays loaded: any other music buffer is disposed before this one plays.
@@ -1741,13 +1741,13 @@ public class BoxALApplication:imagelabels
 	{
 		if (paletteOrTypeForThisAsset == null)
 		{
-			return 0;
+			return ASSET_TYPE_NOT_INITIALISED;
 		}
 		if (paletteOrTypeForThisAsset[assetnum] < 0 && paletteOrTypeForThisAsset[assetnum] >= - 4)
 		{
 			return paletteOrTypeForThisAsset[assetnum];
 		}
-		return 1;
+		return ASSET_TYPE_IMAGE;
 
 	}
 	

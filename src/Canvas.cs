@@ -353,7 +353,7 @@ public class Canvas
 			
 			// Sprite drawing needs Begin to succeed before paint. A disposed or lost device skips
 			// the whole frame.
-			case 6:
+			case BoxALProgram.RENDER_TYPE_DIRECT3DTEXTURES:
 				{
 					local_graphics = BoxALProgram.getTheformMainGraphicsObject();
 					
@@ -402,7 +402,7 @@ public class Canvas
 		switch (BoxALProgram.render_type)
 		{
 			
-			case 6:
+			case BoxALProgram.RENDER_TYPE_DIRECT3DTEXTURES:
 				{
 					try
 					{
