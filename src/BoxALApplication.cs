@@ -580,17 +580,17 @@ public class BoxALApplication:imagelabels
 	
 	internal static bool launchBrowserURL(System.String URL)
 	{
-		bool url = false;
+		bool launched = false;
 		try
 		{
 			// launching a browser means we have to leave the app
-			url = BoxALMidlet.iBoxALMidlet.platformRequest(URL);
+			launched = BoxALMidlet.iBoxALMidlet.platformRequest(URL);
 		}
 		catch (System.Exception)
 		{
 			return false;
 		}
-		return url;
+		return launched;
 	}
 	
 	
