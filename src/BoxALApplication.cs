@@ -1291,7 +1291,7 @@ public class BoxALApplication:imagelabels
 			return ;
 		
 		InputStream inp = InputStream.getResourceAsStream(fname);
-		System.IO.Stream SafeStream = inp.jsharpfilestream;
+		System.IO.Stream SafeStream = inp.fileStream;
 		
 		// Ogg files are decoded to a PCM stream at SAMPLE_RES bits before the buffer is made,
 		// because SecondaryBuffer reads the stream as wave data.

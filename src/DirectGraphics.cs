@@ -3,10 +3,10 @@
 /// </summary>
 public class DirectGraphics
 {
-	internal System.Drawing.Graphics jsharpgraphics;
+	internal System.Drawing.Graphics gdiGraphics;
 
 	public DirectGraphics(System.Drawing.Graphics g)
 	{
-		jsharpgraphics = g;
+		gdiGraphics = g;
 	}
 }

@@ -3,7 +3,7 @@ internal class DirectUtils
 
 internal static DirectGraphics getDirectGraphics(Graphics g)
 {
-	return new DirectGraphics(g.jsharpgraphics);
+	return new DirectGraphics(g.gdiGraphics);
 }
 
 /// <summary>
@@ -18,7 +18,7 @@ internal static Image createImage(int width, int height, int fill)
 		Graphics g = image.getGraphics();
 		g.setColor(255, 0, 255);
 		g.fillRect(0, 0, width, height);
-		g.jsharpgraphics.Dispose();
+		g.gdiGraphics.Dispose();
 	}
 	return image;
 }

@@ -3,14 +3,14 @@ using Vector3 = Microsoft.DirectX.Vector3;
 using Rectangle = System.Drawing.Rectangle;
 
 /// <summary>
-/// MIDP-style drawing. The screen Graphics (jsharpgraphics null) draws with the sprite and device
+/// MIDP-style drawing. The screen Graphics (gdiGraphics null) draws with the sprite and device
 /// in BoxALApplication as they are at each call, so it must be used between Sprite.Begin and End,
 /// as in Canvas.repaint. A Graphics from Image.getGraphics only fills rectangles, unclipped, into
 /// that image with GDI+.
 /// </summary>
 public class Graphics
 {
-	public System.Drawing.Graphics jsharpgraphics;
+	public System.Drawing.Graphics gdiGraphics;
 
 	/// <summary>
 	/// The clip in screen coordinates; every screen draw is cut to it and to the screen.
@@ -31,7 +31,7 @@ public class Graphics
 	internal Graphics(Image img)
 	{
 		target = img;
-		jsharpgraphics = System.Drawing.Graphics.FromImage(img.bitmap);
+		gdiGraphics = System.Drawing.Graphics.FromImage(img.bitmap);
 	}
 
 	/// <summary>
@@ -66,13 +66,13 @@ public class Graphics
 
 	public void fillRect(int x, int y, int w, int h)
 	{
-		if (jsharpgraphics != null)
+		if (gdiGraphics != null)
 		{
 			// The image needs a new texture.
 			target.dirty = true;
 			using (System.Drawing.SolidBrush b = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(argb)))
 			{
-				jsharpgraphics.FillRectangle(b, x, y, w, h);
+				gdiGraphics.FillRectangle(b, x, y, w, h);
 			}
 			return;
 		}

@@ -34,7 +34,7 @@ public class Image
 	}
 
 	/// <summary>
-	/// A new GDI+ Graphics on each call; the caller disposes its jsharpgraphics.
+	/// A new GDI+ Graphics on each call; the caller disposes its gdiGraphics.
 	/// </summary>
 	public Graphics getGraphics()
 	{

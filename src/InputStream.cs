@@ -1,12 +1,12 @@
 /// <summary>
 /// Byte input with Java stream meanings. A stream reads the array in stream_byte_array from
-/// bytearrayreadposn (a null array reads as empty) unless it has a file in jsharpfilestream.
+/// bytearrayreadposn (a null array reads as empty) unless it has a file in fileStream.
 /// </summary>
 public class InputStream
 {
 	protected internal sbyte[] stream_byte_array;
 	protected internal int bytearrayreadposn;
-	public System.IO.Stream jsharpfilestream;
+	public System.IO.Stream fileStream;
 
 	/// <summary>
 	/// Data files live in the program's folder. One leading '/' is dropped and inner folders are
@@ -32,15 +32,15 @@ public class InputStream
 	public static InputStream getResourceAsStream(string name)
 	{
 		InputStream s = new InputStream();
-		s.jsharpfilestream = OpenRead(name);
+		s.fileStream = OpenRead(name);
 		return s;
 	}
 
 	private int remaining()
 	{
-		if (jsharpfilestream != null)
+		if (fileStream != null)
 		{
-			return (int)(jsharpfilestream.Length - jsharpfilestream.Position);
+			return (int)(fileStream.Length - fileStream.Position);
 		}
 		return stream_byte_array == null ? 0 : stream_byte_array.Length - bytearrayreadposn;
 	}
@@ -50,9 +50,9 @@ public class InputStream
 	/// </summary>
 	public virtual int read()
 	{
-		if (jsharpfilestream != null)
+		if (fileStream != null)
 		{
-			return jsharpfilestream.ReadByte();
+			return fileStream.ReadByte();
 		}
 		return remaining() > 0 ? stream_byte_array[bytearrayreadposn++] & 0xFF : -1;
 	}
@@ -66,10 +66,10 @@ public class InputStream
 		int n = System.Math.Min(len, remaining());
 		if (n > 0)
 		{
-			if (jsharpfilestream != null)
+			if (fileStream != null)
 			{
 				byte[] t = new byte[n];
-				n = jsharpfilestream.Read(t, 0, n);
+				n = fileStream.Read(t, 0, n);
 				System.Buffer.BlockCopy(t, 0, b, off, n);
 			}
 			else
@@ -88,9 +88,9 @@ public class InputStream
 	public virtual long skip(long n)
 	{
 		int k = (int)System.Math.Max(0, System.Math.Min(n, remaining()));
-		if (jsharpfilestream != null)
+		if (fileStream != null)
 		{
-			jsharpfilestream.Position += k;
+			fileStream.Position += k;
 		}
 		else
 		{
@@ -105,9 +105,9 @@ public class InputStream
 	public virtual void reset()
 	{
 		bytearrayreadposn = 0;
-		if (jsharpfilestream != null)
+		if (fileStream != null)
 		{
-			jsharpfilestream.Position = 0;
+			fileStream.Position = 0;
 		}
 	}
 
@@ -116,9 +116,9 @@ public class InputStream
 	/// </summary>
 	public virtual void Close()
 	{
-		if (jsharpfilestream != null)
+		if (fileStream != null)
 		{
-			jsharpfilestream.Close();
+			fileStream.Close();
 		}
 	}
 }
