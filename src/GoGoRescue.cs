@@ -3310,9 +3310,9 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 	{
 		// Character codes 48 to 57 map to the digit bits by shifting. For example, code 51 gives
 		// GKEY_0 << 3 = 32768, which is GKEY_3.
-		if ((keyCode>=48) && (keyCode<=57))
+		if ((keyCode>=KEY_NUM0) && (keyCode<=KEY_NUM9))
 		{
-			keyspressed |= (GKEY_0<<(keyCode-48));
+			keyspressed |= (GKEY_0<<(keyCode-KEY_NUM0));
 			return;
 		}
 
@@ -3322,20 +3322,20 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 				keyspressed |= GKEY_TAB; 
 				break;
 
-			case 57355:
+			case BoxALProgram.KEY_ESCAPE:
 				keyspressed |= GKEY_ESCAPE;
 				break;
 
-			case 57349:
-			case 57359:
+			case BoxALProgram.KEY_LEFTALT:
+			case BoxALProgram.KEY_RIGHTALT:
 				keyspressed |= GKEY_CANCEL_ACTION; 
 				break;
 
-			case 57352:
+			case BoxALProgram.KEY_BACKSPACE:
 				keyspressed |= GKEY_CLEAR;
 				break;
 
-			case 32:
+			case BoxALProgram.KEY_FIRE:
 				keyspressed |= GKEY_DO_ACTION;
 				break;
 
@@ -3344,37 +3344,37 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 				// game-action mapping.
 				switch (BoxALApplication.gameAction( keyCode ))
 				{
-					case 1:
+					case UP:
 						// Pressing one direction clears the opposite bit, so up/down and
 						// left/right are never both set at once.
 						keyspressed &= ~GKEY_DOWN;
 						keyspressed |= GKEY_UP;
 						break;
 					
-					case 6:
+					case DOWN:
 						keyspressed &= ~GKEY_UP;
 						keyspressed |= GKEY_DOWN;
 						break;
 					
-					case 2:
+					case LEFT:
 						keyspressed &= ~GKEY_RIGHT;
 						keyspressed |= GKEY_LEFT;
 						break;
 					
-					case 5:
+					case RIGHT:
 						keyspressed &= ~GKEY_LEFT;
 						keyspressed |= GKEY_RIGHT;
 						break;
 					
-					case 8:
+					case FIRE:
 						keyspressed |= GKEY_FIRE;
 						break;
 
-					case 11:
+					case GAME_C:
 						keyspressed |= GKEY_GAMEACTION_C;
 						break;
 					
-					case 12:
+					case GAME_D:
 						keyspressed |= GKEY_GAMEACTION_D;
 						break;
 				}
@@ -3386,11 +3386,11 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 	{
 		// Releases mirror keyPressed bit for bit. A key that keyPressed did not map changes
 		// nothing here.
-		if ((keyCode>=48) && (keyCode<=57))
+		if ((keyCode>=KEY_NUM0) && (keyCode<=KEY_NUM9))
 		{
 			// Uses the same shift as keyPressed, so releasing a digit clears only that digit's
 			// bit.
-			keyspressed &= ~(GKEY_0<<(keyCode-48));
+			keyspressed &= ~(GKEY_0<<(keyCode-KEY_NUM0));
 			return;
 		}
 		
@@ -3400,51 +3400,51 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 				keyspressed &= ~GKEY_TAB; 
 				break;
 				
-			case 57355:
+			case BoxALProgram.KEY_ESCAPE:
 				keyspressed &= ~GKEY_ESCAPE;
 				break;
 
-			case 57349:
-			case 57359:
+			case BoxALProgram.KEY_LEFTALT:
+			case BoxALProgram.KEY_RIGHTALT:
 				keyspressed &= ~GKEY_CANCEL_ACTION; 
 				break;
 				
-			case 57352:
+			case BoxALProgram.KEY_BACKSPACE:
 				keyspressed &= ~GKEY_CLEAR;
 				break;
 			
-			case 32:
+			case BoxALProgram.KEY_FIRE:
 				keyspressed &= ~GKEY_DO_ACTION;
 				break;
 			
 			default:
 				switch (BoxALApplication.gameAction( keyCode ))
 				{
-					case 1:
+					case UP:
 						keyspressed &= ~GKEY_UP;
 						break;
 					
-					case 6:
+					case DOWN:
 						keyspressed &= ~GKEY_DOWN;
 						break;
 					
-					case 2:
+					case LEFT:
 						keyspressed &= ~GKEY_LEFT;
 						break;
 					
-					case 5:
+					case RIGHT:
 						keyspressed &= ~GKEY_RIGHT;
 						break;
 					
-					case 8:
+					case FIRE:
 						keyspressed &= ~GKEY_FIRE;
 						break;
 					
-					case 11:
+					case GAME_C:
 						keyspressed &= ~GKEY_GAMEACTION_C;
 						break;
 
-					case 12:
+					case GAME_D:
 						keyspressed &= ~GKEY_GAMEACTION_D;
 						break;
 				}
