@@ -2840,7 +2840,7 @@ internal static void  InitApp()
 		// width.
 		GoGoRescue.ClearScr(g, 0);
 		
-		GoGoRescue.hfont[0].drawStringWrapped(g, BoxALApplication.dictionary(TXT_GAMESUSPENDED), GoGoRescue.canvas_midx, GoGoRescue.canvas_midy, GoGoRescue.canvas_width * 3 / 4, TOPCENTRE);
+		GoGoRescue.hfont[SMLFONT].drawStringWrapped(g, BoxALApplication.dictionary(TXT_GAMESUSPENDED), GoGoRescue.canvas_midx, GoGoRescue.canvas_midy, GoGoRescue.canvas_width * 3 / 4, TOPCENTRE);
 	}
 
 	//---------------------------------------------------

@@ -2561,11 +2561,11 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 					case 9:
 						Game.InitFont4();
 						
-						// hfont[0] is used here, so this has to stay after the font init steps
+						// hfont[SMLFONT] is used here, so this has to stay after the font init steps
 						// above.
 						string beta_string = getAppProperty("BetaString");
 						if(beta_string.Length > 0)
-							demoStr = hfont[0].getFromString(beta_string);
+							demoStr = hfont[SMLFONT].getFromString(beta_string);
 					break;
 					
 					// Each frame past the fixed steps loads one graphic. gsCounter keeps counting,
@@ -2748,7 +2748,7 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 					if(BoxALApplication.timeInMillis()-checkTime<4000)
 					{
 						ClearScr(g,SCROLL_BAR_COL);
-						hfont[getSoftkeyFont()].drawStringWrapped(g,BoxALApplication.dictionary(TXT_DEMO_MESSAGE2),(canvas_midx),(canvas_midy),(canvas_width-10),3);
+						hfont[getSoftkeyFont()].drawStringWrapped(g,BoxALApplication.dictionary(TXT_DEMO_MESSAGE2),(canvas_midx),(canvas_midy),(canvas_width-10),MIDCENTRE);
 	
 					}
 						
@@ -2809,9 +2809,9 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 			if (soft1!=NONE)
 			{
 				if (pointHoverOver(pad,soft_ypos,pad+soft1_w,canvas_height))
-					hfont[MENUFONT].drawTextLine(g,soft1_str,pad,soft_ypos,20,Menus.ripple,skRipple,24);
+					hfont[MENUFONT].drawTextLine(g,soft1_str,pad,soft_ypos,TOPLEFT,Menus.ripple,skRipple,24);
 				else
-					hfont[MENUFONT_RED].drawTextLine(g,soft1_str,pad,soft_ypos,20,null,0,0);
+					hfont[MENUFONT_RED].drawTextLine(g,soft1_str,pad,soft_ypos,TOPLEFT,null,0,0);
 					
 				// pointTapped consumes the tap, so a tap on soft key 1 cannot also trigger a
 				// control tested later in the frame.
@@ -2822,9 +2822,9 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 			if (soft2!=NONE)
 			{
 				if (pointHoverOver(xx1,soft_ypos,xx1+soft2_w,canvas_height))
-					hfont[MENUFONT].drawTextLine(g,soft2_str,xx1,soft_ypos,20,Menus.ripple,skRipple,24);
+					hfont[MENUFONT].drawTextLine(g,soft2_str,xx1,soft_ypos,TOPLEFT,Menus.ripple,skRipple,24);
 				else
-					hfont[MENUFONT_RED].drawTextLine(g,soft2_str,xx1,soft_ypos,20,null,0,0);
+					hfont[MENUFONT_RED].drawTextLine(g,soft2_str,xx1,soft_ypos,TOPLEFT,null,0,0);
 					
 				if (pointTapped(xx1,soft_ypos,xx1+soft2_w,canvas_height)) softKeyPressed(true);
 			}
@@ -2841,9 +2841,9 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 			if (soft3!=NONE)
 			{
 				if (pointHoverOver(xx,soft_ypos,xx+soft3_w,canvas_height))
-					hfont[MENUFONT].drawTextLine(g,soft3_str,xx,soft_ypos,20,Menus.ripple,skRipple,24);
+					hfont[MENUFONT].drawTextLine(g,soft3_str,xx,soft_ypos,TOPLEFT,Menus.ripple,skRipple,24);
 				else
-					hfont[MENUFONT_RED].drawTextLine(g,soft3_str,xx,soft_ypos,20,null,0,0);
+					hfont[MENUFONT_RED].drawTextLine(g,soft3_str,xx,soft_ypos,TOPLEFT,null,0,0);
 					
 				// The middle soft keys inject game-action bits into keyspressed. Those bits are
 				// not cleared here, so they stay set until a key release or a reset clears them.
@@ -2853,9 +2853,9 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 			if (soft4!=NONE)
 			{
 				if (pointHoverOver(xx2,soft_ypos,xx2+soft4_w,canvas_height))
-					hfont[MENUFONT].drawTextLine(g,soft4_str,xx2,soft_ypos,20,Menus.ripple,skRipple,24);
+					hfont[MENUFONT].drawTextLine(g,soft4_str,xx2,soft_ypos,TOPLEFT,Menus.ripple,skRipple,24);
 				else
-					hfont[MENUFONT_RED].drawTextLine(g,soft4_str,xx2,soft_ypos,20,null,0,0);
+					hfont[MENUFONT_RED].drawTextLine(g,soft4_str,xx2,soft_ypos,TOPLEFT,null,0,0);
 					
 				if (pointTapped(xx2,soft_ypos,xx2+soft4_w,canvas_height)) { keyspressed |= GKEY_GAMEACTION_C; } 
 			}			
@@ -2865,7 +2865,7 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 			
 
 			if(demoStr!=null)
-			hfont[0].drawTextLine(g,demoStr,canvas_midx,0,17,null,0,0);
+			hfont[SMLFONT].drawTextLine(g,demoStr,canvas_midx,0,TOPCENTRE,null,0,0);
 		
 				
 		}
@@ -3038,7 +3038,7 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 		if(imgSplash != null)
 		{
 			// The image is centred on the canvas.
-			g.drawImage( imgSplash, (canvas_width - splashW)>>1, (canvas_height - splashH)>>1, 20 );
+			g.drawImage( imgSplash, (canvas_width - splashW)>>1, (canvas_height - splashH)>>1, TOPLEFT );
 		}
 	}
 	
@@ -3078,7 +3078,7 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 		
 		if(gImage != null)
 		{
-			g.drawImage( gImage, (canvas_width - logoW)>>1, (canvas_height - logoH)>>1, 20 );
+			g.drawImage( gImage, (canvas_width - logoW)>>1, (canvas_height - logoH)>>1, TOPLEFT );
 		}
 	}
 
@@ -3091,7 +3091,7 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 		if(iSplash!=null)
 		{
 			ClearScr( g, 0x3b0724 );
-			iSplash.drawimage( g, canvas_midx, canvas_midy, 3 );
+			iSplash.drawimage( g, canvas_midx, canvas_midy, HMIDCENTRE );
 		}
 		
 		init_done++;
