@@ -581,9 +581,9 @@ internal static readonly int[] cheat_codes = new int[]{
 };
 
 internal static sbyte[] enable_strings = new sbyte[]{
-		(sbyte)(30),
-		(sbyte)(33),
-		(sbyte)(36)
+		TXT_ENABLE_SOUND,
+		TXT_ENABLE_VIBRATION,
+		TXT_CONFIRM_RESET
 };
 
 /// <summary>

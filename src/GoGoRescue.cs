@@ -3673,7 +3673,7 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 	internal static int touchKey;
 	internal static bool buttonHeld;
 	
-	internal static int[] iconButtons = new int[]{133, 134, 135, 136, 137, 138, 1048714};
+	internal static int[] iconButtons = new int[]{GFX_BUTTON_TICK, GFX_BUTTON_CROSS, GFX_BUTTON_PLAY, GFX_BUTTON_PAUSE, GFX_BUTTON_LOOK, GFX_BUTTON_REWIND, BUTTON_FLIPPED | GFX_BUTTON_REWIND};
 	internal static int[] buttonState = new int[NUM_ICON_BUTTONS];
 	internal static int[] buttonX = new int[NUM_ICON_BUTTONS];
 	internal static int[] buttonY = new int[NUM_ICON_BUTTONS];
