@@ -2629,7 +2629,7 @@ internal const int NODE_FLAGS = 2;
 internal const int NUM_NODE_PARAMS = 3; 
 
 
-internal const int SCROLL_BAR_COL = unchecked((int)0xffffff);
+internal const int SCROLL_BAR_COL = 0xffffff;
 internal const int MAX_NUM_WORDWRAPS = 3;
 internal const int MAX_CAM_SPEED = (32);
 internal const int MAX_CAM_ACCEL = (4);
@@ -3276,9 +3276,9 @@ internal static void InitFonts() {
 			sin = LoadArray_1d_shorts();
 			GFXDef = LoadArray_1d_shorts();
 			standardGFX = LoadArray_1d_shorts();
-			obj_props = (int[][])(LoadArray_2d_ints());
+			obj_props = LoadArray_2d_ints();
 
-			levelprop = (int[][])(LoadArray_2d_ints());
+			levelprop = LoadArray_2d_ints();
 			GamePlay.animseq = LoadArray_2d_shorts();
 			// Close is called here and again below, so the stream is closed on both paths. Any
 			// exception from the second attempt, including a null stream, is swallowed.
@@ -3360,7 +3360,7 @@ internal static void InitFonts() {
 		ReadShort();
 		for (int j = 0;j < larr.Length;j++)
 		{
-			larr[j] = (short) ReadShort();
+			larr[j] = ReadShort();
 		}
 		return larr;
 	}
@@ -3374,7 +3374,7 @@ internal static void InitFonts() {
 		ReadShort();
 		for (int j = 0;j < larr.Length;j++)
 		{
-			larr[j] = (int)ReadInt();
+			larr[j] = ReadInt();
 		}
 		return larr;
 	}

@@ -1486,7 +1486,7 @@ public class GoGoRescue : BoxALApplication {
 	internal const int NODE_FLAG_REMAP = 20;
 	
 	internal const int PARALLAX_SCALE = 3 << 7;
-	internal const int SCROLL_BAR_COL = unchecked((int)0xffffff);
+	internal const int SCROLL_BAR_COL = 0xffffff;
 	internal const int MENU_AUTO_SCROLL = 12;
 	internal const int NUM_RLE_CHANNELS = 3;
 	
