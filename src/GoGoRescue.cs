@@ -319,8 +319,8 @@ public class GoGoRescue : BoxALApplication {
 	internal const int SFX_SCREEB_THROWN_2 = 102;
 
 	/// <summary>
-	/// Names used by the ported object updates, each mapped onto the sound id nearest to it by
-	/// name.
+	/// Further names the object updates use for sounds, each standing for the sound id nearest to
+	/// it by name.
 	/// </summary>
 	internal enum SFX
 	{
