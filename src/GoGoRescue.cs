@@ -3043,7 +3043,7 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 	}
 	
 	
-	internal Image gImage = null;
+	internal Image logoImage = null;
 	internal int logoW = 0;
 	internal int logoH = 0;
 	
@@ -3055,19 +3055,19 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 		
 		try {
 			
-			gImage = Image.createImage( imageName );
-			logoW = gImage.getWidth();
-			logoH = gImage.getHeight();
+			logoImage = Image.createImage( imageName );
+			logoW = logoImage.getWidth();
+			logoH = logoImage.getHeight();
 			
 		} catch( System.Exception ) {
 			
-			gImage = null;
+			logoImage = null;
 		}
 	}
 	
 	internal virtual void unloadLogo ()
 	{
-		gImage = null;
+		logoImage = null;
 	}
 	
 	
@@ -3076,9 +3076,9 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 		// The screen is cleared every frame. A missing logo leaves just the fill colour.
 		ClearScr( g, 16316664 );
 		
-		if(gImage != null)
+		if(logoImage != null)
 		{
-			g.drawImage( gImage, (canvas_width - logoW)>>1, (canvas_height - logoH)>>1, TOPLEFT );
+			g.drawImage( logoImage, (canvas_width - logoW)>>1, (canvas_height - logoH)>>1, TOPLEFT );
 		}
 	}
 
