@@ -2802,7 +2802,7 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 			
 			// Soft key 2 is right-aligned with 8 pixels of margin. Soft key 1 is left-aligned with
 			// the same margin.
-			int xx1 = canvas_width-xpad-soft2_w; 
+			int soft2_x = canvas_width-xpad-soft2_w; 
 			
 			g.setClip( 0, 0, canvas_width, canvas_height );
 			
@@ -2821,12 +2821,12 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 				
 			if (soft2!=NONE)
 			{
-				if (pointHoverOver(xx1,soft_ypos,xx1+soft2_w,canvas_height))
-					hfont[MENUFONT].drawTextLine(g,soft2_str,xx1,soft_ypos,TOPLEFT,Menus.ripple,skRipple,24);
+				if (pointHoverOver(soft2_x,soft_ypos,soft2_x+soft2_w,canvas_height))
+					hfont[MENUFONT].drawTextLine(g,soft2_str,soft2_x,soft_ypos,TOPLEFT,Menus.ripple,skRipple,24);
 				else
-					hfont[MENUFONT_RED].drawTextLine(g,soft2_str,xx1,soft_ypos,TOPLEFT,null,0,0);
+					hfont[MENUFONT_RED].drawTextLine(g,soft2_str,soft2_x,soft_ypos,TOPLEFT,null,0,0);
 					
-				if (pointTapped(xx1,soft_ypos,xx1+soft2_w,canvas_height)) softKeyPressed(true);
+				if (pointTapped(soft2_x,soft_ypos,soft2_x+soft2_w,canvas_height)) softKeyPressed(true);
 			}
 			
 			
@@ -2835,29 +2835,29 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 			// example, on a 640-wide screen the centres are at 256 and 384.
 			xpad = (canvas_width*4) / 10;
 			
-			int xx = xpad - (soft3_w >> 1);
-			int xx2 = canvas_width-xpad-(soft4_w >> 1);
+			int soft3_x = xpad - (soft3_w >> 1);
+			int soft4_x = canvas_width-xpad-(soft4_w >> 1);
 			
 			if (soft3!=NONE)
 			{
-				if (pointHoverOver(xx,soft_ypos,xx+soft3_w,canvas_height))
-					hfont[MENUFONT].drawTextLine(g,soft3_str,xx,soft_ypos,TOPLEFT,Menus.ripple,skRipple,24);
+				if (pointHoverOver(soft3_x,soft_ypos,soft3_x+soft3_w,canvas_height))
+					hfont[MENUFONT].drawTextLine(g,soft3_str,soft3_x,soft_ypos,TOPLEFT,Menus.ripple,skRipple,24);
 				else
-					hfont[MENUFONT_RED].drawTextLine(g,soft3_str,xx,soft_ypos,TOPLEFT,null,0,0);
+					hfont[MENUFONT_RED].drawTextLine(g,soft3_str,soft3_x,soft_ypos,TOPLEFT,null,0,0);
 					
 				// The middle soft keys inject game-action bits into keyspressed. Those bits are
 				// not cleared here, so they stay set until a key release or a reset clears them.
-				if (pointTapped(xx,soft_ypos,xx+soft3_w,canvas_height)) { keyspressed |= GKEY_GAMEACTION_D; } 
+				if (pointTapped(soft3_x,soft_ypos,soft3_x+soft3_w,canvas_height)) { keyspressed |= GKEY_GAMEACTION_D; } 
 			}
 				
 			if (soft4!=NONE)
 			{
-				if (pointHoverOver(xx2,soft_ypos,xx2+soft4_w,canvas_height))
-					hfont[MENUFONT].drawTextLine(g,soft4_str,xx2,soft_ypos,TOPLEFT,Menus.ripple,skRipple,24);
+				if (pointHoverOver(soft4_x,soft_ypos,soft4_x+soft4_w,canvas_height))
+					hfont[MENUFONT].drawTextLine(g,soft4_str,soft4_x,soft_ypos,TOPLEFT,Menus.ripple,skRipple,24);
 				else
-					hfont[MENUFONT_RED].drawTextLine(g,soft4_str,xx2,soft_ypos,TOPLEFT,null,0,0);
+					hfont[MENUFONT_RED].drawTextLine(g,soft4_str,soft4_x,soft_ypos,TOPLEFT,null,0,0);
 					
-				if (pointTapped(xx2,soft_ypos,xx2+soft4_w,canvas_height)) { keyspressed |= GKEY_GAMEACTION_C; } 
+				if (pointTapped(soft4_x,soft_ypos,soft4_x+soft4_w,canvas_height)) { keyspressed |= GKEY_GAMEACTION_C; } 
 			}			
 			
 		
