@@ -1,4 +1,5 @@
 using System;
+using static GoGoRescue;
 
 /// <summary>
 /// Particles in world units (128 per pixel, 4096 per tile): impact flashes, debris, explosions and
@@ -16,8 +17,8 @@ public class Effects
 	/// dust), 7 explosion (PART_EXPL), 8 smoke. GFX slot, frames (the IMG_*_total_elements counts),
 	/// ticks per frame and lifetime in ticks. Types 1-6 fall under gravity.
 	/// </summary>
-	internal static readonly int[] partGFX = { 42, 43, 44, 45, 45, 46, 47, 39, 41 };
-	internal static readonly int[] partFrames = { 2, 4, 4, 3, 3, 3, 2, 7, 10 };
+	internal static readonly int[] partGFX = { GFX_IMPACT, GFX_DEBRIS_GLASS, GFX_DEBRIS_GLASS_SMALL, GFX_DEBRIS_CONCRETE, GFX_DEBRIS_CONCRETE, GFX_DEBRIS_WOOD, GFX_DEBRIS_WOOD_SMALL, GFX_EXPLOSION, GFX_SMOKE };
+	internal static readonly int[] partFrames = { IMG_IMPACT_total_elements, IMG_GLASS_total_elements, IMG_GLASS_SMALL_total_elements, IMG_CONCRETE_total_elements, IMG_CONCRETE_total_elements, IMG_WOOD_total_elements, IMG_WOOD_SMALL_total_elements, IMG_EXPLOSION_total_elements, IMG_SMOKE_SPHERE_total_elements };
 	internal static readonly int[] partRate = { 2, 2, 2, 3, 2, 3, 2, 2, 2 };
 	internal static readonly int[] partLife = { 4, 24, 16, 24, 16, 24, 12, 14, 20 };
 
