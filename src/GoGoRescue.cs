@@ -3024,8 +3024,7 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 			{
 				imgSplash = null;
 				try {
-					string spName = splashName[splashNum++];
-					imgSplash = Image.createImage( spName );
+					imgSplash = Image.createImage( splashName[splashNum++] );
 					splashW = imgSplash.getWidth();
 					splashH = imgSplash.getHeight();
 					splashTime = BoxALApplication.timeInMillis();
