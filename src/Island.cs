@@ -170,7 +170,7 @@ public class Island
 			{
 				district = cursor + 1;
 				int intro = Game.introLevels[cursor];
-				if (intro != 0 && GoGoRescue.level_state[intro & 0xFF] == 0)
+				if (intro != 0 && GoGoRescue.level_state[intro & 0xFF] == GoGoRescue.LEVELSTATE_UNPLAYED)
 				{
 					GoGoRescue.level_state[intro & 0xFF] = 1;
 					GoGoRescue.SD_Save();
@@ -198,7 +198,7 @@ public class Island
 
 		if (sel && levelOpen(cursor))
 		{
-			levelWasNew = GoGoRescue.level_state[row[cursor * 2 + 1] & 0xFF] == 0;
+			levelWasNew = GoGoRescue.level_state[row[cursor * 2 + 1] & 0xFF] == GoGoRescue.LEVELSTATE_UNPLAYED;
 			Play(row[cursor * 2 + 1], cursor);
 		}
 		else if (back)
@@ -341,7 +341,7 @@ public class Island
 	{
 		int[] row = Game.districts[d - 1];
 		for (int k = 1; k < row.Length; k += 2)
-			if (GoGoRescue.level_state[row[k] & 0xFF] == 0)
+			if (GoGoRescue.level_state[row[k] & 0xFF] == GoGoRescue.LEVELSTATE_UNPLAYED)
 				return false;
 		return true;
 	}
