@@ -319,8 +319,8 @@ public class GoGoRescue : BoxALApplication {
 	internal const int SFX_SCREEB_THROWN_2 = 102;
 
 	/// <summary>
-	/// Names used by the ported object updates, each mapped onto the sound id nearest to it by
-	/// name.
+	/// Further names the object updates use for sounds, each standing for the sound id nearest to
+	/// it by name.
 	/// </summary>
 	internal enum SFX
 	{
@@ -1486,7 +1486,7 @@ public class GoGoRescue : BoxALApplication {
 	internal const int NODE_FLAG_REMAP = 20;
 	
 	internal const int PARALLAX_SCALE = 3 << 7;
-	internal const int SCROLL_BAR_COL = unchecked((int)0xffffff);
+	internal const int SCROLL_BAR_COL = 0xffffff;
 	internal const int MENU_AUTO_SCROLL = 12;
 	internal const int NUM_RLE_CHANNELS = 3;
 	
@@ -2561,11 +2561,11 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 					case 9:
 						Game.InitFont4();
 						
-						// hfont[0] is used here, so this has to stay after the font init steps
+						// hfont[SMLFONT] is used here, so this has to stay after the font init steps
 						// above.
 						string beta_string = getAppProperty("BetaString");
 						if(beta_string.Length > 0)
-							demoStr = hfont[0].getFromString(beta_string);
+							demoStr = hfont[SMLFONT].getFromString(beta_string);
 					break;
 					
 					// Each frame past the fixed steps loads one graphic. gsCounter keeps counting,
@@ -2748,7 +2748,7 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 					if(BoxALApplication.timeInMillis()-checkTime<4000)
 					{
 						ClearScr(g,SCROLL_BAR_COL);
-						hfont[getSoftkeyFont()].drawStringWrapped(g,BoxALApplication.dictionary(TXT_DEMO_MESSAGE2),(canvas_midx),(canvas_midy),(canvas_width-10),3);
+						hfont[getSoftkeyFont()].drawStringWrapped(g,BoxALApplication.dictionary(TXT_DEMO_MESSAGE2),(canvas_midx),(canvas_midy),(canvas_width-10),MIDCENTRE);
 	
 					}
 						
@@ -2802,16 +2802,16 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 			
 			// Soft key 2 is right-aligned with 8 pixels of margin. Soft key 1 is left-aligned with
 			// the same margin.
-			int xx1 = canvas_width-xpad-soft2_w; 
+			int soft2_x = canvas_width-xpad-soft2_w; 
 			
 			g.setClip( 0, 0, canvas_width, canvas_height );
 			
 			if (soft1!=NONE)
 			{
 				if (pointHoverOver(pad,soft_ypos,pad+soft1_w,canvas_height))
-					hfont[MENUFONT].drawTextLine(g,soft1_str,pad,soft_ypos,20,Menus.ripple,skRipple,24);
+					hfont[MENUFONT].drawTextLine(g,soft1_str,pad,soft_ypos,TOPLEFT,Menus.ripple,skRipple,24);
 				else
-					hfont[MENUFONT_RED].drawTextLine(g,soft1_str,pad,soft_ypos,20,null,0,0);
+					hfont[MENUFONT_RED].drawTextLine(g,soft1_str,pad,soft_ypos,TOPLEFT,null,0,0);
 					
 				// pointTapped consumes the tap, so a tap on soft key 1 cannot also trigger a
 				// control tested later in the frame.
@@ -2821,12 +2821,12 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 				
 			if (soft2!=NONE)
 			{
-				if (pointHoverOver(xx1,soft_ypos,xx1+soft2_w,canvas_height))
-					hfont[MENUFONT].drawTextLine(g,soft2_str,xx1,soft_ypos,20,Menus.ripple,skRipple,24);
+				if (pointHoverOver(soft2_x,soft_ypos,soft2_x+soft2_w,canvas_height))
+					hfont[MENUFONT].drawTextLine(g,soft2_str,soft2_x,soft_ypos,TOPLEFT,Menus.ripple,skRipple,24);
 				else
-					hfont[MENUFONT_RED].drawTextLine(g,soft2_str,xx1,soft_ypos,20,null,0,0);
+					hfont[MENUFONT_RED].drawTextLine(g,soft2_str,soft2_x,soft_ypos,TOPLEFT,null,0,0);
 					
-				if (pointTapped(xx1,soft_ypos,xx1+soft2_w,canvas_height)) softKeyPressed(true);
+				if (pointTapped(soft2_x,soft_ypos,soft2_x+soft2_w,canvas_height)) softKeyPressed(true);
 			}
 			
 			
@@ -2835,29 +2835,29 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 			// example, on a 640-wide screen the centres are at 256 and 384.
 			xpad = (canvas_width*4) / 10;
 			
-			int xx = xpad - (soft3_w >> 1);
-			int xx2 = canvas_width-xpad-(soft4_w >> 1);
+			int soft3_x = xpad - (soft3_w >> 1);
+			int soft4_x = canvas_width-xpad-(soft4_w >> 1);
 			
 			if (soft3!=NONE)
 			{
-				if (pointHoverOver(xx,soft_ypos,xx+soft3_w,canvas_height))
-					hfont[MENUFONT].drawTextLine(g,soft3_str,xx,soft_ypos,20,Menus.ripple,skRipple,24);
+				if (pointHoverOver(soft3_x,soft_ypos,soft3_x+soft3_w,canvas_height))
+					hfont[MENUFONT].drawTextLine(g,soft3_str,soft3_x,soft_ypos,TOPLEFT,Menus.ripple,skRipple,24);
 				else
-					hfont[MENUFONT_RED].drawTextLine(g,soft3_str,xx,soft_ypos,20,null,0,0);
+					hfont[MENUFONT_RED].drawTextLine(g,soft3_str,soft3_x,soft_ypos,TOPLEFT,null,0,0);
 					
 				// The middle soft keys inject game-action bits into keyspressed. Those bits are
 				// not cleared here, so they stay set until a key release or a reset clears them.
-				if (pointTapped(xx,soft_ypos,xx+soft3_w,canvas_height)) { keyspressed |= GKEY_GAMEACTION_D; } 
+				if (pointTapped(soft3_x,soft_ypos,soft3_x+soft3_w,canvas_height)) { keyspressed |= GKEY_GAMEACTION_D; } 
 			}
 				
 			if (soft4!=NONE)
 			{
-				if (pointHoverOver(xx2,soft_ypos,xx2+soft4_w,canvas_height))
-					hfont[MENUFONT].drawTextLine(g,soft4_str,xx2,soft_ypos,20,Menus.ripple,skRipple,24);
+				if (pointHoverOver(soft4_x,soft_ypos,soft4_x+soft4_w,canvas_height))
+					hfont[MENUFONT].drawTextLine(g,soft4_str,soft4_x,soft_ypos,TOPLEFT,Menus.ripple,skRipple,24);
 				else
-					hfont[MENUFONT_RED].drawTextLine(g,soft4_str,xx2,soft_ypos,20,null,0,0);
+					hfont[MENUFONT_RED].drawTextLine(g,soft4_str,soft4_x,soft_ypos,TOPLEFT,null,0,0);
 					
-				if (pointTapped(xx2,soft_ypos,xx2+soft4_w,canvas_height)) { keyspressed |= GKEY_GAMEACTION_C; } 
+				if (pointTapped(soft4_x,soft_ypos,soft4_x+soft4_w,canvas_height)) { keyspressed |= GKEY_GAMEACTION_C; } 
 			}			
 			
 		
@@ -2865,7 +2865,7 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 			
 
 			if(demoStr!=null)
-			hfont[0].drawTextLine(g,demoStr,canvas_midx,0,17,null,0,0);
+			hfont[SMLFONT].drawTextLine(g,demoStr,canvas_midx,0,TOPCENTRE,null,0,0);
 		
 				
 		}
@@ -3024,8 +3024,7 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 			{
 				imgSplash = null;
 				try {
-					string spName = splashName[splashNum++];
-					imgSplash = Image.createImage( spName );
+					imgSplash = Image.createImage( splashName[splashNum++] );
 					splashW = imgSplash.getWidth();
 					splashH = imgSplash.getHeight();
 					splashTime = BoxALApplication.timeInMillis();
@@ -3038,12 +3037,12 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 		if(imgSplash != null)
 		{
 			// The image is centred on the canvas.
-			g.drawImage( imgSplash, (canvas_width - splashW)>>1, (canvas_height - splashH)>>1, 20 );
+			g.drawImage( imgSplash, (canvas_width - splashW)>>1, (canvas_height - splashH)>>1, TOPLEFT );
 		}
 	}
 	
 	
-	internal Image gImage = null;
+	internal Image logoImage = null;
 	internal int logoW = 0;
 	internal int logoH = 0;
 	
@@ -3055,19 +3054,19 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 		
 		try {
 			
-			gImage = Image.createImage( imageName );
-			logoW = gImage.getWidth();
-			logoH = gImage.getHeight();
+			logoImage = Image.createImage( imageName );
+			logoW = logoImage.getWidth();
+			logoH = logoImage.getHeight();
 			
 		} catch( System.Exception ) {
 			
-			gImage = null;
+			logoImage = null;
 		}
 	}
 	
 	internal virtual void unloadLogo ()
 	{
-		gImage = null;
+		logoImage = null;
 	}
 	
 	
@@ -3076,9 +3075,9 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 		// The screen is cleared every frame. A missing logo leaves just the fill colour.
 		ClearScr( g, 16316664 );
 		
-		if(gImage != null)
+		if(logoImage != null)
 		{
-			g.drawImage( gImage, (canvas_width - logoW)>>1, (canvas_height - logoH)>>1, 20 );
+			g.drawImage( logoImage, (canvas_width - logoW)>>1, (canvas_height - logoH)>>1, TOPLEFT );
 		}
 	}
 
@@ -3091,7 +3090,7 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 		if(iSplash!=null)
 		{
 			ClearScr( g, 0x3b0724 );
-			iSplash.drawimage( g, canvas_midx, canvas_midy, 3 );
+			iSplash.drawimage( g, canvas_midx, canvas_midy, HMIDCENTRE );
 		}
 		
 		init_done++;
@@ -3310,9 +3309,9 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 	{
 		// Character codes 48 to 57 map to the digit bits by shifting. For example, code 51 gives
 		// GKEY_0 << 3 = 32768, which is GKEY_3.
-		if ((keyCode>=48) && (keyCode<=57))
+		if ((keyCode>=KEY_NUM0) && (keyCode<=KEY_NUM9))
 		{
-			keyspressed |= (GKEY_0<<(keyCode-48));
+			keyspressed |= (GKEY_0<<(keyCode-KEY_NUM0));
 			return;
 		}
 
@@ -3322,20 +3321,20 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 				keyspressed |= GKEY_TAB; 
 				break;
 
-			case 57355:
+			case BoxALProgram.KEY_ESCAPE:
 				keyspressed |= GKEY_ESCAPE;
 				break;
 
-			case 57349:
-			case 57359:
+			case BoxALProgram.KEY_LEFTALT:
+			case BoxALProgram.KEY_RIGHTALT:
 				keyspressed |= GKEY_CANCEL_ACTION; 
 				break;
 
-			case 57352:
+			case BoxALProgram.KEY_BACKSPACE:
 				keyspressed |= GKEY_CLEAR;
 				break;
 
-			case 32:
+			case BoxALProgram.KEY_FIRE:
 				keyspressed |= GKEY_DO_ACTION;
 				break;
 
@@ -3344,37 +3343,37 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 				// game-action mapping.
 				switch (BoxALApplication.gameAction( keyCode ))
 				{
-					case 1:
+					case UP:
 						// Pressing one direction clears the opposite bit, so up/down and
 						// left/right are never both set at once.
 						keyspressed &= ~GKEY_DOWN;
 						keyspressed |= GKEY_UP;
 						break;
 					
-					case 6:
+					case DOWN:
 						keyspressed &= ~GKEY_UP;
 						keyspressed |= GKEY_DOWN;
 						break;
 					
-					case 2:
+					case LEFT:
 						keyspressed &= ~GKEY_RIGHT;
 						keyspressed |= GKEY_LEFT;
 						break;
 					
-					case 5:
+					case RIGHT:
 						keyspressed &= ~GKEY_LEFT;
 						keyspressed |= GKEY_RIGHT;
 						break;
 					
-					case 8:
+					case FIRE:
 						keyspressed |= GKEY_FIRE;
 						break;
 
-					case 11:
+					case GAME_C:
 						keyspressed |= GKEY_GAMEACTION_C;
 						break;
 					
-					case 12:
+					case GAME_D:
 						keyspressed |= GKEY_GAMEACTION_D;
 						break;
 				}
@@ -3386,11 +3385,11 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 	{
 		// Releases mirror keyPressed bit for bit. A key that keyPressed did not map changes
 		// nothing here.
-		if ((keyCode>=48) && (keyCode<=57))
+		if ((keyCode>=KEY_NUM0) && (keyCode<=KEY_NUM9))
 		{
 			// Uses the same shift as keyPressed, so releasing a digit clears only that digit's
 			// bit.
-			keyspressed &= ~(GKEY_0<<(keyCode-48));
+			keyspressed &= ~(GKEY_0<<(keyCode-KEY_NUM0));
 			return;
 		}
 		
@@ -3400,51 +3399,51 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 				keyspressed &= ~GKEY_TAB; 
 				break;
 				
-			case 57355:
+			case BoxALProgram.KEY_ESCAPE:
 				keyspressed &= ~GKEY_ESCAPE;
 				break;
 
-			case 57349:
-			case 57359:
+			case BoxALProgram.KEY_LEFTALT:
+			case BoxALProgram.KEY_RIGHTALT:
 				keyspressed &= ~GKEY_CANCEL_ACTION; 
 				break;
 				
-			case 57352:
+			case BoxALProgram.KEY_BACKSPACE:
 				keyspressed &= ~GKEY_CLEAR;
 				break;
 			
-			case 32:
+			case BoxALProgram.KEY_FIRE:
 				keyspressed &= ~GKEY_DO_ACTION;
 				break;
 			
 			default:
 				switch (BoxALApplication.gameAction( keyCode ))
 				{
-					case 1:
+					case UP:
 						keyspressed &= ~GKEY_UP;
 						break;
 					
-					case 6:
+					case DOWN:
 						keyspressed &= ~GKEY_DOWN;
 						break;
 					
-					case 2:
+					case LEFT:
 						keyspressed &= ~GKEY_LEFT;
 						break;
 					
-					case 5:
+					case RIGHT:
 						keyspressed &= ~GKEY_RIGHT;
 						break;
 					
-					case 8:
+					case FIRE:
 						keyspressed &= ~GKEY_FIRE;
 						break;
 					
-					case 11:
+					case GAME_C:
 						keyspressed &= ~GKEY_GAMEACTION_C;
 						break;
 
-					case 12:
+					case GAME_D:
 						keyspressed &= ~GKEY_GAMEACTION_D;
 						break;
 				}
@@ -3673,7 +3672,7 @@ public const short IMG_WEE_THUMBS_total_elements= 2;
 	internal static int touchKey;
 	internal static bool buttonHeld;
 	
-	internal static int[] iconButtons = new int[]{133, 134, 135, 136, 137, 138, 1048714};
+	internal static int[] iconButtons = new int[]{GFX_BUTTON_TICK, GFX_BUTTON_CROSS, GFX_BUTTON_PLAY, GFX_BUTTON_PAUSE, GFX_BUTTON_LOOK, GFX_BUTTON_REWIND, BUTTON_FLIPPED | GFX_BUTTON_REWIND};
 	internal static int[] buttonState = new int[NUM_ICON_BUTTONS];
 	internal static int[] buttonX = new int[NUM_ICON_BUTTONS];
 	internal static int[] buttonY = new int[NUM_ICON_BUTTONS];
