@@ -96,7 +96,7 @@ public partial class GamePlay
 	}
 
 	/// <summary>
-	/// Data: a door or shutter covers obj_props SIZE x HEIGHT pixels (32 a tile) whose bottom row
+	/// A door or shutter covers obj_props SIZE x HEIGHT pixels (32 a tile) whose bottom row
 	/// is its own tile row; type 8 reaches left from its own column, the others right.
 	/// </summary>
 	internal static bool DoorCovers(int a, int tx, int ty)
@@ -201,7 +201,7 @@ public partial class GamePlay
 	}
 
 	/// <summary>
-	/// Data: region i holds an object when its feet (world >> 8, script units) lie in
+	/// Region i holds an object when its feet (world >> 8, script units) lie in
 	/// x1 &lt;= x &lt; x2, y1 &lt;= y &lt; y2.
 	/// </summary>
 	internal static bool InRegion(int i, int a)
