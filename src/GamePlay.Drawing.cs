@@ -6,10 +6,6 @@ using Microsoft.DirectX.Direct3D;
 
 public partial class GamePlay {
 
-    // ==============================
-    // Game_Draw == from C++ to C# ==
-    // ==============================
-
     internal static void Draw() {
         if (completeState != 0) {
             drawCompletion();
@@ -81,10 +77,6 @@ public partial class GamePlay {
         GoGoRescue.hfont[0].drawString(g, str, x, y, 0);
     }
 
-    // =================================
-    // Game_SortObjects == from C++ to C#
-    // =================================
-
     internal static void SortObjects() {
         // The 24 buckets must cover every layer value, including particles at 22 and a grunt at
         // one above its owner's layer.
@@ -120,10 +112,6 @@ public partial class GamePlay {
             x = obj[x][3];
         }
     }
-
-    // ===================================
-    // Game_DisplayTiles == from C++ to C#
-    // ===================================
 
     internal static void DisplayTiles() {
         int x, y;
@@ -180,10 +168,6 @@ public partial class GamePlay {
         }
     }
 
-    // ================================
-    // Game_DrawTile == from C++ to C#
-    // ================================
-
     internal static void DrawTile(Graphics gr, int num, int x, int y, int flags) {
         if (num == 0) {
             return;
@@ -217,10 +201,6 @@ public partial class GamePlay {
         }
         GoGoRescue.image[gfx].drawimage(gr, x, y, num, flags);
     }
-
-    // ==============================
-    // Game_DisplayHUD == from C++ to C#
-    // =============================
 
     internal static void DisplayHUD() {
         if (target_flash > 0) {
@@ -280,10 +260,6 @@ public partial class GamePlay {
         }
     }
 
-    // =========================================
-    // Game_DisplayScrollArrows == from C++ to C#
-    // =========================================
-
     internal static void DisplayScrollArrows() {
         int[] arrow_sine = new int[]{0, 1, 2, 1, 0, -1, -2, -1};
         int ax = (GoGoRescue.image[8].getElementHeight() / 2);
@@ -307,10 +283,6 @@ public partial class GamePlay {
             GoGoRescue.image[8].draw(g, (canvas_width - (ax + dx)), (cx * 2), 3, 0);
         }
     }
-
-    // ==============================
-    // Game_Scroll == from C++ to C#
-    // ==============================
 
     internal static void Scroll() {
         int ax, ay, bx, by;
