@@ -777,7 +777,7 @@ public partial class GamePlay
 			}
 			if (completeFail2 != null)
 			{
-				GoGoRescue.hfont[0].drawTextLine(g, completeFail2, canvas_midx, TXT_MSN_5_3_TIP_00 + lc_gap_y, 17, null, 0, 0);
+				GoGoRescue.hfont[0].drawTextLine(g, completeFail2, canvas_midx, 276 + lc_gap_y, 17, null, 0, 0);
 			}
 			if (completeFail3 != null)
 			{

@@ -944,7 +944,7 @@ internal static int ATan2(int xx, int yy) {
 			}
 			else {
 				if (x < y) {
-					baseAngle = PILLOW_THRESHOLD_SPEED;
+					baseAngle = 256 * 5;
 					computedAngle = 64 * 4 - FPDiv(x, y);
 				}
 				else {

@@ -170,7 +170,7 @@ public partial class GamePlay
 									if ((obj[i][9] & 0x20) == 0)
 										newx = 768;
 									else
-										newx = JUMP_SPEED;
+										newx = -768;
 
 									flag = MoveSideways(i, true, newx);
 
@@ -216,7 +216,7 @@ public partial class GamePlay
 										if ((obj[i][9] & 0x20) == 0)
 											newx = 768;
 										else
-											newx = JUMP_SPEED;
+											newx = -768;
 
 										MoveSideways(i, false, newx);
 									}
