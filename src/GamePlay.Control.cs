@@ -390,7 +390,7 @@ public partial class GamePlay
 			SetObjectState(b, 0, 0);
 
 			if (obj[b][0] == 13) {
-				GoGoRescue.PlaySFX(57);
+				GoGoRescue.PlaySFX(SFX_FUNZ_USE_OBJECT);
 			}
 			obj[a][16] = -1;
 		}
@@ -443,7 +443,7 @@ public partial class GamePlay
 					active = i;
 					active_dir = 0;
 					SendMessage(active, 2);
-					GoGoRescue.PlaySFX(43);
+					GoGoRescue.PlaySFX(SFX_FMAN_WAKEUP);
 					return true;
 				}
 			}
@@ -540,7 +540,7 @@ public partial class GamePlay
 					ptr = obj[ptr][3];
 				}
 
-				GoGoRescue.PlaySFXrnd(37, 2);
+				GoGoRescue.PlaySFXrnd(SFX_FMAN_CELEBRATE1, 2);
 			}
 
 			int song = 10;

@@ -163,7 +163,7 @@ public partial class GamePlay
 					obj[a][18] = num11;
 					obj[a][19] = -768;
 					SetObjectState(a, 6, 11);
-					GoGoRescue.PlaySFX(42);
+					GoGoRescue.PlaySFX(SFX_FMAN_THROW);
 					coin_value = 50;
 				}
 				else
@@ -234,7 +234,7 @@ public partial class GamePlay
 				{
 					DropObject(a);
 					obj[a][2] = 17;
-					GoGoRescue.PlaySFX(41);
+					GoGoRescue.PlaySFX(SFX_FMAN_PUTDOWN);
 				}
 			}
 			break;
@@ -409,18 +409,18 @@ public partial class GamePlay
 						coin_value = 50;
 						AddGrunt(a, 164 + (rnd[rndi++ & 0xFF] & 1));
 						obj[a][10] = 0;
-						GoGoRescue.PlaySFX(42);
+						GoGoRescue.PlaySFX(SFX_FMAN_THROW);
 						if (obj[num19][0] == 13)
 						{
-							GoGoRescue.PlaySFXrnd(97, 2);
+							GoGoRescue.PlaySFXrnd(SFX_FUNZ_THROWN_1, 2);
 						}
 						else if (obj[num19][0] == 12)
 						{
-							GoGoRescue.PlaySFXrnd(101, 2);
+							GoGoRescue.PlaySFXrnd(SFX_SCREEB_THROWN_1, 2);
 						}
 						else if (obj[num19][0] == 11)
 						{
-							GoGoRescue.PlaySFXrnd(99, 2);
+							GoGoRescue.PlaySFXrnd(SFX_TWONK_THROWN_1, 2);
 						}
 						// The carry link is cleared on both sides before the states change, so the
 						// thrown object no longer follows the fireman.
@@ -448,7 +448,7 @@ public partial class GamePlay
 			if (Check_flying(a, bounce: false))
 			{
 				SetObjectState(a, 0, 0);
-				GoGoRescue.PlaySFX(39);
+				GoGoRescue.PlaySFX(SFX_FMAN_LANDING);
 			}
 			else if (a == active)
 			{
@@ -634,7 +634,7 @@ public partial class GamePlay
 				{
 					obj[a][10] = 0;
 					SetObjectState(a, 9, 19);
-					GoGoRescue.PlaySFX(70);
+					GoGoRescue.PlaySFX(SFX_SCREEB_TURN_FALL);
 				}
 			}
 			else
@@ -789,7 +789,7 @@ public partial class GamePlay
 				killed_victims++;
 				if (killed_victims == 1 && showReaper)
 				{
-					GoGoRescue.PlaySFX(96);
+					GoGoRescue.PlaySFX(SFX_GRIM_REAPER);
 				}
 			}
 			break;
@@ -812,15 +812,15 @@ public partial class GamePlay
 	{
 		if (obj[a][0] == 11)
 		{
-			GoGoRescue.PlaySFX(77);
+			GoGoRescue.PlaySFX(SFX_TWONK_DEATH);
 		}
 		else if (obj[a][0] == 12)
 		{
-			GoGoRescue.PlaySFX(69);
+			GoGoRescue.PlaySFX(SFX_SCREEB_DEATH);
 		}
 		else if (obj[a][0] == 13)
 		{
-			GoGoRescue.PlaySFX(54);
+			GoGoRescue.PlaySFX(SFX_FUNZ_DEATH);
 		}
 	}
 
@@ -890,7 +890,7 @@ public partial class GamePlay
 		if (num != num2)
 		{
 			array[9] = num2;
-			GoGoRescue.PlaySFX(24);
+			GoGoRescue.PlaySFX(SFX_SWITCH);
 		}
 	}
 
@@ -1294,7 +1294,7 @@ public partial class GamePlay
 						obj[a][19] = 256 - obj[a][19];
 						if (obj[a][0] != 1)
 						{
-							GoGoRescue.PlaySFX(23);
+							GoGoRescue.PlaySFX(SFX_MATTRESS_BOUNCE);
 						}
 					}
 					else if ((num5 & 0x100) != 0 && obj[a][2] != 7)
@@ -1302,7 +1302,7 @@ public partial class GamePlay
 						obj[a][19] = -768;
 						if (obj[a][0] != 1)
 						{
-							GoGoRescue.PlaySFX(83);
+							GoGoRescue.PlaySFX(SFX_LAND_PILLOW);
 						}
 					}
 					else
@@ -1377,31 +1377,31 @@ public partial class GamePlay
 	{
 		if (type == 13)
 		{
-			GoGoRescue.PlaySFXrnd(51, 2);
+			GoGoRescue.PlaySFXrnd(SFX_FUNZ_BOUNCE_1, 2);
 		}
 		else if (type == 12)
 		{
-			GoGoRescue.PlaySFXrnd(66, 2);
+			GoGoRescue.PlaySFXrnd(SFX_SCREEB_BOUNCE_1, 2);
 		}
 		else if (type == 11)
 		{
-			GoGoRescue.PlaySFXrnd(74, 2);
+			GoGoRescue.PlaySFXrnd(SFX_TWONK_BOUNCE_1, 2);
 		}
 		else if (type == 15)
 		{
-			GoGoRescue.PlaySFXrnd(84, 3);
+			GoGoRescue.PlaySFXrnd(SFX_EXTINGUISHER_BOUNCE_1, 3);
 		}
 		else if (type == 19)
 		{
-			GoGoRescue.PlaySFXrnd(90, 3);
+			GoGoRescue.PlaySFXrnd(SFX_KEY_BOUNCE_1, 3);
 		}
 		else if (type == 20)
 		{
-			GoGoRescue.PlaySFXrnd(87, 3);
+			GoGoRescue.PlaySFXrnd(SFX_PACHINKO_BOUNCE_1, 3);
 		}
 		else if (type == 14 && landed)
 		{
-			GoGoRescue.PlaySFX(65);
+			GoGoRescue.PlaySFX(SFX_ROBOT_LAND);
 		}
 	}
 }

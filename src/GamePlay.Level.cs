@@ -322,7 +322,7 @@ public partial class GamePlay
 		InitLevel();
 		InitLevel2();
 		GoGoRescue.RestartMusic();
-		GoGoRescue.PlaySFX(94);
+		GoGoRescue.PlaySFX(SFX_REWIND);
 		p.ResetKeys();
 	}
 
@@ -941,7 +941,7 @@ public partial class GamePlay
 					SendMessage(active, 2048);
 					justRewound = 2;
 					GoGoRescue.RestartMusic();
-					GoGoRescue.PlaySFX(94);
+					GoGoRescue.PlaySFX(SFX_REWIND);
 				}
 				if (gamemode == 2)
 				{

@@ -624,7 +624,7 @@ public partial class GamePlay
 					if (platforms[i][6] == 0)
 					{
 						platforms[i][6] = 1;
-						GoGoRescue.PlaySFX(0x52);
+						GoGoRescue.PlaySFX(SFX_WOOD_CREAK);
 					}
 				}
 
@@ -639,8 +639,8 @@ public partial class GamePlay
 
 						CreateDebris(i, 0, 0, 32);
 
-						GoGoRescue.StopSFX(0x52);
-						GoGoRescue.PlaySFX(0x51);
+						GoGoRescue.StopSFX(SFX_WOOD_CREAK);
+						GoGoRescue.PlaySFX(SFX_WOOD_BREAK);
 					}
 					else
 					{
@@ -667,7 +667,7 @@ public partial class GamePlay
 			Effects.CreateEffect(0, x, y, 0, 0);
 
 			CreateDebris(pind, x, y, 64);
-			GoGoRescue.PlaySFX(22);
+			GoGoRescue.PlaySFX(SFX_GLASS_BREAK);
 
 			ModifyPlatformTiles(pind, true);
 			platforms[pind][0] &= ~1;	// no more collision
@@ -940,7 +940,7 @@ public partial class GamePlay
 					Anim_Update(obj_ind);
 					break;
 				case -12:								// play screamer... sfx #44, random +/- 7
-					GoGoRescue.PlaySFXrnd(44, 7);
+					GoGoRescue.PlaySFXrnd(SFX_FOOTSTEP_1, 7);
 					Anim_Update(obj_ind);
 					break;
 				case -13:								// bounce... 
@@ -981,9 +981,9 @@ public partial class GamePlay
 			obj[obj_ind][29] &= ~64;
 			Effects.CreateEffect(7, obj[obj_ind][4], obj[obj_ind][5], 0, 0);
 			if (obj[obj_ind][0] == 18)
-				GoGoRescue.PlaySFX(29);
+				GoGoRescue.PlaySFX(SFX_CHEMICAL_EXPLODE);
 			else
-				GoGoRescue.PlaySFXrnd(31, 3);
+				GoGoRescue.PlaySFXrnd(SFX_EXPLODE_1, 3);
 		}
 
 	}

@@ -735,7 +735,7 @@ internal static void  RemoveThisTarget(int _ref)
 		Effects.CreateSmokeRand(x + map_scale, y - map_scale);
 		Effects.CreateSmokeRand(x - map_scale, y + map_scale);
 		Effects.CreateSmokeRand(x - map_scale, y - map_scale);
-		GoGoRescue.PlaySFX(16);
+		GoGoRescue.PlaySFX(SFX_APPEAR);
 		for (i = actlist; i != - 1; i = obj[i][3])
 		{
 			if (obj[i][14] == _ref)
