@@ -407,7 +407,7 @@ public partial class GamePlay
 					{
 						SaveProgress();
 						coin_value = 50;
-						AddGrunt(a, 164 + (rnd[rndi++ & 0xFF] & 1));
+						AddGrunt(a, TXT_HOY + (rnd[rndi++ & 0xFF] & 1));
 						obj[a][10] = 0;
 						GoGoRescue.PlaySFX(SFX_FMAN_THROW);
 						if (obj[num19][0] == 13)
@@ -759,11 +759,11 @@ public partial class GamePlay
 				{
 					if (num_victims == 1)
 					{
-						GameMessage(BoxALApplication.bab(74));
+						GameMessage(BoxALApplication.bab(TXT_DARWINS_LEFT_1));
 					}
 					else
 					{
-						string text = BoxALApplication.bab(75);
+						string text = BoxALApplication.bab(TXT_DARWINS_LEFT_X);
 						GameMessage(num_victims + text);
 					}
 				}
@@ -1155,7 +1155,7 @@ public partial class GamePlay
 					int num4 = obj[a][14];
 					if (num4 != -1)
 					{
-						AddGrunt(num4, 167);
+						AddGrunt(num4, TXT_CRABCAKES);
 					}
 					playDarwinDeathFX(a);
 				}
@@ -1278,7 +1278,7 @@ public partial class GamePlay
 								int num8 = obj[a][14];
 								if (num8 != -1)
 								{
-									AddGrunt(num8, 167);
+									AddGrunt(num8, TXT_CRABCAKES);
 								}
 								playDarwinDeathFX(a);
 							}

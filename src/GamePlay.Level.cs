@@ -354,8 +354,8 @@ public partial class GamePlay
 		lc_gap_y = canvas_height - GoGoRescue.image[3].getHeight() >> 1;
 		lc_gap_x = canvas_width - GoGoRescue.image[3].getWidth() >> 1;
 		int medal = 0;
-		int titleText = 77;
-		int resultText = 80;
+		int titleText = TXT_MISSION_COMPLETE;
+		int resultText = TXT_ROLLBACKSUSED;
 		int rewardText = 0;
 		string resultValue = "" + rollbacks_used;
 		int failText1 = 0;
@@ -364,20 +364,20 @@ public partial class GamePlay
 		if ((level_flags & 0x10000) != 0)
 		{
 			medal = 1;
-			titleText = 76;
+			titleText = TXT_TUTORIAL_COMPLETE;
 			resultText = 0;
-			rewardText = 83;
+			rewardText = TXT_WON_ROSETTE;
 		}
 		else if (quittype == 1)
 		{
-			titleText = 79;
+			titleText = TXT_LEVEL_FAILED;
 			resultText = 0;
 		}
 		else
 		{
 			if ((level_flags & 0x400000) != 0)
 			{
-				titleText = 78;
+				titleText = TXT_TIME_UP;
 			}
 			if ((level_flags & 0x80000) != 0)
 			{
@@ -385,62 +385,62 @@ public partial class GamePlay
 			}
 			if ((level_flags & 0x100000) != 0)
 			{
-				resultText = 82;
+				resultText = TXT_POINTS_SCORED;
 				resultValue = "" + level_score;
 				if (level_score >= target_gold)
 				{
 					medal = 4;
-					rewardText = 86;
+					rewardText = TXT_WON_GOLD;
 				}
 				else if (level_score >= target_silver)
 				{
 					medal = 3;
-					rewardText = 85;
+					rewardText = TXT_WON_SILVER;
 				}
 				else if (level_score >= target_bronze)
 				{
 					medal = 2;
-					rewardText = 84;
+					rewardText = TXT_WON_BRONZE;
 				}
 				else
 				{
-					titleText = 79;
+					titleText = TXT_LEVEL_FAILED;
 				}
 			}
 			else if ((level_flags & 0x200000) != 0)
 			{
-				resultText = 81;
+				resultText = TXT_TIME_TAKEN;
 				resultValue = setTimeString(level_time);
 				if (level_time <= target_gold)
 				{
 					medal = 4;
-					rewardText = 86;
+					rewardText = TXT_WON_GOLD;
 				}
 				else if (level_time <= target_silver)
 				{
 					medal = 3;
-					rewardText = 85;
+					rewardText = TXT_WON_SILVER;
 				}
 				else
 				{
 					medal = 2;
-					rewardText = 84;
+					rewardText = TXT_WON_BRONZE;
 				}
 			}
 			else if (rollbacks_used <= target_gold)
 			{
 				medal = 4;
-				rewardText = 86;
+				rewardText = TXT_WON_GOLD;
 			}
 			else if (rollbacks_used <= target_silver)
 			{
 				medal = 3;
-				rewardText = 85;
+				rewardText = TXT_WON_SILVER;
 			}
 			else
 			{
 				medal = 2;
-				rewardText = 84;
+				rewardText = TXT_WON_BRONZE;
 			}
 		}
 		bigMedal = 0;
@@ -882,7 +882,7 @@ public partial class GamePlay
 			// objects while older snapshots are previewed.
 			rollbackNow = SaveRollback();
 			mini_duration = duration;
-			string whenText = BoxALApplication.dictionary(88);
+			string whenText = BoxALApplication.dictionary(TXT_REWIND_NOW);
 			mini_when = GoGoRescue.hfont[0].getFromString(whenText);
 		}
 		if (minimap)
@@ -1006,13 +1006,13 @@ public partial class GamePlay
 						string whenText;
 						if (mini_rollback == 0)
 						{
-							whenText = BoxALApplication.dictionary(88);
+							whenText = BoxALApplication.dictionary(TXT_REWIND_NOW);
 						}
 						else
 						{
 							// The label shows how many duration units earlier the chosen snapshot
 							// is, compared with the moment the map was opened.
-							whenText = "-" + (mini_duration - duration) + BoxALApplication.dictionary(87);
+							whenText = "-" + (mini_duration - duration) + BoxALApplication.dictionary(TXT_REWIND_SECONDS);
 						}
 						mini_when = GoGoRescue.hfont[0].getFromString(whenText);
 					}
