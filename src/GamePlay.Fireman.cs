@@ -121,19 +121,19 @@ public partial class GamePlay
 				{
 					if (flag)
 					{
-						num |= 1;
+						num |= GKEY_LEFT;
 					}
 					if (flag2)
 					{
-						num |= 2;
+						num |= GKEY_RIGHT;
 					}
 					if (flag3)
 					{
-						num |= 4;
+						num |= GKEY_UP;
 					}
 					if (flag4)
 					{
-						num |= 8;
+						num |= GKEY_DOWN;
 					}
 				}
 			}
@@ -177,7 +177,7 @@ public partial class GamePlay
 						obj[a][4] = (obj[a][4] & -4096) + 2048;
 						obj[a][18] = 0;
 					}
-					if ((num & 0x100008) != 0 && (GetTileProp(obj[a][4], obj[a][5] + 256) & 0x10) != 0)
+					if ((num & GKEY_DIR_DOWN) != 0 && (GetTileProp(obj[a][4], obj[a][5] + 256) & 0x10) != 0)
 					{
 						SetObjectState(a, 3, 19);
 						obj[a][5] += 256;
@@ -209,7 +209,7 @@ public partial class GamePlay
 					{
 						num17 = 1;
 					}
-					if ((GoGoRescue.dbkeys & 0x20000000) != 0)
+					if ((GoGoRescue.dbkeys & GKEY_DO_ACTION) != 0)
 					{
 						num17 = 1;
 					}
@@ -220,13 +220,13 @@ public partial class GamePlay
 						SendMessage(a, 32);
 					}
 				}
-				int num18 = (((GoGoRescue.dbkeys & 0x100008) != 0) ? 1 : 0);
+				int num18 = (((GoGoRescue.dbkeys & GKEY_DIR_DOWN) != 0) ? 1 : 0);
 				showBubble(1, active, 2);
 				if (bubbleTapped(1))
 				{
 					num18 = 1;
 				}
-				if ((GoGoRescue.dbkeys & 0x40000000) != 0)
+				if ((GoGoRescue.dbkeys & GKEY_CANCEL_ACTION) != 0)
 				{
 					num18 = 1;
 				}
@@ -239,7 +239,7 @@ public partial class GamePlay
 			}
 			break;
 		case 17:
-			if ((num & 0x100008) == 0)
+			if ((num & GKEY_DIR_DOWN) == 0)
 			{
 				obj[a][2] = 0;
 			}
@@ -317,14 +317,14 @@ public partial class GamePlay
 						}
 					}
 				}
-				if ((GoGoRescue.dbkeys & 0x1000000) != 0)
+				if ((GoGoRescue.dbkeys & GKEY_DOUBLETAP) != 0)
 				{
 					int num28 = obj[a][9];
-					if ((num & 0x10001) != 0)
+					if ((num & GKEY_DIR_LEFT) != 0)
 					{
 						obj[a][9] |= 32;
 					}
-					if ((num & 0x40002) != 0)
+					if ((num & GKEY_DIR_RIGHT) != 0)
 					{
 						obj[a][9] &= -33;
 					}
@@ -337,7 +337,7 @@ public partial class GamePlay
 				// restored after MoveFireman.
 				int num29 = obj[a][9] & 0x20;
 				MoveFireman(a, num, checkedge: true);
-				if ((num & 0x50003) != 0)
+				if ((num & (GKEY_DIR_LEFT | GKEY_DIR_RIGHT)) != 0)
 				{
 					bNoTargetScroll = true;
 				}
@@ -345,12 +345,12 @@ public partial class GamePlay
 				if ((gameflags & 0x100) == 0)
 				{
 					gameRSK = 11;
-					int num30 = (((GoGoRescue.dbkeys & 0x400) != 0) ? 1 : 0);
+					int num30 = (((GoGoRescue.dbkeys & GKEY_SOFT2) != 0) ? 1 : 0);
 					if (bubbleTapped(4))
 					{
 						num30 = 1;
 					}
-					if ((GoGoRescue.dbkeys & 0x40000000) != 0)
+					if ((GoGoRescue.dbkeys & GKEY_CANCEL_ACTION) != 0)
 					{
 						num30 = 1;
 					}
@@ -358,12 +358,12 @@ public partial class GamePlay
 					{
 						SetObjectState(a, 4, 10);
 						SetAnimation(num19, 10);
-						GoGoRescue.dbkeys &= -1025;
+						GoGoRescue.dbkeys &= ~GKEY_SOFT2;
 					}
 				}
 				if ((gameflags & 0x200) == 0)
 				{
-					if ((num & 0x10400C) != 0)
+					if ((num & (GKEY_DIR_UP | GKEY_DIR_DOWN)) != 0)
 					{
 						SendMessage(a, 128);
 						// Holding an aim key accelerates: it starts at 16 (1 per frame after >>4)
@@ -385,7 +385,7 @@ public partial class GamePlay
 					{
 						obj[a][6] -= aim_speed >> 4;
 					}
-					if ((num & 0x100008) != 0)
+					if ((num & GKEY_DIR_DOWN) != 0)
 					{
 						obj[a][6] += aim_speed >> 4;
 					}
@@ -399,7 +399,7 @@ public partial class GamePlay
 					{
 						num31 = 1;
 					}
-					if ((GoGoRescue.dbkeys & 0x20000000) != 0)
+					if ((GoGoRescue.dbkeys & GKEY_DO_ACTION) != 0)
 					{
 						num31 = 1;
 					}
@@ -471,7 +471,7 @@ public partial class GamePlay
 						SetObjectState(a, 0, 0);
 					}
 				}
-				if ((num & 0x100008) != 0)
+				if ((num & GKEY_DIR_DOWN) != 0)
 				{
 					obj[a][9] |= 1048576;
 					obj[a][5] += 768;
@@ -1010,13 +1010,13 @@ public partial class GamePlay
 		obj[a][9] &= -1048577;
 		if ((gameflags & 2) == 0)
 		{
-			if ((keys & 0x10001) != 0)
+			if ((keys & GKEY_DIR_LEFT) != 0)
 			{
 				obj[a][9] |= 1048608;
 				obj[a][18] = Clamp(obj[a][18] - 128, -1024, 0);
 				return MoveSideways(a, checkedge, obj[a][18]);
 			}
-			if ((keys & 0x40002) != 0)
+			if ((keys & GKEY_DIR_RIGHT) != 0)
 			{
 				obj[a][9] |= 1048576;
 				obj[a][9] &= -33;

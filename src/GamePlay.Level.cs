@@ -650,7 +650,7 @@ public partial class GamePlay
 			{
 				proceed = true;
 			}
-			if ((GoGoRescue.dbkeys & 0x20000000) != 0)
+			if ((GoGoRescue.dbkeys & GKEY_DO_ACTION) != 0)
 			{
 				proceed = true;
 			}
@@ -832,7 +832,7 @@ public partial class GamePlay
 			{
 				openMap = true;
 			}
-			if ((GoGoRescue.dbkeys & 0x2000000) != 0)
+			if ((GoGoRescue.dbkeys & GKEY_CLEAR) != 0)
 			{
 				openMap = true;
 			}
@@ -916,11 +916,11 @@ public partial class GamePlay
 			{
 				olderRollback = true;
 			}
-			if ((GoGoRescue.dbkeys & 2) != 0)
+			if ((GoGoRescue.dbkeys & GKEY_RIGHT) != 0)
 			{
 				newerRollback = true;
 			}
-			if ((GoGoRescue.dbkeys & 1) != 0)
+			if ((GoGoRescue.dbkeys & GKEY_LEFT) != 0)
 			{
 				olderRollback = true;
 			}
@@ -1041,7 +1041,7 @@ public partial class GamePlay
 				{
 					dismiss = true;
 				}
-				if ((GoGoRescue.dbkeys & 0x20000000) != 0)
+				if ((GoGoRescue.dbkeys & GKEY_DO_ACTION) != 0)
 				{
 					dismiss = true;
 				}
@@ -1082,19 +1082,19 @@ public partial class GamePlay
 				{
 					if (BoxALApplication.pointerX <= elementHeight)
 					{
-						dirs |= 1;
+						dirs |= GKEY_LEFT;
 					}
 					if (BoxALApplication.pointerX >= canvas_width - elementHeight)
 					{
-						dirs |= 2;
+						dirs |= GKEY_RIGHT;
 					}
 					if (BoxALApplication.pointerY <= elementHeight)
 					{
-						dirs |= 4;
+						dirs |= GKEY_UP;
 					}
 					if (BoxALApplication.pointerY >= canvas_height - elementHeight)
 					{
-						dirs |= 8;
+						dirs |= GKEY_DOWN;
 					}
 				}
 				if (scrolly > scroll_miny)
@@ -1211,11 +1211,11 @@ public partial class GamePlay
 			}
 			else
 			{
-				if ((GoGoRescue.dbkeys & 0x1000) != 0)
+				if ((GoGoRescue.dbkeys & GKEY_0) != 0)
 				{
 					CycleFiremen();
 				}
-				if ((GoGoRescue.dbkeys & 0x10000000) != 0)
+				if ((GoGoRescue.dbkeys & GKEY_TAB) != 0)
 				{
 					CycleFiremen();
 				}
@@ -1236,7 +1236,7 @@ public partial class GamePlay
 			gameLSK = 4;
 			gameRSK = -1;
 		}
-		if ((GoGoRescue.dbkeys & 0x8000000) != 0)
+		if ((GoGoRescue.dbkeys & GKEY_ESCAPE) != 0)
 		{
 			p.setGameState(6);
 		}

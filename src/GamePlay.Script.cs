@@ -33,8 +33,8 @@ internal static void  ProcessScript()
 				SendMessage(active, - 32768);
 		}
 		
-		// Wait mode 256 is set by opcode 107 and is released by key bit 16 in dbkeys.
-		if (spt_waitevent == 256 && (GoGoRescue.dbkeys & 16) != 0)
+		// Wait mode 256 is set by opcode 107 and is released by GKEY_FIRE in dbkeys.
+		if (spt_waitevent == 256 && (GoGoRescue.dbkeys & GKEY_FIRE) != 0)
 			spt_waitevent = 0;
 		
 		// Wait mode 128 is set by opcode 113 and is released once every bit of waitfor_msg is set
