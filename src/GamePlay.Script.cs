@@ -52,7 +52,7 @@ internal static void  ProcessScript()
 		CheckJump();
 		while (!exit && spt_index < spt_len && spt_waitevent == 0)
 		{
-			short j, retries, a, b, x1, y1, x2, y2, w, h, sx, sy;
+			short j, grp, a, b, x1, y1, x2, y2, w, h, sx, sy;
 			int i, dx, dy, fx, fy, index, c;
 			
 			// Each step reads one opcode and its operands from the script and advances spt_index
@@ -71,16 +71,16 @@ internal static void  ProcessScript()
 					j = (short) (last_obj_x >> 8);
 					i = (short) (last_obj_y >> 8);
 				}
-				retries = (short) script[spt_index++];
-				BoxALApplication.DebugOut(0, "New Object: " + (op) + ", " + (j) + ", " + (i) + ", " + (retries));
+				grp = (short) script[spt_index++];
+				BoxALApplication.DebugOut(0, "New Object: " + (op) + ", " + (j) + ", " + (i) + ", " + (grp));
 				
 				// A nonzero group number first clears that group's sleepers and then tags the new
 				// object, so group commands and messages can find it later.
-				if (retries != 0)
-					RemoveSleepers(retries);
+				if (grp != 0)
+					RemoveSleepers(grp);
 				spt_second2lastobj = spt_lastobj;
 				spt_lastobj = AddObject(op, j << 8, i << 8);
-				obj[spt_lastobj][13] = retries;
+				obj[spt_lastobj][13] = grp;
 				
 				// Spawned objects with flag 512 are counted as victims.
 				if ((obj[spt_lastobj][9] & 512) != 0)
@@ -199,13 +199,13 @@ internal static void  ProcessScript()
 					// slots 6 to 8. Its bits are cleared now so that stale messages do not satisfy
 					// it.
 					c = tasks[curtask][0]++ * 3;
-					retries = (short) script[spt_index++];
+					grp = (short) script[spt_index++];
 					a = (short) script[spt_index++];
 					b = (short) script[spt_index++];
-					tasks[curtask][3 + c] = retries;
+					tasks[curtask][3 + c] = grp;
 					tasks[curtask][4 + c] = a;
 					tasks[curtask][5 + c] = b;
-					messages[retries][b] &= (short) (~ a);
+					messages[grp][b] &= (short) (~ a);
 					break;
 				
 				case 113: 
@@ -242,11 +242,11 @@ internal static void  ProcessScript()
 				
 				case 117: 
 					
-					retries = (short) script[spt_index++];
+					grp = (short) script[spt_index++];
 					j = (short) script[spt_index++];
 					for (i = 0; i < 64; i++)
 					{
-						if (obj[i][13] == retries)
+						if (obj[i][13] == grp)
 						{
 							obj[i][2] = j;
 							if (j == 15 && i == active)
@@ -269,12 +269,12 @@ internal static void  ProcessScript()
 				
 				case 119: 
 					
-					retries = (short) script[spt_index++];
+					grp = (short) script[spt_index++];
 					j = (short) script[spt_index++];
 					a = (short) script[spt_index++];
 					for (i = 0; i < 64; i++)
 					{
-						if (obj[i][13] == retries)
+						if (obj[i][13] == grp)
 						{
 							if ((obj[i][9] & 1073741824) != 0)
 								continue;
@@ -293,11 +293,11 @@ internal static void  ProcessScript()
 				
 				case 121: 
 					
-					retries = (short) script[spt_index++];
+					grp = (short) script[spt_index++];
 					j = (short) script[spt_index++];
 					for (i = 0; i < 64; i++)
 					{
-						if (obj[i][13] == retries)
+						if (obj[i][13] == grp)
 						{
 							obj[i][9] |= j;
 						}
@@ -311,11 +311,11 @@ internal static void  ProcessScript()
 				
 				case 123: 
 					
-					retries = (short) script[spt_index++];
+					grp = (short) script[spt_index++];
 					j = (short) script[spt_index++];
 					for (i = 0; i < 64; i++)
 					{
-						if (obj[i][13] == retries)
+						if (obj[i][13] == grp)
 						{
 							obj[i][9] &= ~ j;
 						}
@@ -330,24 +330,24 @@ internal static void  ProcessScript()
 				
 				case 126: 
 					
-					retries = (short) script[spt_index++];
+					grp = (short) script[spt_index++];
 					j = (short) script[spt_index++];
 					break;
 				
 				case 128: 
 					
-					retries = (short) script[spt_index++];
+					grp = (short) script[spt_index++];
 					j = (short) script[spt_index++];
 					break;
 				
 				case 129: 
 					
-					x1 = (short) script[spt_index++];
+					grp = (short) script[spt_index++];
 					// Selects the first active object in the given group as the last object and
 					// records its position, for later -2 spawns and for link opcode 165.
 					for (i = actlist; i != - 1; i = obj[i][3])
 					{
-						if (obj[i][13] == x1)
+						if (obj[i][13] == grp)
 						{
 							spt_second2lastobj = spt_lastobj;
 							spt_lastobj = ((short) i);
@@ -360,11 +360,11 @@ internal static void  ProcessScript()
 				
 				case 130: 
 					
-					retries = (short) script[spt_index++];
+					grp = (short) script[spt_index++];
 					index = - 1;
 					for (i = actlist; i != - 1; i = obj[i][3])
 					{
-						if (obj[i][13] == retries)
+						if (obj[i][13] == grp)
 						{
 							index = i;
 							break;
@@ -374,7 +374,7 @@ internal static void  ProcessScript()
 					{
 						for (i = inactlist; i != - 1; i = obj[i][3])
 						{
-							if (obj[i][13] == retries)
+							if (obj[i][13] == grp)
 							{
 								index = i;
 								break;
@@ -395,10 +395,10 @@ internal static void  ProcessScript()
 				
 				case 131: 
 					
-					x1 = (short) script[spt_index++];
+					grp = (short) script[spt_index++];
 					for (i = 0; i < 64; i++)
 					{
-						if (obj[i][13] == x1 && (obj[i][9] & 1) == 0)
+						if (obj[i][13] == grp && (obj[i][9] & 1) == 0)
 						{
 							obj[i][9] |= 1;
 							RemoveThisTarget(i);
@@ -503,13 +503,13 @@ internal static void  ProcessScript()
 				
 				case 151: 
 					
-					retries = (short) script[spt_index++];
+					grp = (short) script[spt_index++];
 					j = (short) script[spt_index++];
 					a = (short) script[spt_index++];
 					index = - 1;
 					for (i = actlist; i != - 1; i = obj[i][3])
 					{
-						if (obj[i][13] == retries)
+						if (obj[i][13] == grp)
 						{
 							index = i;
 							break;
@@ -519,7 +519,7 @@ internal static void  ProcessScript()
 						break;
 					for (i = inactlist; i != - 1; i = obj[i][3])
 					{
-						if (obj[i][13] == retries)
+						if (obj[i][13] == grp)
 						{
 							index = i;
 							break;
