@@ -936,7 +936,7 @@ public partial class GamePlay
 					Anim_Update(obj_ind);
 					break;
 				case -9:								// play sound effect (once)
-					GoGoRescue.PlaySFX((short) (animseq[anim_set][obj[obj_ind][23]++]));
+					GoGoRescue.PlaySFX(animseq[anim_set][obj[obj_ind][23]++]);
 					Anim_Update(obj_ind);
 					break;
 				case -12:								// play screamer... sfx #44, random +/- 7

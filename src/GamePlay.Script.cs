@@ -61,8 +61,8 @@ internal static void  ProcessScript()
 			short op = script[spt_index++];
 			if (op < 37)
 			{
-				j = (short) script[spt_index++];
-				i = (short) script[spt_index++];
+				j = script[spt_index++];
+				i = script[spt_index++];
 				// A column of -2 means spawn at the last recorded object position. last_obj_x and
 				// last_obj_y are fixed point with 8 fraction bits, so the shift turns them back
 				// into whole units.
@@ -71,7 +71,7 @@ internal static void  ProcessScript()
 					j = (short) (last_obj_x >> 8);
 					i = (short) (last_obj_y >> 8);
 				}
-				grp = (short) script[spt_index++];
+				grp = script[spt_index++];
 				BoxALApplication.DebugOut(0, "New Object: " + (op) + ", " + (j) + ", " + (i) + ", " + (grp));
 				
 				// A nonzero group number first clears that group's sleepers and then tags the new
@@ -110,7 +110,7 @@ internal static void  ProcessScript()
 					
 					// A plain jump. The target is the operand itself, so spt_index is not stepped
 					// past it.
-					spt_index = (short) script[spt_index];
+					spt_index = script[spt_index];
 					spt_stackedevent[spt_stack_level] = 0;
 					break;
 				
@@ -118,7 +118,7 @@ internal static void  ProcessScript()
 					
 					// A call pushes the return index together with a zero saved wait; opcode 103
 					// pops both. Nothing guards the stack depth.
-					a = (short) script[spt_index++];
+					a = script[spt_index++];
 					spt_stack[spt_stack_level] = spt_index;
 					spt_stackedevent[spt_stack_level] = 0;
 					spt_stack_level++;
@@ -139,7 +139,7 @@ internal static void  ProcessScript()
 					// A loop keeps its count and its body start in the current stack slot. Opcode
 					// 105 jumps back while the count stays above zero, so a count of 0 or 1 runs
 					// the body once.
-					spt_loop_count[spt_stack_level] = ((short) script[spt_index++]);
+					spt_loop_count[spt_stack_level] = script[spt_index++];
 					spt_stack[spt_stack_level] = spt_index;
 					spt_stack_level++;
 					break;
@@ -156,7 +156,7 @@ internal static void  ProcessScript()
 				
 				case 106: 
 					
-					spt_timer = (short) script[spt_index++];
+					spt_timer = script[spt_index++];
 					spt_waitevent = 2;
 					break;
 				
@@ -167,12 +167,12 @@ internal static void  ProcessScript()
 				
 				case 108: 
 					
-					spt_user_timer = (short) script[spt_index++];
+					spt_user_timer = script[spt_index++];
 					break;
 				
 				case 109: 
 					
-					i = (short) script[spt_index++];
+					i = script[spt_index++];
 					break;
 				
 				case 110: 
@@ -180,15 +180,15 @@ internal static void  ProcessScript()
 					// Opens a task: operand 1 is its type, where 1 means repeat and anything else
 					// means once, operand 2 is its jump target, and the condition count starts at
 					// 0. Conditions are then added with opcode 112.
-					curtask = (short) script[spt_index++];
-					tasks[curtask][1] = (short) script[spt_index++];
-					tasks[curtask][2] = (short) script[spt_index++];
+					curtask = script[spt_index++];
+					tasks[curtask][1] = script[spt_index++];
+					tasks[curtask][2] = script[spt_index++];
 					tasks[curtask][0] = 0;
 					break;
 				
 				case 111: 
 					
-					curtask = (short) script[spt_index++];
+					curtask = script[spt_index++];
 					tasks[curtask][0] = 0;
 					break;
 				
@@ -199,9 +199,9 @@ internal static void  ProcessScript()
 					// slots 6 to 8. Its bits are cleared now so that stale messages do not satisfy
 					// it.
 					c = tasks[curtask][0]++ * 3;
-					grp = (short) script[spt_index++];
-					a = (short) script[spt_index++];
-					b = (short) script[spt_index++];
+					grp = script[spt_index++];
+					a = script[spt_index++];
+					b = script[spt_index++];
 					tasks[curtask][3 + c] = grp;
 					tasks[curtask][4 + c] = a;
 					tasks[curtask][5 + c] = b;
@@ -210,9 +210,9 @@ internal static void  ProcessScript()
 				
 				case 113: 
 					
-					waitfor_grp = (short) script[spt_index++];
-					waitfor_msg = (short) script[spt_index++];
-					waitfor_all = (short) script[spt_index++];
+					waitfor_grp = script[spt_index++];
+					waitfor_msg = script[spt_index++];
+					waitfor_all = script[spt_index++];
 					messages[waitfor_grp][waitfor_all] &= (short) (~ waitfor_msg);
 					spt_waitevent = 128;
 					break;
@@ -221,18 +221,18 @@ internal static void  ProcessScript()
 					
 					// The operand is the event mask to wait on. Those bits are cleared first, so
 					// only events raised after this point can release the wait.
-					spt_waitevent = (short) script[spt_index++];
+					spt_waitevent = script[spt_index++];
 					spt_event &= (short) (~ spt_waitevent);
 					break;
 				
 				case 115: 
 					
-					obj[spt_lastobj][1] = (short) script[spt_index++];
+					obj[spt_lastobj][1] = script[spt_index++];
 					break;
 				
 				case 116: 
 					
-					j = (short) script[spt_index++];
+					j = script[spt_index++];
 					// Objects with flag 1073741824 keep their current value and ignore these
 					// script edits.
 					if ((obj[spt_lastobj][9] & 1073741824) != 0)
@@ -242,8 +242,8 @@ internal static void  ProcessScript()
 				
 				case 117: 
 					
-					grp = (short) script[spt_index++];
-					j = (short) script[spt_index++];
+					grp = script[spt_index++];
+					j = script[spt_index++];
 					for (i = 0; i < 64; i++)
 					{
 						if (obj[i][13] == grp)
@@ -257,8 +257,8 @@ internal static void  ProcessScript()
 				
 				case 118: 
 					
-					j = (short) script[spt_index++];
-					a = (short) script[spt_index++];
+					j = script[spt_index++];
+					a = script[spt_index++];
 					if ((obj[spt_lastobj][9] & 1073741824) != 0)
 						break;
 					if (j != - 1)
@@ -269,9 +269,9 @@ internal static void  ProcessScript()
 				
 				case 119: 
 					
-					grp = (short) script[spt_index++];
-					j = (short) script[spt_index++];
-					a = (short) script[spt_index++];
+					grp = script[spt_index++];
+					j = script[spt_index++];
+					a = script[spt_index++];
 					for (i = 0; i < 64; i++)
 					{
 						if (obj[i][13] == grp)
@@ -293,8 +293,8 @@ internal static void  ProcessScript()
 				
 				case 121: 
 					
-					grp = (short) script[spt_index++];
-					j = (short) script[spt_index++];
+					grp = script[spt_index++];
+					j = script[spt_index++];
 					for (i = 0; i < 64; i++)
 					{
 						if (obj[i][13] == grp)
@@ -311,8 +311,8 @@ internal static void  ProcessScript()
 				
 				case 123: 
 					
-					grp = (short) script[spt_index++];
-					j = (short) script[spt_index++];
+					grp = script[spt_index++];
+					j = script[spt_index++];
 					for (i = 0; i < 64; i++)
 					{
 						if (obj[i][13] == grp)
@@ -324,25 +324,25 @@ internal static void  ProcessScript()
 				
 				case 124: 
 					
-					obj[spt_lastobj][4] = ((short) script[spt_index++]) << 8;
-					obj[spt_lastobj][5] = ((short) script[spt_index++]) << 8;
+					obj[spt_lastobj][4] = script[spt_index++] << 8;
+					obj[spt_lastobj][5] = script[spt_index++] << 8;
 					break;
 				
 				case 126: 
 					
-					grp = (short) script[spt_index++];
-					j = (short) script[spt_index++];
+					grp = script[spt_index++];
+					j = script[spt_index++];
 					break;
 				
 				case 128: 
 					
-					grp = (short) script[spt_index++];
-					j = (short) script[spt_index++];
+					grp = script[spt_index++];
+					j = script[spt_index++];
 					break;
 				
 				case 129: 
 					
-					grp = (short) script[spt_index++];
+					grp = script[spt_index++];
 					// Selects the first active object in the given group as the last object and
 					// records its position, for later -2 spawns and for link opcode 165.
 					for (i = actlist; i != - 1; i = obj[i][3])
@@ -360,7 +360,7 @@ internal static void  ProcessScript()
 				
 				case 130: 
 					
-					grp = (short) script[spt_index++];
+					grp = script[spt_index++];
 					index = - 1;
 					for (i = actlist; i != - 1; i = obj[i][3])
 					{
@@ -395,7 +395,7 @@ internal static void  ProcessScript()
 				
 				case 131: 
 					
-					grp = (short) script[spt_index++];
+					grp = script[spt_index++];
 					for (i = 0; i < 64; i++)
 					{
 						if (obj[i][13] == grp && (obj[i][9] & 1) == 0)
@@ -409,7 +409,7 @@ internal static void  ProcessScript()
 				
 				case 134: 
 					
-					gameflags |= ((short) script[spt_index++]);
+					gameflags |= script[spt_index++];
 					break;
 				
 				case 135: 
@@ -431,57 +431,57 @@ internal static void  ProcessScript()
 				
 				case 138: 
 					
-					gamemode = (short) script[spt_index++];
+					gamemode = script[spt_index++];
 					break;
 				
 				case 139: 
 					
-					cameramode = (short) script[spt_index++];
+					cameramode = script[spt_index++];
 					break;
 				
 				case 140: 
 					
-					scrollx_target = (short) script[spt_index++];
-					scrolly_target = (short) script[spt_index++];
+					scrollx_target = script[spt_index++];
+					scrolly_target = script[spt_index++];
 					break;
 				
 				case 141: 
 					
-					shake_count = (short) script[spt_index++];
+					shake_count = script[spt_index++];
 					break;
 				
 				case 144: 
 					
-					overlay_text = (short) script[spt_index++];
+					overlay_text = script[spt_index++];
 					SetupOverlayText(4);
 					break;
 				
 				case 146: 
 					
-					overlay_text = (short) script[spt_index++];
+					overlay_text = script[spt_index++];
 					SetupOverlayText(1);
 					break;
 				
 				case 145: 
 					
-					spt_caption = (short) script[spt_index++];
+					spt_caption = script[spt_index++];
 					Menus.initCaption(spt_caption, 4);
 					break;
 				
 				case 147: 
 					
-					spt_caption = (short) script[spt_index++];
+					spt_caption = script[spt_index++];
 					Menus.initCaption(spt_caption, 1);
 					break;
 				
 				case 148: 
 					
-					x1 = (short) script[spt_index++];
-					y1 = (short) script[spt_index++];
-					w = (short) script[spt_index++];
-					h = (short) script[spt_index++];
-					sx = (short) script[spt_index++];
-					sy = (short) script[spt_index++];
+					x1 = script[spt_index++];
+					y1 = script[spt_index++];
+					w = script[spt_index++];
+					h = script[spt_index++];
+					sx = script[spt_index++];
+					sy = script[spt_index++];
 					for (b = 0; b < h; b++)
 					{
 						for (a = 0; a < w; a++)
@@ -503,9 +503,9 @@ internal static void  ProcessScript()
 				
 				case 151: 
 					
-					grp = (short) script[spt_index++];
-					j = (short) script[spt_index++];
-					a = (short) script[spt_index++];
+					grp = script[spt_index++];
+					j = script[spt_index++];
+					a = script[spt_index++];
 					index = - 1;
 					for (i = actlist; i != - 1; i = obj[i][3])
 					{
@@ -531,9 +531,9 @@ internal static void  ProcessScript()
 				
 				case 155: 
 					
-					i = (short) script[spt_index++];
-					region[i][0] = (short) script[spt_index++];
-					region[i][1] = (short) script[spt_index++];
+					i = script[spt_index++];
+					region[i][0] = script[spt_index++];
+					region[i][1] = script[spt_index++];
 					// Regions are stored as corners: the script gives x, y, width and height, and
 					// the code keeps x2 = x + width and y2 = y + height.
 					region[i][2] = (short) (region[i][0] + script[spt_index++]);
@@ -542,7 +542,7 @@ internal static void  ProcessScript()
 				
 				case 156: 
 					
-					i = (short) script[spt_index++];
+					i = script[spt_index++];
 					region[i][0] = - 1;
 					break;
 				
@@ -553,36 +553,36 @@ internal static void  ProcessScript()
 				
 				case 158: 
 					
-					GoGoRescue.PlaySFX((short) script[spt_index++]);
+					GoGoRescue.PlaySFX(script[spt_index++]);
 					break;
 				
 				case 159: 
 					
-					obj[spt_lastobj][17] = (short) script[spt_index++];
+					obj[spt_lastobj][17] = script[spt_index++];
 					break;
 				
 				case 161: 
 					
-					j = (short) script[spt_index++];
-					b = (short) script[spt_index++];
-					a = (short) script[spt_index++];
-					a = (short) script[spt_index++];
+					j = script[spt_index++];
+					b = script[spt_index++];
+					a = script[spt_index++];
+					a = script[spt_index++];
 					break;
 				
 				case 162: 
 					
-					j = (short) script[spt_index++];
-					b = (short) script[spt_index++];
-					a = (short) script[spt_index++];
-					fx = ((short) script[spt_index++]) << 8;
-					fy = ((short) script[spt_index++]) << 8;
-					a = (short) script[spt_index++];
-					a = (short) script[spt_index++];
+					j = script[spt_index++];
+					b = script[spt_index++];
+					a = script[spt_index++];
+					fx = script[spt_index++] << 8;
+					fy = script[spt_index++] << 8;
+					a = script[spt_index++];
+					a = script[spt_index++];
 					break;
 				
 				case 163: 
 					
-					j = (short) script[spt_index++];
+					j = script[spt_index++];
 					for (i = actlist; i != - 1; i = obj[i][3])
 					{
 						if (obj[i][0] == j)
@@ -605,52 +605,52 @@ internal static void  ProcessScript()
 				
 				case 166: 
 					
-					Anim_Start(spt_lastobj, (short) script[spt_index++]);
+					Anim_Start(spt_lastobj, script[spt_index++]);
 					break;
 				
 				case 167: 
 					
-					j = (short) script[spt_index++];
+					j = script[spt_index++];
 					Game.RequestObjectGFX(j);
 					break;
 				
 				case 168: 
 					
-					SetMaxRollbacks((short) script[spt_index++]);
+					SetMaxRollbacks(script[spt_index++]);
 					break;
 				
 				case 169: 
 					
-					j = (short) script[spt_index++];
+					j = script[spt_index++];
 					obj[spt_lastobj][30] = j;
 					break;
 				
 				case 170: 
 					
-					target_gold = (short) script[spt_index++];
-					target_silver = (short) script[spt_index++];
-					target_bronze = (short) script[spt_index++];
+					target_gold = script[spt_index++];
+					target_silver = script[spt_index++];
+					target_bronze = script[spt_index++];
 					break;
 				
 				case 171: 
 					
-					num_victims = (short) script[spt_index++];
+					num_victims = script[spt_index++];
 					break;
 				
 				case 172: 
 					
-					addScore((short) script[spt_index++]);
+					addScore(script[spt_index++]);
 					break;
 				
 				case 173: 
 					
-					level_time = (short) script[spt_index++];
+					level_time = script[spt_index++];
 					level_time_str = setTimeStr(level_time);
 					break;
 				
 				case 174: 
 					
-					j = (short) script[spt_index++];
+					j = script[spt_index++];
 					// The operand is in pixels and the map height is kept in 16-pixel rows, so 240
 					// gives 15.
 					map_y_dispsize = j / 16;
@@ -659,8 +659,8 @@ internal static void  ProcessScript()
 				
 				case 175: 
 					
-					trajline_max = (short) script[spt_index++];
-					trajline_extra = (short) script[spt_index++];
+					trajline_max = script[spt_index++];
+					trajline_extra = script[spt_index++];
 					break;
 				
 				case 176: 
@@ -820,7 +820,7 @@ internal static void  CheckTasks()
 				{
 					// Type 1 tasks are pushed as calls and re-arm themselves by clearing their
 					// condition bits. All other tasks jump and then disable themselves.
-					StoreJump((short) tasks[t][2], (short) tasks[t][1]);
+					StoreJump(tasks[t][2], tasks[t][1]);
 					if (tasks[t][1] == 1)
 					{
 						i = 0;
