@@ -579,17 +579,17 @@ public partial class GamePlay
 		g.setColor(0x000000);
 		g.fillRect(0, 0, canvas_width, canvas_height);
 
-		int hightile = GoGoRescue.image[62].getWidth();
-		int wideheightile = GoGoRescue.image[62].getHeight();
+		int tileWidth = GoGoRescue.image[62].getWidth();
+		int tileHeight = GoGoRescue.image[62].getHeight();
 
 		g.setClip(-x, -y, mini_scroll_w, mini_scroll_h);
-		for (ty = 0; ty < mini_scroll_h; ty += wideheightile)
+		for (ty = 0; ty < mini_scroll_h; ty += tileHeight)
 		{
 			tx = 0;
 			while (tx < mini_scroll_w)
 			{
 				GoGoRescue.image[62].drawimage(g, tx - x, ty - y, 0);
-				tx += hightile;
+				tx += tileWidth;
 			}
 		}
 		g.setClip(0, 0, canvas_width, canvas_height);

@@ -491,28 +491,28 @@ public partial class GamePlay
 	/// </summary>
 	internal static void CreatePlatformGroups()
 	{
-		int pind, pind2;
+		int ty, tx;
 		short ptype;
 
 
-		for (pind = 0; pind < map_y_size; pind++)
+		for (ty = 0; ty < map_y_size; ty++)
 		{
-			for (pind2 = 0; pind2 < map_x_size; pind2++)
+			for (tx = 0; tx < map_x_size; tx++)
 			{
-				mapinfo[pind2][pind] = -1;
+				mapinfo[tx][ty] = -1;
 			}
 		}
 
 
 		num_platforms = 0;
-		for (pind = 0; pind < map_y_size; pind++)
+		for (ty = 0; ty < map_y_size; ty++)
 		{
-			for (pind2 = 0; pind2 < map_x_size; pind2++)
+			for (tx = 0; tx < map_x_size; tx++)
 			{
 				ptype = 2144;
-				ptype &= tileprops[pind2][pind];
+				ptype &= tileprops[tx][ty];
 
-				if (mapinfo[pind2][pind] == -1 && ptype != 0)
+				if (mapinfo[tx][ty] == -1 && ptype != 0)
 				{
 					platforms[num_platforms][0] = (ptype | 1);
 
@@ -531,24 +531,24 @@ public partial class GamePlay
 						Game.RequestGFX(45);
 					}
 
-					platforms[num_platforms][1] = pind2;
-					platforms[num_platforms][2] = pind;
+					platforms[num_platforms][1] = tx;
+					platforms[num_platforms][2] = ty;
 
 					int size_x = 0;
 					// Width is the run along the first row. Height is the run down the first
 					// column, and each row of that height is assumed as wide as the first.
-					for (; pind2 + size_x < map_x_size && ((tileprops[pind2 + size_x][pind] & ptype) != 0); size_x++)
+					for (; tx + size_x < map_x_size && ((tileprops[tx + size_x][ty] & ptype) != 0); size_x++)
 					{
-						mapinfo[pind2 + size_x][pind] = (sbyte) num_platforms;
+						mapinfo[tx + size_x][ty] = (sbyte) num_platforms;
 					}
 					platforms[num_platforms][3] = size_x;
 
 					int size_y = 0;
-					for (; pind + size_y < map_y_size && ((tileprops[pind2][pind + size_y] & ptype) != 0); size_y++)
+					for (; ty + size_y < map_y_size && ((tileprops[tx][ty + size_y] & ptype) != 0); size_y++)
 					{
 						for (int j = 0; j < size_x; j++)
 						{
-							mapinfo[pind2 + j][pind + size_y] = (sbyte) num_platforms;
+							mapinfo[tx + j][ty + size_y] = (sbyte) num_platforms;
 						}
 					}
 					platforms[num_platforms][4] = size_y;
@@ -556,12 +556,12 @@ public partial class GamePlay
 					platforms[num_platforms][6] = 0;
 
 					// Match ladders at the ceiling of platforms to the platform.
-					if (pind > 0)
+					if (ty > 0)
 					{
 						bool matchingLadder = false;
 						for (int i = 0; i < size_x; i++)
 						{
-							if ((tileprops[pind2 + i][pind - 1] & 8) != 0)
+							if ((tileprops[tx + i][ty - 1] & 8) != 0)
 								matchingLadder = true;
 						}
 						if (matchingLadder)
@@ -570,7 +570,7 @@ public partial class GamePlay
 							{
 								// mapinfo is sbyte, so group indices above 127 would read as
 								// negative and be taken for removed-tile markers.
-								mapinfo[pind2 + i][pind - 1] = (sbyte) num_platforms;
+								mapinfo[tx + i][ty - 1] = (sbyte) num_platforms;
 							}
 							platforms[num_platforms][0] |= 8;
 							platforms[num_platforms][2]--;
