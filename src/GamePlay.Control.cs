@@ -435,8 +435,8 @@ public partial class GamePlay
 		{
 			if (obj[i][0] == 10) 
 			{
-				int st17 = obj[i][2];
-				if (st17 < 30 && st17 != 15) 
+				int state = obj[i][2];
+				if (state < 30 && state != 15) 
 				{
 					arrow_time = 16;
 					arrow_obj = i;

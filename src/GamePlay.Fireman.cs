@@ -878,70 +878,70 @@ public partial class GamePlay
 
 	internal static void SetShutterState(int a, bool bOpen)
 	{
-		int[] array = obj[a];
-		if ((array[9] & 4) != 0)
+		int[] o = obj[a];
+		if ((o[9] & 4) != 0)
 		{
 			bOpen = !bOpen;
 		}
-		int num = array[9];
+		int flags = o[9];
 		// Flag 4 inverts the shutter's meaning. The sound plays only when the open bit actually
 		// changes.
-		int num2 = (bOpen ? (num | 0x10000) : (num & -65537));
-		if (num != num2)
+		int newFlags = (bOpen ? (flags | 0x10000) : (flags & -65537));
+		if (flags != newFlags)
 		{
-			array[9] = num2;
+			o[9] = newFlags;
 			GoGoRescue.PlaySFX(SFX_SWITCH);
 		}
 	}
 
 	internal static void UpdateCarriedObject(int a)
 	{
-		int[] array = obj[a];
-		int num = array[16];
-		int[] array2 = obj[num];
-		bool flag = false;
-		int num2 = CARRY_HEIGHT_OBJ;
-		int num3 = 768;
-		if ((array[9] & 0x200) != 0)
+		int[] o = obj[a];
+		int carrier = o[16];
+		int[] holder = obj[carrier];
+		bool homing = false;
+		int dy = CARRY_HEIGHT_OBJ;
+		int dx = 768;
+		if ((o[9] & 0x200) != 0)
 		{
-			num2 = CARRY_HEIGHT_DARWIN;
-			num3 = 0;
+			dy = CARRY_HEIGHT_DARWIN;
+			dx = 0;
 		}
 		switch (GetAnimation(a))
 		{
 		case 3:
 		case 10:
-			flag = true;
+			homing = true;
 			break;
 		case 7:
-			flag = true;
-			num2 = 0;
+			homing = true;
+			dy = 0;
 			break;
 		case 8:
 		case 9:
-			num2 = 0;
+			dy = 0;
 			// For these animations the carried item is held in front at ground level, 3072 to the
 			// side, mirrored by facing.
-			num3 = 3072;
+			dx = 3072;
 			break;
 		}
-		if ((array2[9] & 0x20) != 0)
+		if ((holder[9] & 0x20) != 0)
 		{
-			num3 = -num3;
+			dx = -dx;
 		}
 		// These animations ease the item toward the hand at 768 per frame instead of snapping.
-		if (flag)
+		if (homing)
 		{
-			array[4] = Home(array[4], array2[4] - num3, 768);
-			array[5] = Home(array[5], array2[5] - num2, 768);
+			o[4] = Home(o[4], holder[4] - dx, 768);
+			o[5] = Home(o[5], holder[5] - dy, 768);
 		}
 		else
 		{
-			array[4] = array2[4] - num3;
-			array[5] = array2[5] - num2;
+			o[4] = holder[4] - dx;
+			o[5] = holder[5] - dy;
 		}
-		int num4 = array[9] & -33;
-		array[9] = num4 | (array2[9] & 0x20);
+		int flags = o[9] & -33;
+		o[9] = flags | (holder[9] & 0x20);
 	}
 
 	internal static void SetObjectState(int a, int state, int anim)
@@ -1046,18 +1046,18 @@ public partial class GamePlay
 			return false;
 		}
 		obj[a][4] += speed;
-		int num = obj[a][4] - 1024;
-		int num2 = obj[a][4] + 1024;
+		int left = obj[a][4] - 1024;
+		int right = obj[a][4] + 1024;
 		// Hitting the map edge or a wall pushes back into the tile and sets 0x8000, which darwins
 		// use to turn around.
-		if (num < 0 || num2 >= map_x_maxcoord)
+		if (left < 0 || right >= map_x_maxcoord)
 		{
 			BounceX(a, speed, 1024);
 			obj[a][9] |= 32768;
 			return false;
 		}
-		int tileProp = GetTileProp(num, obj[a][5]);
-		int tileProp2 = GetTileProp(num2, obj[a][5]);
+		int tileProp = GetTileProp(left, obj[a][5]);
+		int tileProp2 = GetTileProp(right, obj[a][5]);
 		if (((tileProp | tileProp2) & 1) != 0)
 		{
 			BounceX(a, speed, 1024);
@@ -1070,13 +1070,13 @@ public partial class GamePlay
 		{
 			if (speed < 0)
 			{
-				if ((GetTileProp(num, obj[a][5] + 256) & 1) == 0)
+				if ((GetTileProp(left, obj[a][5] + 256) & 1) == 0)
 				{
 					BounceX(a, speed, 1024);
 					return true;
 				}
 			}
-			else if ((GetTileProp(num2, obj[a][5] + 256) & 1) == 0)
+			else if ((GetTileProp(right, obj[a][5] + 256) & 1) == 0)
 			{
 				BounceX(a, speed, 1024);
 				return true;
@@ -1087,20 +1087,20 @@ public partial class GamePlay
 
 	internal static void BounceX(int a, int speed, int width)
 	{
-		int num = obj[a][4] - speed;
-		int num2 = -4096;
+		int x = obj[a][4] - speed;
+		int tileMask = -4096;
 		if (speed > 0)
 		{
 			// Moving right snaps the x to the last unit of the tile minus the width. Moving left
 			// snaps it to the tile start plus the width. Tiles are 4096 wide.
-			num = (num & num2) | 0xFFF;
-			num -= width;
+			x = (x & tileMask) | 0xFFF;
+			x -= width;
 		}
 		else
 		{
-			num = (num & num2) + width;
+			x = (x & tileMask) + width;
 		}
-		obj[a][4] = num;
+		obj[a][4] = x;
 	}
 
 	/// <summary>

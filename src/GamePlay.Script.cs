@@ -726,15 +726,15 @@ internal static void  SetTouchButtons()
 internal static void  RemoveThisTarget(int _ref)
 	{
 		int i;
-		int map_scale = 0x400;
+		int offset = 0x400;
 		int x = obj[_ref][4];
 		// The smoke is centred 4096 above the object, which is 16 whole units in 8-bit fixed
 		// point. The four puffs sit ±0x400 (4 units) around that point.
 		int y = obj[_ref][5] - 4096;
-		Effects.CreateSmokeRand(x + map_scale, y + map_scale);
-		Effects.CreateSmokeRand(x + map_scale, y - map_scale);
-		Effects.CreateSmokeRand(x - map_scale, y + map_scale);
-		Effects.CreateSmokeRand(x - map_scale, y - map_scale);
+		Effects.CreateSmokeRand(x + offset, y + offset);
+		Effects.CreateSmokeRand(x + offset, y - offset);
+		Effects.CreateSmokeRand(x - offset, y + offset);
+		Effects.CreateSmokeRand(x - offset, y - offset);
 		GoGoRescue.PlaySFX(SFX_APPEAR);
 		for (i = actlist; i != - 1; i = obj[i][3])
 		{
