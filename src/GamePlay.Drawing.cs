@@ -30,8 +30,8 @@ public partial class GamePlay {
             DisplayScrollArrows();
             int dy = GoGoRescue.hfont[0].getHeight();
             int cy = 0;
-            for (int dx = 0; dx < introStr.Count; dx++) {
-                GoGoRescue.hfont[0].drawTextLine(g, (sbyte[])introStr[dx], canvas_midx, cy, 17, null, 0, 0);
+            for (int line = 0; line < introStr.Count; line++) {
+                GoGoRescue.hfont[0].drawTextLine(g, (sbyte[])introStr[line], canvas_midx, cy, 17, null, 0, 0);
                 cy += dy;
             }
         }
@@ -58,11 +58,11 @@ public partial class GamePlay {
             g.setColor(ALPHA);
             g.fillRect(0, 0, canvas_width, dy);
             g.fillRect(0, (canvas_height - dy), canvas_width, dy);
-            int cy = 0;
+            int x = 0;
             int ax = GoGoRescue.image[146].getWidth();
-            for (cy = 0; cy <= canvas_width; cy += ax) {
-                GoGoRescue.image[146].drawimage(g, cy, dy, 0, 32);
-                GoGoRescue.image[146].drawimage(g, cy, (canvas_height - (dy)), 0, 1024);
+            for (x = 0; x <= canvas_width; x += ax) {
+                GoGoRescue.image[146].drawimage(g, x, dy, 0, 32);
+                GoGoRescue.image[146].drawimage(g, x, (canvas_height - (dy)), 0, 1024);
             }
             if ((ripplePos = (ripplePos - 1)) < 0) {
                 ripplePos = 11;
