@@ -329,7 +329,7 @@ public partial class GamePlay
 					Anim_Draw(p, x, y, ((obj[p][9] & 0x20) == 0) ? 512 : 0);
 					// Linked switches, shutters and teleporters show their shared letter.
 					if (((t >= 3 && t <= 9) || t == 26) && obj[p][14] != -1 && mini_max_frame > 0)
-						GoGoRescue.image[56].draw(g, x, y, obj[p][8], 0);
+						GoGoRescue.image[GFX_SWITCH_LETTERS].draw(g, x, y, obj[p][8], 0);
 					break;
 				}
 			}

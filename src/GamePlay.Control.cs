@@ -210,7 +210,7 @@ public partial class GamePlay
 		int iconFrame = iconFrames[BUBBLE_STARTFRAME[id] + iconCycle];
 		if (frameID >= 0)
 		{
-			GoGoRescue.image[131].draw(g, x, y, frameID, 0);
+			GoGoRescue.image[GFX_TOUCH_BUBBLE].draw(g, x, y, frameID, 0);
 
 			// The icon is drawn only over bubble frames below 5.
 			if (frameID < 5)
@@ -219,7 +219,7 @@ public partial class GamePlay
 				if ((active != -1) && ((obj[active][9] & (1 << 5)) != 0))
 					dirFlip = 512;
 
-				GoGoRescue.image[57].draw(g, x, y, iconFrame, dirFlip);
+				GoGoRescue.image[GFX_TOUCH_ICONS].draw(g, x, y, iconFrame, dirFlip);
 			}
 		}
 	}
@@ -579,8 +579,8 @@ public partial class GamePlay
 		g.setColor(0x000000);
 		g.fillRect(0, 0, canvas_width, canvas_height);
 
-		int tileWidth = GoGoRescue.image[62].getWidth();
-		int tileHeight = GoGoRescue.image[62].getHeight();
+		int tileWidth = GoGoRescue.image[GFX_MAP_BACK].getWidth();
+		int tileHeight = GoGoRescue.image[GFX_MAP_BACK].getHeight();
 
 		g.setClip(-x, -y, mini_scroll_w, mini_scroll_h);
 		for (ty = 0; ty < mini_scroll_h; ty += tileHeight)
@@ -588,7 +588,7 @@ public partial class GamePlay
 			tx = 0;
 			while (tx < mini_scroll_w)
 			{
-				GoGoRescue.image[62].drawimage(g, tx - x, ty - y, 0);
+				GoGoRescue.image[GFX_MAP_BACK].drawimage(g, tx - x, ty - y, 0);
 				tx += tileWidth;
 			}
 		}
@@ -614,10 +614,10 @@ public partial class GamePlay
 				}
 
 				if (drawblock >= 0)
-					GoGoRescue.image[61].drawimage(g, tx * 8 - x, ty * 8 - y, drawblock, 0);
+					GoGoRescue.image[GFX_MINITILES].drawimage(g, tx * 8 - x, ty * 8 - y, drawblock, 0);
 
 				if ((block & 0x10) != 0)
-					GoGoRescue.image[61].drawimage(g, tx * 8 - x, ty * 8 - y, miniladder, 0);
+					GoGoRescue.image[GFX_MINITILES].drawimage(g, tx * 8 - x, ty * 8 - y, miniladder, 0);
 			}
 		}
 
@@ -721,18 +721,18 @@ public partial class GamePlay
 				if (n >= (max_rollbacks - stored_rollbacks))
 					box_f = 1;
 					
-				GoGoRescue.image[90].draw(g, box_x, rb_y, box_f, 0);
+				GoGoRescue.image[GFX_RB_BARS].draw(g, box_x, rb_y, box_f, 0);
 			}
 
 			int skullx = rb_w + ((rb_bw * 3) >> 1);
 			
-			GoGoRescue.image[89].draw(g, canvas_midx - skullx, rb_y, 0, 0);
+			GoGoRescue.image[GFX_RB_CLOCK].draw(g, canvas_midx - skullx, rb_y, 0, 0);
 			
 			int skullflap = (cycle >> 1) & 3;
 			if (killed_victims > 0)
 			{
 				/* draw flapping skull */
-				GoGoRescue.image[91].draw(g, canvas_midx + skullx, rb_y, skullflap,  0);
+				GoGoRescue.image[GFX_RB_DEATH].draw(g, canvas_midx + skullx, rb_y, skullflap,  0);
 			}
 
 
@@ -740,7 +740,7 @@ public partial class GamePlay
 			int wheelx = canvas_midx - rb_w + rb_bw * (max_rollbacks - mini_rollback)
 						+ (rb_bw >> 1);
 
-			GoGoRescue.image[88].draw(g, wheelx, rb_y - (rb_bh >> 1) - (wheref & 1), 0, 0);
+			GoGoRescue.image[GFX_RB_ARROW].draw(g, wheelx, rb_y - (rb_bh >> 1) - (wheref & 1), 0, 0);
 
 			if (mini_when != null)
 			{

@@ -20,13 +20,13 @@ public partial class GamePlay {
             DisplayTouchIcons();
 
         if (bLookAround) {
-            int ax = GoGoRescue.image[55].getElementHeight();
+            int ax = GoGoRescue.image[GFX_LOOK_AROUND].getElementHeight();
             ax *= 2;
-            GoGoRescue.image[55].draw(g, canvas_midx, canvas_midy, 0, 0);
-            GoGoRescue.image[55].draw(g, ax, ax, 1, 0);
-            GoGoRescue.image[55].draw(g, canvas_width - ax, ax, 2, 0);
-            GoGoRescue.image[55].draw(g, ax, canvas_height - ax, 3, 0);
-            GoGoRescue.image[55].draw(g, canvas_width - ax, canvas_height - ax, 4, 0);
+            GoGoRescue.image[GFX_LOOK_AROUND].draw(g, canvas_midx, canvas_midy, 0, 0);
+            GoGoRescue.image[GFX_LOOK_AROUND].draw(g, ax, ax, 1, 0);
+            GoGoRescue.image[GFX_LOOK_AROUND].draw(g, canvas_width - ax, ax, 2, 0);
+            GoGoRescue.image[GFX_LOOK_AROUND].draw(g, ax, canvas_height - ax, 3, 0);
+            GoGoRescue.image[GFX_LOOK_AROUND].draw(g, canvas_width - ax, canvas_height - ax, 4, 0);
             DisplayScrollArrows();
             int dy = GoGoRescue.hfont[0].getHeight();
             int cy = 0;
@@ -41,7 +41,7 @@ public partial class GamePlay {
                 arrow_time--;
                 int ax = (obj[arrow_obj][4] >> 7) - scrollx;
                 int ay = (obj[arrow_obj][5] >> 7) - scrolly + ((arrow_time & 7));
-                GoGoRescue.image[8].drawimage(g, ax, ay, 0, 0);
+                GoGoRescue.image[GFX_ARROWS].drawimage(g, ax, ay, 0, 0);
             }
             if (gamemode != 2 && spt_caption != -1) {
                 Menus.displayCaption();
@@ -59,10 +59,10 @@ public partial class GamePlay {
             g.fillRect(0, 0, canvas_width, dy);
             g.fillRect(0, (canvas_height - dy), canvas_width, dy);
             int x = 0;
-            int ax = GoGoRescue.image[146].getWidth();
+            int ax = GoGoRescue.image[GFX_INTRO_BORDER].getWidth();
             for (x = 0; x <= canvas_width; x += ax) {
-                GoGoRescue.image[146].drawimage(g, x, dy, 0, 32);
-                GoGoRescue.image[146].drawimage(g, x, (canvas_height - (dy)), 0, 1024);
+                GoGoRescue.image[GFX_INTRO_BORDER].drawimage(g, x, dy, 0, 32);
+                GoGoRescue.image[GFX_INTRO_BORDER].drawimage(g, x, (canvas_height - (dy)), 0, 1024);
             }
             if ((ripplePos = (ripplePos - 1)) < 0) {
                 ripplePos = 11;
@@ -154,7 +154,7 @@ public partial class GamePlay {
                 // Pseudo walls and ceilings skip the background, and a pseudo ceiling also hides
                 // the first map layer, while the second layer is always drawn.
                 if (!bIsPseudoWall && !bIsPseudoCeiling) {
-                    GoGoRescue.image[9].drawimage(g, x, y, bgdtiles[bx][by], 0);
+                    GoGoRescue.image[GFX_BACKGROUND].drawimage(g, x, y, bgdtiles[bx][by], 0);
                 }
                 if (maptile != 0 && !bIsPseudoCeiling) {
                     DrawTile(g, maptile, x, y, 0);
@@ -180,16 +180,16 @@ public partial class GamePlay {
         // 0, 26-28 to sheet 13 from 0, 29-127 to sheet 10 from frame -3. Numbers 0, 31 and above
         // 127 draw nothing.
         if (num <= 20) {
-            gfx = 11;
+            gfx = GFX_BLOCKS;
             num--;
         } else if (num <= 25) {
-            gfx = 12;
+            gfx = GFX_FLOORS;
             num -= 22;
         } else if (num <= 28) {
-            gfx = 13;
+            gfx = GFX_LADDERS;
             num -= 26;
         } else if (num <= 127) {
-            gfx = 10;
+            gfx = GFX_GENERIC;
             num -= 32;
         } else {
             return;
@@ -236,7 +236,7 @@ public partial class GamePlay {
         if (killed_victims > 0) {
             if (!minimap) {
                 if ((level_flags & 0x800000) == 0 && showReaper) {
-                    GoGoRescue.image[91].draw(g, (canvas_width - 80), 80, ((cycle >> 1) & 3), 0);
+                    GoGoRescue.image[GFX_RB_DEATH].draw(g, (canvas_width - 80), 80, ((cycle >> 1) & 3), 0);
                 }
             }
         }
@@ -246,12 +246,12 @@ public partial class GamePlay {
     internal static void DrawMedal() {
         int gfx;
         int midx = 32;
-        gfx = 118;
+        gfx = GFX_MEDAL_BRONZE;
         if (target_current == 3) {
-            gfx = 119;
+            gfx = GFX_MEDAL_SILVER;
         }
         if (target_current == 4) {
-            gfx = 120;
+            gfx = GFX_MEDAL_GOLD;
         }
         GoGoRescue.image[gfx].draw(g, (canvas_width - midx), midx, 0, 0);
         // optional value after medal
@@ -262,25 +262,25 @@ public partial class GamePlay {
 
     internal static void DisplayScrollArrows() {
         int[] arrow_sine = new int[]{0, 1, 2, 1, 0, -1, -2, -1};
-        int ax = (GoGoRescue.image[8].getElementHeight() / 2);
+        int ax = (GoGoRescue.image[GFX_ARROWS].getElementHeight() / 2);
         int bx = (canvas_width / 3);
         int cx = (canvas_height / 3);
         int dx = arrow_sine[cycle & 7];
         if ((scrollDirs & 4) != 0) {
-            GoGoRescue.image[8].draw(g, bx, (ax + dx), 0, 0);
-            GoGoRescue.image[8].draw(g, (bx * 2), (ax + dx), 0, 0);
+            GoGoRescue.image[GFX_ARROWS].draw(g, bx, (ax + dx), 0, 0);
+            GoGoRescue.image[GFX_ARROWS].draw(g, (bx * 2), (ax + dx), 0, 0);
         }
         if ((scrollDirs & 8) != 0) {
-            GoGoRescue.image[8].draw(g, bx, (canvas_height - (ax + dx)), 1, 0);
-            GoGoRescue.image[8].draw(g, (bx * 2), (canvas_height - (ax + dx)), 1, 0);
+            GoGoRescue.image[GFX_ARROWS].draw(g, bx, (canvas_height - (ax + dx)), 1, 0);
+            GoGoRescue.image[GFX_ARROWS].draw(g, (bx * 2), (canvas_height - (ax + dx)), 1, 0);
         }
         if ((scrollDirs & 1) != 0) {
-            GoGoRescue.image[8].draw(g, (ax + dx), cx, 2, 0);
-            GoGoRescue.image[8].draw(g, (ax + dx), (cx * 2), 2, 0);
+            GoGoRescue.image[GFX_ARROWS].draw(g, (ax + dx), cx, 2, 0);
+            GoGoRescue.image[GFX_ARROWS].draw(g, (ax + dx), (cx * 2), 2, 0);
         }
         if ((scrollDirs & 2) != 0) {
-            GoGoRescue.image[8].draw(g, (canvas_width - (ax + dx)), cx, 3, 0);
-            GoGoRescue.image[8].draw(g, (canvas_width - (ax + dx)), (cx * 2), 3, 0);
+            GoGoRescue.image[GFX_ARROWS].draw(g, (canvas_width - (ax + dx)), cx, 3, 0);
+            GoGoRescue.image[GFX_ARROWS].draw(g, (canvas_width - (ax + dx)), (cx * 2), 3, 0);
         }
     }
 
@@ -783,7 +783,7 @@ public partial class GamePlay {
         mini_max_frame = optid;
         if (optid > 0) {
             // make sure the rewind gfx is loaded
-            Game.RequestGFX(56);
+            Game.RequestGFX(GFX_SWITCH_LETTERS);
         }
         x = actlist;
         while (x != -1) {

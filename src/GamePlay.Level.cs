@@ -333,9 +333,9 @@ public partial class GamePlay
 		GoGoRescue.clearAllButtons();
 		Game.ClearRequestedGFX();
 		Game.RequestListedGFX(Game.commonGFX, 0);
-		Game.RequestGFX(3);
-		Game.RequestGFX(4);
-		Game.RequestGFX(41);
+		Game.RequestGFX(GFX_LEVEL_END);
+		Game.RequestGFX(GFX_LEVEL_LIGHTS);
+		Game.RequestGFX(GFX_SMOKE);
 		Game.UnloadSurplusGFX();
 		// All queued graphics are loaded synchronously here, because the end screen draws images 3
 		// and 4 straight away.
@@ -351,8 +351,8 @@ public partial class GamePlay
 		completeHiLite = -1;
 		// Shifting right by 1 halves the gap, which centres image 3 on the canvas. The subtraction
 		// is done before the shift.
-		lc_gap_y = canvas_height - GoGoRescue.image[3].getHeight() >> 1;
-		lc_gap_x = canvas_width - GoGoRescue.image[3].getWidth() >> 1;
+		lc_gap_y = canvas_height - GoGoRescue.image[GFX_LEVEL_END].getHeight() >> 1;
+		lc_gap_x = canvas_width - GoGoRescue.image[GFX_LEVEL_END].getWidth() >> 1;
 		int medal = 0;
 		int titleText = TXT_MISSION_COMPLETE;
 		int resultText = TXT_ROLLBACKSUSED;
@@ -684,7 +684,7 @@ public partial class GamePlay
 			g.setColor(ALPHA);
 			g.fillRect(0, 0, canvas_width, canvas_height);
 		}
-		GoGoRescue.image[3].draw(g, completeX + lc_gap_x, lc_gap_y, 0);
+		GoGoRescue.image[GFX_LEVEL_END].draw(g, completeX + lc_gap_x, lc_gap_y, 0);
 		int y = 120;
 		for (int i = 0; i < 32; i++)
 		{
@@ -698,7 +698,7 @@ public partial class GamePlay
 			{
 				frame1 += 2;
 			}
-			GoGoRescue.image[4].draw(g, x1 + lc_gap_x, y + lc_gap_y, frame1, 0);
+			GoGoRescue.image[GFX_LEVEL_LIGHTS].draw(g, x1 + lc_gap_x, y + lc_gap_y, frame1, 0);
 		}
 		y = 480;
 		for (int j = 0; j < 32; j++)
@@ -713,7 +713,7 @@ public partial class GamePlay
 			{
 				frame2 += 2;
 			}
-			GoGoRescue.image[4].draw(g, x2 + lc_gap_x, y + lc_gap_y, frame2, 0);
+			GoGoRescue.image[GFX_LEVEL_LIGHTS].draw(g, x2 + lc_gap_x, y + lc_gap_y, frame2, 0);
 		}
 		int sideX = 720;
 		for (int k = 0; k < 18; k++)
@@ -730,7 +730,7 @@ public partial class GamePlay
 			{
 				frame3 += 2;
 			}
-			GoGoRescue.image[4].draw(g, sideX + lc_gap_x, y + lc_gap_y, frame3, 0);
+			GoGoRescue.image[GFX_LEVEL_LIGHTS].draw(g, sideX + lc_gap_x, y + lc_gap_y, frame3, 0);
 		}
 		sideX = 80;
 		for (int l = 0; l < 18; l++)
@@ -745,7 +745,7 @@ public partial class GamePlay
 			{
 				frame4 += 2;
 			}
-			GoGoRescue.image[4].draw(g, sideX + lc_gap_x, y + lc_gap_y, frame4, 0);
+			GoGoRescue.image[GFX_LEVEL_LIGHTS].draw(g, sideX + lc_gap_x, y + lc_gap_y, frame4, 0);
 		}
 		if (completeState >= 6 && bigMedal > 0)
 		{
@@ -853,8 +853,8 @@ public partial class GamePlay
 			if (rb_num > 0)
 			{
 				rb_gap = 4;
-				rb_bw = GoGoRescue.image[90].getElementWidth() + rb_gap;
-				rb_bh = GoGoRescue.image[90].getElementHeight();
+				rb_bw = GoGoRescue.image[GFX_RB_BARS].getElementWidth() + rb_gap;
+				rb_bh = GoGoRescue.image[GFX_RB_BARS].getElementHeight();
 				rb_y = (canvas_height >> 1) + rb_bh;
 				// Half the width of the full button row, including the current-position slot, is
 				// used to centre the rewind bar.
@@ -1074,7 +1074,7 @@ public partial class GamePlay
 			{
 				scrollDirs = 0;
 				int dirs = GoGoRescue.keys;
-				int elementHeight = GoGoRescue.image[8].getElementHeight();
+				int elementHeight = GoGoRescue.image[GFX_ARROWS].getElementHeight();
 				// Holding a finger still near a screen edge scrolls the view, using the arrow
 				// image height as the edge margin. Drag distances are used up so that each drag
 				// only applies once.

@@ -29,8 +29,8 @@ public partial class GamePlay
 	internal static readonly int[] BUBBLE_STARTFRAME = new int[] { 0, 24, 48, 48, 96, 72 };
 	internal static bool centreTap = false;
 
-	internal static int[] bigMedals = new int[] { 0, 143, 140, 141, 142 };
-	internal static int[] smallMedals = new int[] { 0, 121, 118, 119, 120 };
+	internal static int[] bigMedals = new int[] { 0, GFX_BIG_ROSETTE, GFX_BIG_MEDAL_BRONZE, GFX_BIG_MEDAL_SILVER, GFX_BIG_MEDAL_GOLD };
+	internal static int[] smallMedals = new int[] { 0, GFX_ROSETTE, GFX_MEDAL_BRONZE, GFX_MEDAL_SILVER, GFX_MEDAL_GOLD };
 
 	internal static readonly int[] bounce = new int[] { -4, -6, -4, 0 };
 	internal static readonly int[] titleBounce = new int[] { 0, -5, -8, -5, 0, -1 };
@@ -305,13 +305,13 @@ public partial class GamePlay
 
 		// Graphics slots are chosen by a base plus the variant read from the map. The header order
 		// (block, floor, ladder, district) must match the file.
-		Game.RequestMapGFX(11, 24 + map_block);
+		Game.RequestMapGFX(GFX_BLOCKS, 24 + map_block);
 
-		Game.RequestMapGFX(12, 30 + map_floor);
+		Game.RequestMapGFX(GFX_FLOORS, 30 + map_floor);
 
-		Game.RequestMapGFX(13, 36 + map_ladder);
+		Game.RequestMapGFX(GFX_LADDERS, 36 + map_ladder);
 
-		Game.RequestMapGFX(9, 15 + map_district);
+		Game.RequestMapGFX(GFX_BACKGROUND, 15 + map_district);
 
 		thedistrict = map_district;
 
@@ -518,17 +518,17 @@ public partial class GamePlay
 
 					if ((ptype & 32) != 0)
 					{
-						Game.RequestGFX(46);
-						Game.RequestGFX(47);
+						Game.RequestGFX(GFX_DEBRIS_WOOD);
+						Game.RequestGFX(GFX_DEBRIS_WOOD_SMALL);
 					}
 					else if ((ptype & 64) != 0)
 					{
-						Game.RequestGFX(43);
-						Game.RequestGFX(44);
+						Game.RequestGFX(GFX_DEBRIS_GLASS);
+						Game.RequestGFX(GFX_DEBRIS_GLASS_SMALL);
 					}
 					else
 					{
-						Game.RequestGFX(45);
+						Game.RequestGFX(GFX_DEBRIS_CONCRETE);
 					}
 
 					platforms[num_platforms][1] = tx;
