@@ -543,14 +543,14 @@ public partial class GamePlay
 				GoGoRescue.PlaySFXrnd(SFX_FMAN_CELEBRATE1, 2);
 			}
 
-			int song = 10;
+			int song = TUNE_LEV_COMPLETE;
 			if (exittype == 1)
-				song = 11;
+				song = TUNE_LEVEL_FAILED;
 				
 			// Score-gated levels play the failure song when the score is below bronze, even if the
 			// level was won.
 			if ((level_flags & (1 << 20)) != 0 && level_score < target_bronze)
-				song = 11;
+				song = TUNE_LEVEL_FAILED;
 
 			GoGoRescue.PlayMusic(song, false);
 		}

@@ -286,22 +286,22 @@ public partial class GamePlay
 
 	internal static void InitLevelTune()
 	{
-		int tune = 2 + Island.district - 1;
+		int tune = TUNE_TRAINING_CAMP + Island.district - 1;
 		if ((level_flags & 0x40000) != 0)
 		{
-			tune = 7;
+			tune = TUNE_DANGER_ROOM;
 		}
 		else if ((level_flags & 0x80000) != 0)
 		{
-			tune = 8;
+			tune = TUNE_PANIC_ROOM;
 		}
 		else if ((level_flags & 0x20000) != 0)
 		{
-			tune = 9;
+			tune = TUNE_BONUS_ROOM;
 		}
 		else if ((level_flags & 0x10000) != 0)
 		{
-			tune = 12;
+			tune = TUNE_LESSON_ROOM;
 		}
 		GoGoRescue.PlayMusic(tune, true);
 	}
@@ -657,7 +657,7 @@ public partial class GamePlay
 			if (proceed)
 			{
 				release();
-				p.setGameState(3);
+				p.setGameState(GAMESTATE_ISLAND);
 			}
 			break;
 		}
@@ -803,14 +803,14 @@ public partial class GamePlay
 			updateCompletion();
 			return;
 		}
-		// When quittimer runs out, district levels (flag 0x800000) return straight to state 3
+		// When quittimer runs out, district levels (flag 0x800000) return straight to GAMESTATE_ISLAND
 		// without an end screen. All other levels show the completion screen.
 		if (quittimer > 0 && --quittimer <= 0)
 		{
 			if ((level_flags & 0x800000) != 0)
 			{
 				release();
-				p.setGameState(3);
+				p.setGameState(GAMESTATE_ISLAND);
 			}
 			else
 			{
@@ -1238,19 +1238,19 @@ public partial class GamePlay
 		}
 		if ((GoGoRescue.dbkeys & GKEY_ESCAPE) != 0)
 		{
-			p.setGameState(6);
+			p.setGameState(GAMESTATE_GAMEPAUSED);
 		}
 		if (GoGoRescue.buttonClicked(3))
 		{
-			p.setGameState(6);
+			p.setGameState(GAMESTATE_GAMEPAUSED);
 		}
 		if ((level_flags & 0x800000) != 0 && GoGoRescue.buttonClicked(6))
 		{
 			release();
-			p.setGameState(3);
+			p.setGameState(GAMESTATE_ISLAND);
 		}
-		// The rewind button is only shown while the game is in state 5.
-		if (canRewind && max_rollbacks > 0 && GoGoRescue.game_state == 5)
+		// The rewind button is only shown while the game is in GAMESTATE_GAME.
+		if (canRewind && max_rollbacks > 0 && GoGoRescue.game_state == GAMESTATE_GAME)
 		{
 			GoGoRescue.showButton(5, canvas_width - 160, canvas_height - 42 - 8);
 		}
