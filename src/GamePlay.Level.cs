@@ -286,22 +286,22 @@ public partial class GamePlay
 
 	internal static void InitLevelTune()
 	{
-		int tune = 2 + Island.district - 1;
+		int tune = TUNE_TRAINING_CAMP + Island.district - 1;
 		if ((level_flags & 0x40000) != 0)
 		{
-			tune = 7;
+			tune = TUNE_DANGER_ROOM;
 		}
 		else if ((level_flags & 0x80000) != 0)
 		{
-			tune = 8;
+			tune = TUNE_PANIC_ROOM;
 		}
 		else if ((level_flags & 0x20000) != 0)
 		{
-			tune = 9;
+			tune = TUNE_BONUS_ROOM;
 		}
 		else if ((level_flags & 0x10000) != 0)
 		{
-			tune = 12;
+			tune = TUNE_LESSON_ROOM;
 		}
 		GoGoRescue.PlayMusic(tune, true);
 	}
@@ -322,7 +322,7 @@ public partial class GamePlay
 		InitLevel();
 		InitLevel2();
 		GoGoRescue.RestartMusic();
-		GoGoRescue.PlaySFX(94);
+		GoGoRescue.PlaySFX(SFX_REWIND);
 		p.ResetKeys();
 	}
 
@@ -333,9 +333,9 @@ public partial class GamePlay
 		GoGoRescue.clearAllButtons();
 		Game.ClearRequestedGFX();
 		Game.RequestListedGFX(Game.commonGFX, 0);
-		Game.RequestGFX(3);
-		Game.RequestGFX(4);
-		Game.RequestGFX(41);
+		Game.RequestGFX(GFX_LEVEL_END);
+		Game.RequestGFX(GFX_LEVEL_LIGHTS);
+		Game.RequestGFX(GFX_SMOKE);
 		Game.UnloadSurplusGFX();
 		// All queued graphics are loaded synchronously here, because the end screen draws images 3
 		// and 4 straight away.
@@ -351,11 +351,11 @@ public partial class GamePlay
 		completeHiLite = -1;
 		// Shifting right by 1 halves the gap, which centres image 3 on the canvas. The subtraction
 		// is done before the shift.
-		lc_gap_y = canvas_height - GoGoRescue.image[3].getHeight() >> 1;
-		lc_gap_x = canvas_width - GoGoRescue.image[3].getWidth() >> 1;
+		lc_gap_y = canvas_height - GoGoRescue.image[GFX_LEVEL_END].getHeight() >> 1;
+		lc_gap_x = canvas_width - GoGoRescue.image[GFX_LEVEL_END].getWidth() >> 1;
 		int medal = 0;
-		int titleText = 77;
-		int resultText = 80;
+		int titleText = TXT_MISSION_COMPLETE;
+		int resultText = TXT_ROLLBACKSUSED;
 		int rewardText = 0;
 		string resultValue = "" + rollbacks_used;
 		int failText1 = 0;
@@ -364,20 +364,20 @@ public partial class GamePlay
 		if ((level_flags & 0x10000) != 0)
 		{
 			medal = 1;
-			titleText = 76;
+			titleText = TXT_TUTORIAL_COMPLETE;
 			resultText = 0;
-			rewardText = 83;
+			rewardText = TXT_WON_ROSETTE;
 		}
 		else if (quittype == 1)
 		{
-			titleText = 79;
+			titleText = TXT_LEVEL_FAILED;
 			resultText = 0;
 		}
 		else
 		{
 			if ((level_flags & 0x400000) != 0)
 			{
-				titleText = 78;
+				titleText = TXT_TIME_UP;
 			}
 			if ((level_flags & 0x80000) != 0)
 			{
@@ -385,62 +385,62 @@ public partial class GamePlay
 			}
 			if ((level_flags & 0x100000) != 0)
 			{
-				resultText = 82;
+				resultText = TXT_POINTS_SCORED;
 				resultValue = "" + level_score;
 				if (level_score >= target_gold)
 				{
 					medal = 4;
-					rewardText = 86;
+					rewardText = TXT_WON_GOLD;
 				}
 				else if (level_score >= target_silver)
 				{
 					medal = 3;
-					rewardText = 85;
+					rewardText = TXT_WON_SILVER;
 				}
 				else if (level_score >= target_bronze)
 				{
 					medal = 2;
-					rewardText = 84;
+					rewardText = TXT_WON_BRONZE;
 				}
 				else
 				{
-					titleText = 79;
+					titleText = TXT_LEVEL_FAILED;
 				}
 			}
 			else if ((level_flags & 0x200000) != 0)
 			{
-				resultText = 81;
+				resultText = TXT_TIME_TAKEN;
 				resultValue = setTimeString(level_time);
 				if (level_time <= target_gold)
 				{
 					medal = 4;
-					rewardText = 86;
+					rewardText = TXT_WON_GOLD;
 				}
 				else if (level_time <= target_silver)
 				{
 					medal = 3;
-					rewardText = 85;
+					rewardText = TXT_WON_SILVER;
 				}
 				else
 				{
 					medal = 2;
-					rewardText = 84;
+					rewardText = TXT_WON_BRONZE;
 				}
 			}
 			else if (rollbacks_used <= target_gold)
 			{
 				medal = 4;
-				rewardText = 86;
+				rewardText = TXT_WON_GOLD;
 			}
 			else if (rollbacks_used <= target_silver)
 			{
 				medal = 3;
-				rewardText = 85;
+				rewardText = TXT_WON_SILVER;
 			}
 			else
 			{
 				medal = 2;
-				rewardText = 84;
+				rewardText = TXT_WON_BRONZE;
 			}
 		}
 		bigMedal = 0;
@@ -650,14 +650,14 @@ public partial class GamePlay
 			{
 				proceed = true;
 			}
-			if ((GoGoRescue.dbkeys & 0x20000000) != 0)
+			if ((GoGoRescue.dbkeys & GKEY_DO_ACTION) != 0)
 			{
 				proceed = true;
 			}
 			if (proceed)
 			{
 				release();
-				p.setGameState(3);
+				p.setGameState(GAMESTATE_ISLAND);
 			}
 			break;
 		}
@@ -684,7 +684,7 @@ public partial class GamePlay
 			g.setColor(ALPHA);
 			g.fillRect(0, 0, canvas_width, canvas_height);
 		}
-		GoGoRescue.image[3].draw(g, completeX + lc_gap_x, lc_gap_y, 0);
+		GoGoRescue.image[GFX_LEVEL_END].draw(g, completeX + lc_gap_x, lc_gap_y, 0);
 		int y = 120;
 		for (int i = 0; i < 32; i++)
 		{
@@ -698,7 +698,7 @@ public partial class GamePlay
 			{
 				frame1 += 2;
 			}
-			GoGoRescue.image[4].draw(g, x1 + lc_gap_x, y + lc_gap_y, frame1, 0);
+			GoGoRescue.image[GFX_LEVEL_LIGHTS].draw(g, x1 + lc_gap_x, y + lc_gap_y, frame1, 0);
 		}
 		y = 480;
 		for (int j = 0; j < 32; j++)
@@ -713,7 +713,7 @@ public partial class GamePlay
 			{
 				frame2 += 2;
 			}
-			GoGoRescue.image[4].draw(g, x2 + lc_gap_x, y + lc_gap_y, frame2, 0);
+			GoGoRescue.image[GFX_LEVEL_LIGHTS].draw(g, x2 + lc_gap_x, y + lc_gap_y, frame2, 0);
 		}
 		int sideX = 720;
 		for (int k = 0; k < 18; k++)
@@ -730,7 +730,7 @@ public partial class GamePlay
 			{
 				frame3 += 2;
 			}
-			GoGoRescue.image[4].draw(g, sideX + lc_gap_x, y + lc_gap_y, frame3, 0);
+			GoGoRescue.image[GFX_LEVEL_LIGHTS].draw(g, sideX + lc_gap_x, y + lc_gap_y, frame3, 0);
 		}
 		sideX = 80;
 		for (int l = 0; l < 18; l++)
@@ -745,7 +745,7 @@ public partial class GamePlay
 			{
 				frame4 += 2;
 			}
-			GoGoRescue.image[4].draw(g, sideX + lc_gap_x, y + lc_gap_y, frame4, 0);
+			GoGoRescue.image[GFX_LEVEL_LIGHTS].draw(g, sideX + lc_gap_x, y + lc_gap_y, frame4, 0);
 		}
 		if (completeState >= 6 && bigMedal > 0)
 		{
@@ -777,7 +777,7 @@ public partial class GamePlay
 			}
 			if (completeFail2 != null)
 			{
-				GoGoRescue.hfont[0].drawTextLine(g, completeFail2, canvas_midx, TXT_MSN_5_3_TIP_00 + lc_gap_y, 17, null, 0, 0);
+				GoGoRescue.hfont[0].drawTextLine(g, completeFail2, canvas_midx, 276 + lc_gap_y, 17, null, 0, 0);
 			}
 			if (completeFail3 != null)
 			{
@@ -803,14 +803,14 @@ public partial class GamePlay
 			updateCompletion();
 			return;
 		}
-		// When quittimer runs out, district levels (flag 0x800000) return straight to state 3
+		// When quittimer runs out, district levels (flag 0x800000) return straight to GAMESTATE_ISLAND
 		// without an end screen. All other levels show the completion screen.
 		if (quittimer > 0 && --quittimer <= 0)
 		{
 			if ((level_flags & 0x800000) != 0)
 			{
 				release();
-				p.setGameState(3);
+				p.setGameState(GAMESTATE_ISLAND);
 			}
 			else
 			{
@@ -832,7 +832,7 @@ public partial class GamePlay
 			{
 				openMap = true;
 			}
-			if ((GoGoRescue.dbkeys & 0x2000000) != 0)
+			if ((GoGoRescue.dbkeys & GKEY_CLEAR) != 0)
 			{
 				openMap = true;
 			}
@@ -853,8 +853,8 @@ public partial class GamePlay
 			if (rb_num > 0)
 			{
 				rb_gap = 4;
-				rb_bw = GoGoRescue.image[90].getElementWidth() + rb_gap;
-				rb_bh = GoGoRescue.image[90].getElementHeight();
+				rb_bw = GoGoRescue.image[GFX_RB_BARS].getElementWidth() + rb_gap;
+				rb_bh = GoGoRescue.image[GFX_RB_BARS].getElementHeight();
 				rb_y = (canvas_height >> 1) + rb_bh;
 				// Half the width of the full button row, including the current-position slot, is
 				// used to centre the rewind bar.
@@ -882,7 +882,7 @@ public partial class GamePlay
 			// objects while older snapshots are previewed.
 			rollbackNow = SaveRollback();
 			mini_duration = duration;
-			string whenText = BoxALApplication.dictionary(88);
+			string whenText = BoxALApplication.dictionary(TXT_REWIND_NOW);
 			mini_when = GoGoRescue.hfont[0].getFromString(whenText);
 		}
 		if (minimap)
@@ -916,11 +916,11 @@ public partial class GamePlay
 			{
 				olderRollback = true;
 			}
-			if ((GoGoRescue.dbkeys & 2) != 0)
+			if ((GoGoRescue.dbkeys & GKEY_RIGHT) != 0)
 			{
 				newerRollback = true;
 			}
-			if ((GoGoRescue.dbkeys & 1) != 0)
+			if ((GoGoRescue.dbkeys & GKEY_LEFT) != 0)
 			{
 				olderRollback = true;
 			}
@@ -941,7 +941,7 @@ public partial class GamePlay
 					SendMessage(active, 2048);
 					justRewound = 2;
 					GoGoRescue.RestartMusic();
-					GoGoRescue.PlaySFX(94);
+					GoGoRescue.PlaySFX(SFX_REWIND);
 				}
 				if (gamemode == 2)
 				{
@@ -1006,13 +1006,13 @@ public partial class GamePlay
 						string whenText;
 						if (mini_rollback == 0)
 						{
-							whenText = BoxALApplication.dictionary(88);
+							whenText = BoxALApplication.dictionary(TXT_REWIND_NOW);
 						}
 						else
 						{
 							// The label shows how many duration units earlier the chosen snapshot
 							// is, compared with the moment the map was opened.
-							whenText = "-" + (mini_duration - duration) + BoxALApplication.dictionary(87);
+							whenText = "-" + (mini_duration - duration) + BoxALApplication.dictionary(TXT_REWIND_SECONDS);
 						}
 						mini_when = GoGoRescue.hfont[0].getFromString(whenText);
 					}
@@ -1041,7 +1041,7 @@ public partial class GamePlay
 				{
 					dismiss = true;
 				}
-				if ((GoGoRescue.dbkeys & 0x20000000) != 0)
+				if ((GoGoRescue.dbkeys & GKEY_DO_ACTION) != 0)
 				{
 					dismiss = true;
 				}
@@ -1074,7 +1074,7 @@ public partial class GamePlay
 			{
 				scrollDirs = 0;
 				int dirs = GoGoRescue.keys;
-				int elementHeight = GoGoRescue.image[8].getElementHeight();
+				int elementHeight = GoGoRescue.image[GFX_ARROWS].getElementHeight();
 				// Holding a finger still near a screen edge scrolls the view, using the arrow
 				// image height as the edge margin. Drag distances are used up so that each drag
 				// only applies once.
@@ -1082,19 +1082,19 @@ public partial class GamePlay
 				{
 					if (BoxALApplication.pointerX <= elementHeight)
 					{
-						dirs |= 1;
+						dirs |= GKEY_LEFT;
 					}
 					if (BoxALApplication.pointerX >= canvas_width - elementHeight)
 					{
-						dirs |= 2;
+						dirs |= GKEY_RIGHT;
 					}
 					if (BoxALApplication.pointerY <= elementHeight)
 					{
-						dirs |= 4;
+						dirs |= GKEY_UP;
 					}
 					if (BoxALApplication.pointerY >= canvas_height - elementHeight)
 					{
-						dirs |= 8;
+						dirs |= GKEY_DOWN;
 					}
 				}
 				if (scrolly > scroll_miny)
@@ -1211,11 +1211,11 @@ public partial class GamePlay
 			}
 			else
 			{
-				if ((GoGoRescue.dbkeys & 0x1000) != 0)
+				if ((GoGoRescue.dbkeys & GKEY_0) != 0)
 				{
 					CycleFiremen();
 				}
-				if ((GoGoRescue.dbkeys & 0x10000000) != 0)
+				if ((GoGoRescue.dbkeys & GKEY_TAB) != 0)
 				{
 					CycleFiremen();
 				}
@@ -1236,21 +1236,21 @@ public partial class GamePlay
 			gameLSK = 4;
 			gameRSK = -1;
 		}
-		if ((GoGoRescue.dbkeys & 0x8000000) != 0)
+		if ((GoGoRescue.dbkeys & GKEY_ESCAPE) != 0)
 		{
-			p.setGameState(6);
+			p.setGameState(GAMESTATE_GAMEPAUSED);
 		}
 		if (GoGoRescue.buttonClicked(3))
 		{
-			p.setGameState(6);
+			p.setGameState(GAMESTATE_GAMEPAUSED);
 		}
 		if ((level_flags & 0x800000) != 0 && GoGoRescue.buttonClicked(6))
 		{
 			release();
-			p.setGameState(3);
+			p.setGameState(GAMESTATE_ISLAND);
 		}
-		// The rewind button is only shown while the game is in state 5.
-		if (canRewind && max_rollbacks > 0 && GoGoRescue.game_state == 5)
+		// The rewind button is only shown while the game is in GAMESTATE_GAME.
+		if (canRewind && max_rollbacks > 0 && GoGoRescue.game_state == GAMESTATE_GAME)
 		{
 			GoGoRescue.showButton(5, canvas_width - 160, canvas_height - 42 - 8);
 		}

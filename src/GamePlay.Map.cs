@@ -29,8 +29,8 @@ public partial class GamePlay
 	internal static readonly int[] BUBBLE_STARTFRAME = new int[] { 0, 24, 48, 48, 96, 72 };
 	internal static bool centreTap = false;
 
-	internal static int[] bigMedals = new int[] { 0, 143, 140, 141, 142 };
-	internal static int[] smallMedals = new int[] { 0, 121, 118, 119, 120 };
+	internal static int[] bigMedals = new int[] { 0, GFX_BIG_ROSETTE, GFX_BIG_MEDAL_BRONZE, GFX_BIG_MEDAL_SILVER, GFX_BIG_MEDAL_GOLD };
+	internal static int[] smallMedals = new int[] { 0, GFX_ROSETTE, GFX_MEDAL_BRONZE, GFX_MEDAL_SILVER, GFX_MEDAL_GOLD };
 
 	internal static readonly int[] bounce = new int[] { -4, -6, -4, 0 };
 	internal static readonly int[] titleBounce = new int[] { 0, -5, -8, -5, 0, -1 };
@@ -305,13 +305,13 @@ public partial class GamePlay
 
 		// Graphics slots are chosen by a base plus the variant read from the map. The header order
 		// (block, floor, ladder, district) must match the file.
-		Game.RequestMapGFX(11, 24 + map_block);
+		Game.RequestMapGFX(GFX_BLOCKS, 24 + map_block);
 
-		Game.RequestMapGFX(12, 30 + map_floor);
+		Game.RequestMapGFX(GFX_FLOORS, 30 + map_floor);
 
-		Game.RequestMapGFX(13, 36 + map_ladder);
+		Game.RequestMapGFX(GFX_LADDERS, 36 + map_ladder);
 
-		Game.RequestMapGFX(9, 15 + map_district);
+		Game.RequestMapGFX(GFX_BACKGROUND, 15 + map_district);
 
 		thedistrict = map_district;
 
@@ -491,64 +491,64 @@ public partial class GamePlay
 	/// </summary>
 	internal static void CreatePlatformGroups()
 	{
-		int pind, pind2;
+		int ty, tx;
 		short ptype;
 
 
-		for (pind = 0; pind < map_y_size; pind++)
+		for (ty = 0; ty < map_y_size; ty++)
 		{
-			for (pind2 = 0; pind2 < map_x_size; pind2++)
+			for (tx = 0; tx < map_x_size; tx++)
 			{
-				mapinfo[pind2][pind] = -1;
+				mapinfo[tx][ty] = -1;
 			}
 		}
 
 
 		num_platforms = 0;
-		for (pind = 0; pind < map_y_size; pind++)
+		for (ty = 0; ty < map_y_size; ty++)
 		{
-			for (pind2 = 0; pind2 < map_x_size; pind2++)
+			for (tx = 0; tx < map_x_size; tx++)
 			{
 				ptype = 2144;
-				ptype &= tileprops[pind2][pind];
+				ptype &= tileprops[tx][ty];
 
-				if (mapinfo[pind2][pind] == -1 && ptype != 0)
+				if (mapinfo[tx][ty] == -1 && ptype != 0)
 				{
 					platforms[num_platforms][0] = (ptype | 1);
 
 					if ((ptype & 32) != 0)
 					{
-						Game.RequestGFX(46);
-						Game.RequestGFX(47);
+						Game.RequestGFX(GFX_DEBRIS_WOOD);
+						Game.RequestGFX(GFX_DEBRIS_WOOD_SMALL);
 					}
 					else if ((ptype & 64) != 0)
 					{
-						Game.RequestGFX(43);
-						Game.RequestGFX(44);
+						Game.RequestGFX(GFX_DEBRIS_GLASS);
+						Game.RequestGFX(GFX_DEBRIS_GLASS_SMALL);
 					}
 					else
 					{
-						Game.RequestGFX(45);
+						Game.RequestGFX(GFX_DEBRIS_CONCRETE);
 					}
 
-					platforms[num_platforms][1] = pind2;
-					platforms[num_platforms][2] = pind;
+					platforms[num_platforms][1] = tx;
+					platforms[num_platforms][2] = ty;
 
 					int size_x = 0;
 					// Width is the run along the first row. Height is the run down the first
 					// column, and each row of that height is assumed as wide as the first.
-					for (; pind2 + size_x < map_x_size && ((tileprops[pind2 + size_x][pind] & ptype) != 0); size_x++)
+					for (; tx + size_x < map_x_size && ((tileprops[tx + size_x][ty] & ptype) != 0); size_x++)
 					{
-						mapinfo[pind2 + size_x][pind] = (sbyte) num_platforms;
+						mapinfo[tx + size_x][ty] = (sbyte) num_platforms;
 					}
 					platforms[num_platforms][3] = size_x;
 
 					int size_y = 0;
-					for (; pind + size_y < map_y_size && ((tileprops[pind2][pind + size_y] & ptype) != 0); size_y++)
+					for (; ty + size_y < map_y_size && ((tileprops[tx][ty + size_y] & ptype) != 0); size_y++)
 					{
 						for (int j = 0; j < size_x; j++)
 						{
-							mapinfo[pind2 + j][pind + size_y] = (sbyte) num_platforms;
+							mapinfo[tx + j][ty + size_y] = (sbyte) num_platforms;
 						}
 					}
 					platforms[num_platforms][4] = size_y;
@@ -556,12 +556,12 @@ public partial class GamePlay
 					platforms[num_platforms][6] = 0;
 
 					// Match ladders at the ceiling of platforms to the platform.
-					if (pind > 0)
+					if (ty > 0)
 					{
 						bool matchingLadder = false;
 						for (int i = 0; i < size_x; i++)
 						{
-							if ((tileprops[pind2 + i][pind - 1] & 8) != 0)
+							if ((tileprops[tx + i][ty - 1] & 8) != 0)
 								matchingLadder = true;
 						}
 						if (matchingLadder)
@@ -570,7 +570,7 @@ public partial class GamePlay
 							{
 								// mapinfo is sbyte, so group indices above 127 would read as
 								// negative and be taken for removed-tile markers.
-								mapinfo[pind2 + i][pind - 1] = (sbyte) num_platforms;
+								mapinfo[tx + i][ty - 1] = (sbyte) num_platforms;
 							}
 							platforms[num_platforms][0] |= 8;
 							platforms[num_platforms][2]--;
@@ -624,7 +624,7 @@ public partial class GamePlay
 					if (platforms[i][6] == 0)
 					{
 						platforms[i][6] = 1;
-						GoGoRescue.PlaySFX(0x52);
+						GoGoRescue.PlaySFX(SFX_WOOD_CREAK);
 					}
 				}
 
@@ -639,8 +639,8 @@ public partial class GamePlay
 
 						CreateDebris(i, 0, 0, 32);
 
-						GoGoRescue.StopSFX(0x52);
-						GoGoRescue.PlaySFX(0x51);
+						GoGoRescue.StopSFX(SFX_WOOD_CREAK);
+						GoGoRescue.PlaySFX(SFX_WOOD_BREAK);
 					}
 					else
 					{
@@ -667,7 +667,7 @@ public partial class GamePlay
 			Effects.CreateEffect(0, x, y, 0, 0);
 
 			CreateDebris(pind, x, y, 64);
-			GoGoRescue.PlaySFX(22);
+			GoGoRescue.PlaySFX(SFX_GLASS_BREAK);
 
 			ModifyPlatformTiles(pind, true);
 			platforms[pind][0] &= ~1;	// no more collision
@@ -936,11 +936,11 @@ public partial class GamePlay
 					Anim_Update(obj_ind);
 					break;
 				case -9:								// play sound effect (once)
-					GoGoRescue.PlaySFX((short) (animseq[anim_set][obj[obj_ind][23]++]));
+					GoGoRescue.PlaySFX(animseq[anim_set][obj[obj_ind][23]++]);
 					Anim_Update(obj_ind);
 					break;
 				case -12:								// play screamer... sfx #44, random +/- 7
-					GoGoRescue.PlaySFXrnd(44, 7);
+					GoGoRescue.PlaySFXrnd(SFX_FOOTSTEP_1, 7);
 					Anim_Update(obj_ind);
 					break;
 				case -13:								// bounce... 
@@ -981,9 +981,9 @@ public partial class GamePlay
 			obj[obj_ind][29] &= ~64;
 			Effects.CreateEffect(7, obj[obj_ind][4], obj[obj_ind][5], 0, 0);
 			if (obj[obj_ind][0] == 18)
-				GoGoRescue.PlaySFX(29);
+				GoGoRescue.PlaySFX(SFX_CHEMICAL_EXPLODE);
 			else
-				GoGoRescue.PlaySFXrnd(31, 3);
+				GoGoRescue.PlaySFXrnd(SFX_EXPLODE_1, 3);
 		}
 
 	}

@@ -121,19 +121,19 @@ public partial class GamePlay
 				{
 					if (flag)
 					{
-						num |= 1;
+						num |= GKEY_LEFT;
 					}
 					if (flag2)
 					{
-						num |= 2;
+						num |= GKEY_RIGHT;
 					}
 					if (flag3)
 					{
-						num |= 4;
+						num |= GKEY_UP;
 					}
 					if (flag4)
 					{
-						num |= 8;
+						num |= GKEY_DOWN;
 					}
 				}
 			}
@@ -163,7 +163,7 @@ public partial class GamePlay
 					obj[a][18] = num11;
 					obj[a][19] = -768;
 					SetObjectState(a, 6, 11);
-					GoGoRescue.PlaySFX(42);
+					GoGoRescue.PlaySFX(SFX_FMAN_THROW);
 					coin_value = 50;
 				}
 				else
@@ -177,7 +177,7 @@ public partial class GamePlay
 						obj[a][4] = (obj[a][4] & -4096) + 2048;
 						obj[a][18] = 0;
 					}
-					if ((num & 0x100008) != 0 && (GetTileProp(obj[a][4], obj[a][5] + 256) & 0x10) != 0)
+					if ((num & GKEY_DIR_DOWN) != 0 && (GetTileProp(obj[a][4], obj[a][5] + 256) & 0x10) != 0)
 					{
 						SetObjectState(a, 3, 19);
 						obj[a][5] += 256;
@@ -209,7 +209,7 @@ public partial class GamePlay
 					{
 						num17 = 1;
 					}
-					if ((GoGoRescue.dbkeys & 0x20000000) != 0)
+					if ((GoGoRescue.dbkeys & GKEY_DO_ACTION) != 0)
 					{
 						num17 = 1;
 					}
@@ -220,13 +220,13 @@ public partial class GamePlay
 						SendMessage(a, 32);
 					}
 				}
-				int num18 = (((GoGoRescue.dbkeys & 0x100008) != 0) ? 1 : 0);
+				int num18 = (((GoGoRescue.dbkeys & GKEY_DIR_DOWN) != 0) ? 1 : 0);
 				showBubble(1, active, 2);
 				if (bubbleTapped(1))
 				{
 					num18 = 1;
 				}
-				if ((GoGoRescue.dbkeys & 0x40000000) != 0)
+				if ((GoGoRescue.dbkeys & GKEY_CANCEL_ACTION) != 0)
 				{
 					num18 = 1;
 				}
@@ -234,12 +234,12 @@ public partial class GamePlay
 				{
 					DropObject(a);
 					obj[a][2] = 17;
-					GoGoRescue.PlaySFX(41);
+					GoGoRescue.PlaySFX(SFX_FMAN_PUTDOWN);
 				}
 			}
 			break;
 		case 17:
-			if ((num & 0x100008) == 0)
+			if ((num & GKEY_DIR_DOWN) == 0)
 			{
 				obj[a][2] = 0;
 			}
@@ -317,14 +317,14 @@ public partial class GamePlay
 						}
 					}
 				}
-				if ((GoGoRescue.dbkeys & 0x1000000) != 0)
+				if ((GoGoRescue.dbkeys & GKEY_DOUBLETAP) != 0)
 				{
 					int num28 = obj[a][9];
-					if ((num & 0x10001) != 0)
+					if ((num & GKEY_DIR_LEFT) != 0)
 					{
 						obj[a][9] |= 32;
 					}
-					if ((num & 0x40002) != 0)
+					if ((num & GKEY_DIR_RIGHT) != 0)
 					{
 						obj[a][9] &= -33;
 					}
@@ -337,7 +337,7 @@ public partial class GamePlay
 				// restored after MoveFireman.
 				int num29 = obj[a][9] & 0x20;
 				MoveFireman(a, num, checkedge: true);
-				if ((num & 0x50003) != 0)
+				if ((num & (GKEY_DIR_LEFT | GKEY_DIR_RIGHT)) != 0)
 				{
 					bNoTargetScroll = true;
 				}
@@ -345,12 +345,12 @@ public partial class GamePlay
 				if ((gameflags & 0x100) == 0)
 				{
 					gameRSK = 11;
-					int num30 = (((GoGoRescue.dbkeys & 0x400) != 0) ? 1 : 0);
+					int num30 = (((GoGoRescue.dbkeys & GKEY_SOFT2) != 0) ? 1 : 0);
 					if (bubbleTapped(4))
 					{
 						num30 = 1;
 					}
-					if ((GoGoRescue.dbkeys & 0x40000000) != 0)
+					if ((GoGoRescue.dbkeys & GKEY_CANCEL_ACTION) != 0)
 					{
 						num30 = 1;
 					}
@@ -358,12 +358,12 @@ public partial class GamePlay
 					{
 						SetObjectState(a, 4, 10);
 						SetAnimation(num19, 10);
-						GoGoRescue.dbkeys &= -1025;
+						GoGoRescue.dbkeys &= ~GKEY_SOFT2;
 					}
 				}
 				if ((gameflags & 0x200) == 0)
 				{
-					if ((num & 0x10400C) != 0)
+					if ((num & (GKEY_DIR_UP | GKEY_DIR_DOWN)) != 0)
 					{
 						SendMessage(a, 128);
 						// Holding an aim key accelerates: it starts at 16 (1 per frame after >>4)
@@ -385,7 +385,7 @@ public partial class GamePlay
 					{
 						obj[a][6] -= aim_speed >> 4;
 					}
-					if ((num & 0x100008) != 0)
+					if ((num & GKEY_DIR_DOWN) != 0)
 					{
 						obj[a][6] += aim_speed >> 4;
 					}
@@ -399,7 +399,7 @@ public partial class GamePlay
 					{
 						num31 = 1;
 					}
-					if ((GoGoRescue.dbkeys & 0x20000000) != 0)
+					if ((GoGoRescue.dbkeys & GKEY_DO_ACTION) != 0)
 					{
 						num31 = 1;
 					}
@@ -407,20 +407,20 @@ public partial class GamePlay
 					{
 						SaveProgress();
 						coin_value = 50;
-						AddGrunt(a, 164 + (rnd[rndi++ & 0xFF] & 1));
+						AddGrunt(a, TXT_HOY + (rnd[rndi++ & 0xFF] & 1));
 						obj[a][10] = 0;
-						GoGoRescue.PlaySFX(42);
+						GoGoRescue.PlaySFX(SFX_FMAN_THROW);
 						if (obj[num19][0] == 13)
 						{
-							GoGoRescue.PlaySFXrnd(97, 2);
+							GoGoRescue.PlaySFXrnd(SFX_FUNZ_THROWN_1, 2);
 						}
 						else if (obj[num19][0] == 12)
 						{
-							GoGoRescue.PlaySFXrnd(101, 2);
+							GoGoRescue.PlaySFXrnd(SFX_SCREEB_THROWN_1, 2);
 						}
 						else if (obj[num19][0] == 11)
 						{
-							GoGoRescue.PlaySFXrnd(99, 2);
+							GoGoRescue.PlaySFXrnd(SFX_TWONK_THROWN_1, 2);
 						}
 						// The carry link is cleared on both sides before the states change, so the
 						// thrown object no longer follows the fireman.
@@ -448,7 +448,7 @@ public partial class GamePlay
 			if (Check_flying(a, bounce: false))
 			{
 				SetObjectState(a, 0, 0);
-				GoGoRescue.PlaySFX(39);
+				GoGoRescue.PlaySFX(SFX_FMAN_LANDING);
 			}
 			else if (a == active)
 			{
@@ -471,7 +471,7 @@ public partial class GamePlay
 						SetObjectState(a, 0, 0);
 					}
 				}
-				if ((num & 0x100008) != 0)
+				if ((num & GKEY_DIR_DOWN) != 0)
 				{
 					obj[a][9] |= 1048576;
 					obj[a][5] += 768;
@@ -634,7 +634,7 @@ public partial class GamePlay
 				{
 					obj[a][10] = 0;
 					SetObjectState(a, 9, 19);
-					GoGoRescue.PlaySFX(70);
+					GoGoRescue.PlaySFX(SFX_SCREEB_TURN_FALL);
 				}
 			}
 			else
@@ -759,11 +759,11 @@ public partial class GamePlay
 				{
 					if (num_victims == 1)
 					{
-						GameMessage(BoxALApplication.bab(74));
+						GameMessage(BoxALApplication.bab(TXT_DARWINS_LEFT_1));
 					}
 					else
 					{
-						string text = BoxALApplication.bab(75);
+						string text = BoxALApplication.bab(TXT_DARWINS_LEFT_X);
 						GameMessage(num_victims + text);
 					}
 				}
@@ -789,7 +789,7 @@ public partial class GamePlay
 				killed_victims++;
 				if (killed_victims == 1 && showReaper)
 				{
-					GoGoRescue.PlaySFX(96);
+					GoGoRescue.PlaySFX(SFX_GRIM_REAPER);
 				}
 			}
 			break;
@@ -812,15 +812,15 @@ public partial class GamePlay
 	{
 		if (obj[a][0] == 11)
 		{
-			GoGoRescue.PlaySFX(77);
+			GoGoRescue.PlaySFX(SFX_TWONK_DEATH);
 		}
 		else if (obj[a][0] == 12)
 		{
-			GoGoRescue.PlaySFX(69);
+			GoGoRescue.PlaySFX(SFX_SCREEB_DEATH);
 		}
 		else if (obj[a][0] == 13)
 		{
-			GoGoRescue.PlaySFX(54);
+			GoGoRescue.PlaySFX(SFX_FUNZ_DEATH);
 		}
 	}
 
@@ -878,70 +878,70 @@ public partial class GamePlay
 
 	internal static void SetShutterState(int a, bool bOpen)
 	{
-		int[] array = obj[a];
-		if ((array[9] & 4) != 0)
+		int[] o = obj[a];
+		if ((o[9] & 4) != 0)
 		{
 			bOpen = !bOpen;
 		}
-		int num = array[9];
+		int flags = o[9];
 		// Flag 4 inverts the shutter's meaning. The sound plays only when the open bit actually
 		// changes.
-		int num2 = (bOpen ? (num | 0x10000) : (num & -65537));
-		if (num != num2)
+		int newFlags = (bOpen ? (flags | 0x10000) : (flags & -65537));
+		if (flags != newFlags)
 		{
-			array[9] = num2;
-			GoGoRescue.PlaySFX(24);
+			o[9] = newFlags;
+			GoGoRescue.PlaySFX(SFX_SWITCH);
 		}
 	}
 
 	internal static void UpdateCarriedObject(int a)
 	{
-		int[] array = obj[a];
-		int num = array[16];
-		int[] array2 = obj[num];
-		bool flag = false;
-		int num2 = CARRY_HEIGHT_OBJ;
-		int num3 = 768;
-		if ((array[9] & 0x200) != 0)
+		int[] o = obj[a];
+		int carrier = o[16];
+		int[] holder = obj[carrier];
+		bool homing = false;
+		int dy = CARRY_HEIGHT_OBJ;
+		int dx = 768;
+		if ((o[9] & 0x200) != 0)
 		{
-			num2 = CARRY_HEIGHT_DARWIN;
-			num3 = 0;
+			dy = CARRY_HEIGHT_DARWIN;
+			dx = 0;
 		}
 		switch (GetAnimation(a))
 		{
 		case 3:
 		case 10:
-			flag = true;
+			homing = true;
 			break;
 		case 7:
-			flag = true;
-			num2 = 0;
+			homing = true;
+			dy = 0;
 			break;
 		case 8:
 		case 9:
-			num2 = 0;
+			dy = 0;
 			// For these animations the carried item is held in front at ground level, 3072 to the
 			// side, mirrored by facing.
-			num3 = 3072;
+			dx = 3072;
 			break;
 		}
-		if ((array2[9] & 0x20) != 0)
+		if ((holder[9] & 0x20) != 0)
 		{
-			num3 = -num3;
+			dx = -dx;
 		}
 		// These animations ease the item toward the hand at 768 per frame instead of snapping.
-		if (flag)
+		if (homing)
 		{
-			array[4] = Home(array[4], array2[4] - num3, 768);
-			array[5] = Home(array[5], array2[5] - num2, 768);
+			o[4] = Home(o[4], holder[4] - dx, 768);
+			o[5] = Home(o[5], holder[5] - dy, 768);
 		}
 		else
 		{
-			array[4] = array2[4] - num3;
-			array[5] = array2[5] - num2;
+			o[4] = holder[4] - dx;
+			o[5] = holder[5] - dy;
 		}
-		int num4 = array[9] & -33;
-		array[9] = num4 | (array2[9] & 0x20);
+		int flags = o[9] & -33;
+		o[9] = flags | (holder[9] & 0x20);
 	}
 
 	internal static void SetObjectState(int a, int state, int anim)
@@ -1010,13 +1010,13 @@ public partial class GamePlay
 		obj[a][9] &= -1048577;
 		if ((gameflags & 2) == 0)
 		{
-			if ((keys & 0x10001) != 0)
+			if ((keys & GKEY_DIR_LEFT) != 0)
 			{
 				obj[a][9] |= 1048608;
 				obj[a][18] = Clamp(obj[a][18] - 128, -1024, 0);
 				return MoveSideways(a, checkedge, obj[a][18]);
 			}
-			if ((keys & 0x40002) != 0)
+			if ((keys & GKEY_DIR_RIGHT) != 0)
 			{
 				obj[a][9] |= 1048576;
 				obj[a][9] &= -33;
@@ -1046,18 +1046,18 @@ public partial class GamePlay
 			return false;
 		}
 		obj[a][4] += speed;
-		int num = obj[a][4] - 1024;
-		int num2 = obj[a][4] + 1024;
+		int left = obj[a][4] - 1024;
+		int right = obj[a][4] + 1024;
 		// Hitting the map edge or a wall pushes back into the tile and sets 0x8000, which darwins
 		// use to turn around.
-		if (num < 0 || num2 >= map_x_maxcoord)
+		if (left < 0 || right >= map_x_maxcoord)
 		{
 			BounceX(a, speed, 1024);
 			obj[a][9] |= 32768;
 			return false;
 		}
-		int tileProp = GetTileProp(num, obj[a][5]);
-		int tileProp2 = GetTileProp(num2, obj[a][5]);
+		int tileProp = GetTileProp(left, obj[a][5]);
+		int tileProp2 = GetTileProp(right, obj[a][5]);
 		if (((tileProp | tileProp2) & 1) != 0)
 		{
 			BounceX(a, speed, 1024);
@@ -1070,13 +1070,13 @@ public partial class GamePlay
 		{
 			if (speed < 0)
 			{
-				if ((GetTileProp(num, obj[a][5] + 256) & 1) == 0)
+				if ((GetTileProp(left, obj[a][5] + 256) & 1) == 0)
 				{
 					BounceX(a, speed, 1024);
 					return true;
 				}
 			}
-			else if ((GetTileProp(num2, obj[a][5] + 256) & 1) == 0)
+			else if ((GetTileProp(right, obj[a][5] + 256) & 1) == 0)
 			{
 				BounceX(a, speed, 1024);
 				return true;
@@ -1087,20 +1087,20 @@ public partial class GamePlay
 
 	internal static void BounceX(int a, int speed, int width)
 	{
-		int num = obj[a][4] - speed;
-		int num2 = -4096;
+		int x = obj[a][4] - speed;
+		int tileMask = -4096;
 		if (speed > 0)
 		{
 			// Moving right snaps the x to the last unit of the tile minus the width. Moving left
 			// snaps it to the tile start plus the width. Tiles are 4096 wide.
-			num = (num & num2) | 0xFFF;
-			num -= width;
+			x = (x & tileMask) | 0xFFF;
+			x -= width;
 		}
 		else
 		{
-			num = (num & num2) + width;
+			x = (x & tileMask) + width;
 		}
-		obj[a][4] = num;
+		obj[a][4] = x;
 	}
 
 	/// <summary>
@@ -1155,7 +1155,7 @@ public partial class GamePlay
 					int num4 = obj[a][14];
 					if (num4 != -1)
 					{
-						AddGrunt(num4, 167);
+						AddGrunt(num4, TXT_CRABCAKES);
 					}
 					playDarwinDeathFX(a);
 				}
@@ -1278,7 +1278,7 @@ public partial class GamePlay
 								int num8 = obj[a][14];
 								if (num8 != -1)
 								{
-									AddGrunt(num8, 167);
+									AddGrunt(num8, TXT_CRABCAKES);
 								}
 								playDarwinDeathFX(a);
 							}
@@ -1294,7 +1294,7 @@ public partial class GamePlay
 						obj[a][19] = 256 - obj[a][19];
 						if (obj[a][0] != 1)
 						{
-							GoGoRescue.PlaySFX(23);
+							GoGoRescue.PlaySFX(SFX_MATTRESS_BOUNCE);
 						}
 					}
 					else if ((num5 & 0x100) != 0 && obj[a][2] != 7)
@@ -1302,7 +1302,7 @@ public partial class GamePlay
 						obj[a][19] = -768;
 						if (obj[a][0] != 1)
 						{
-							GoGoRescue.PlaySFX(83);
+							GoGoRescue.PlaySFX(SFX_LAND_PILLOW);
 						}
 					}
 					else
@@ -1377,31 +1377,31 @@ public partial class GamePlay
 	{
 		if (type == 13)
 		{
-			GoGoRescue.PlaySFXrnd(51, 2);
+			GoGoRescue.PlaySFXrnd(SFX_FUNZ_BOUNCE_1, 2);
 		}
 		else if (type == 12)
 		{
-			GoGoRescue.PlaySFXrnd(66, 2);
+			GoGoRescue.PlaySFXrnd(SFX_SCREEB_BOUNCE_1, 2);
 		}
 		else if (type == 11)
 		{
-			GoGoRescue.PlaySFXrnd(74, 2);
+			GoGoRescue.PlaySFXrnd(SFX_TWONK_BOUNCE_1, 2);
 		}
 		else if (type == 15)
 		{
-			GoGoRescue.PlaySFXrnd(84, 3);
+			GoGoRescue.PlaySFXrnd(SFX_EXTINGUISHER_BOUNCE_1, 3);
 		}
 		else if (type == 19)
 		{
-			GoGoRescue.PlaySFXrnd(90, 3);
+			GoGoRescue.PlaySFXrnd(SFX_KEY_BOUNCE_1, 3);
 		}
 		else if (type == 20)
 		{
-			GoGoRescue.PlaySFXrnd(87, 3);
+			GoGoRescue.PlaySFXrnd(SFX_PACHINKO_BOUNCE_1, 3);
 		}
 		else if (type == 14 && landed)
 		{
-			GoGoRescue.PlaySFX(65);
+			GoGoRescue.PlaySFX(SFX_ROBOT_LAND);
 		}
 	}
 }
