@@ -65,7 +65,7 @@ public partial class GamePlay
 							active = i;
 							active_dir = ((obj[i][9] & 32) != 0) ? -1 : 1;
 							SendMessage(active, 2);
-							GoGoRescue.PlaySFX(SFX_FMAN_WAKEUP);
+							GoGoRescue.PlaySFX((int)GoGoRescue.SFX.SFX_TELEPORT);
 						}
 					}
 				}
@@ -157,7 +157,7 @@ public partial class GamePlay
 											// SET THE DARWIN OBJECT TO RIDE
 											obj[i][14] = temp;
 											SetObjectState(i, 11, 4);		// Start charging
-											GoGoRescue.PlaySFX(SFX_ROBOT_ALERT);
+											GoGoRescue.PlaySFX((int)GoGoRescue.SFX.SFX_DARWIN_CHARGE);
 											break;
 										}
 
@@ -413,7 +413,7 @@ public partial class GamePlay
 									Effects.CreateSmokeRand(obj[i][4] + r, obj[i][5] - r * 3);
 									Effects.CreateSmokeRand(obj[i][4] - r, obj[i][5] - r * 4);
 
-									GoGoRescue.PlaySFX(SFX_TELEPORTER);
+									GoGoRescue.PlaySFX((int)GoGoRescue.SFX.SFX_TRANSPORTER);
 								}
 							}
 							else if (obj[i][2] == 20) // Rocketing Down
@@ -548,14 +548,14 @@ public partial class GamePlay
 
 									CheckForFallingObjects();
 
-									GoGoRescue.PlaySFX(SFX_SHUTTER_OPEN);
+									GoGoRescue.PlaySFX((int)GoGoRescue.SFX.SFX_UNLOCKDOOR);
 								}
 								else if ((obj[i][9] & 0x01000000) == 0 && justRewound == 0) // CLOSE_DOORS_NOW
 								{
 									obj[i][2] = temp; // CLOSED
 									SetAnimation(i, 3);
 									SetDoorCollision(i, (1 << 12) | 1);
-									GoGoRescue.PlaySFX(SFX_SHUTTER_CLOSE);
+									GoGoRescue.PlaySFX((int)GoGoRescue.SFX.SFX_LOCKDOOR);
 								}
 								else
 									SetAnimation(i, 4); // AUTOCLOSE
@@ -650,13 +650,13 @@ public partial class GamePlay
 												if (obj[j][2] == 6)
 												{
 													// Nominator
-													GoGoRescue.PlaySFX(SFX_WATER_SPLASH);
+													GoGoRescue.PlaySFX((int)GoGoRescue.SFX.SFX_DARWIN_NOGOODBYE);
 												}
 
 												DropObject(j);
 												SetObjectState(j, 30, 17); // DEAD Straignt up
 
-												GoGoRescue.PlaySFX(SFX_DROWN);
+												GoGoRescue.PlaySFX((int)GoGoRescue.SFX.SFX_GHOST_DEATH);
 												break;
 
 											case 11: // DARWIN
@@ -665,11 +665,11 @@ public partial class GamePlay
 												if (obj[j][2] == 6)
 												{
 													// Nominator
-													GoGoRescue.PlaySFX(SFX_WATER_SPLASH);
+													GoGoRescue.PlaySFX((int)GoGoRescue.SFX.SFX_DARWIN_NOGOODBYE);
 												}
 
 												SetObjectState(j, 30, 17); // DEAD Straignt up
-												GoGoRescue.PlaySFX(SFX_DROWN);
+												GoGoRescue.PlaySFX((int)GoGoRescue.SFX.SFX_GHOST_DEATH);
 												break;
 
 											case 15: // NOMINATOR
@@ -677,7 +677,7 @@ public partial class GamePlay
 												if (obj[j][2] == 6)
 												{
 													// Nominator
-													GoGoRescue.PlaySFX(SFX_WATER_SPLASH);
+													GoGoRescue.PlaySFX((int)GoGoRescue.SFX.SFX_DARWIN_NOGOODBYE);
 												}
 
 												obj[j][2] = 0; //  Fluff Raise up
@@ -686,7 +686,7 @@ public partial class GamePlay
 
 											case 27: // OBJ_STEALTH
 												SetObjectState(j, 30, 1);
-												GoGoRescue.PlaySFX(SFX_FIRE_OUT);
+												GoGoRescue.PlaySFX((int)GoGoRescue.SFX.SFX_STEALTH_DEATH);
 												break;
 										}
 									}
@@ -826,9 +826,9 @@ public partial class GamePlay
 										Effects.CreateEffect(7, obj[i][4], obj[i][5], 0, 0);
 
 										if (obj[i][0] != 18) // OBJ_NASTY
-											GoGoRescue.PlaySFXrnd(SFX_EXPLODE_1, 3);
+											GoGoRescue.PlaySFXrnd((int)GoGoRescue.SFX.SFX_EXPLODE, 3);
 										else
-											GoGoRescue.PlaySFX(SFX_CHEMICAL_EXPLODE);
+											GoGoRescue.PlaySFX((int)GoGoRescue.SFX.SFX_DOG_SPORE);
 
 										break;
 
@@ -839,7 +839,7 @@ public partial class GamePlay
 										Effects.CreateSmokeRand(obj[i][4] - r, obj[i][5] + r);
 										Effects.CreateSmokeRand(obj[i][4] - r, obj[i][5] - r);
 
-										GoGoRescue.PlaySFX(SFX_APPEAR);
+										GoGoRescue.PlaySFX((int)GoGoRescue.SFX.SFX_HISSBIG);
 										break;
 
 									case 1: // SMOKE RANDOM
@@ -883,9 +883,9 @@ public partial class GamePlay
 									obj[a][1] = temp + 1;
 
 									if (temp == 0)
-										GoGoRescue.PlaySFX(SFX_BOMBBEEP_1);
+										GoGoRescue.PlaySFX((int)GoGoRescue.SFX.SFX_BOMBDELAY3);
 									else if (temp < 3)
-										GoGoRescue.PlaySFX(SFX_BOMBBEEP_23);
+										GoGoRescue.PlaySFX((int)GoGoRescue.SFX.SFX_BOMBDELAY2);
 								}
 							}
 							break;
